@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using CYVOLIX;
+
+namespace JalsaTia.Scripts
+{
+    public class EditPhoneSecondLogic : BasePanelLogic
+    {
+        
+        public static E_LogicSceneType LogicType
+        {
+            get { return E_LogicSceneType.PERSIONAL; }
+        }
+
+        public EditPhoneSecondLogic()
+            : base(E_LogicName.PERSONAL_EDIT_PHONE_SECOND)
+        {
+
+        }
+
+        private EditPhoneSecondView mEditPhoneSecondView;
+        public override void Active()
+        {
+            base.Active();
+            mView = UIPanelManager.ShowPanel(this, EditPhoneSecondView.PanelName);
+            mEditPhoneSecondView = mView as EditPhoneSecondView;
+        }
+
+        public override void Init()
+        {
+            base.Init();
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_OPEN.ToString(), OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_CLOSE.ToString(), OnClose);
+        }
+
+        public override void Remove()
+        {
+            base.Remove();
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_OPEN.ToString(), OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_CLOSE.ToString(), OnClose);
+        }
+        #region 网络Event
+        public override void InitEvent()
+        {
+            base.InitEvent();
+            VREvent.sPipe.Regist(VR_EVENT.TCP_NEW_TELPHONE_COMPLETE.ToString(), OnNewTelphoneComplete);
+        }
+
+        public override void RemoveEvent()
+        {
+            base.RemoveEvent();
+            VREvent.sPipe.Remove(VR_EVENT.TCP_NEW_TELPHONE_COMPLETE.ToString(), OnNewTelphoneComplete);
+        }
+
+        private void OnNewTelphoneComplete(ref EventArguments ea)
+        {
+            IxriTro.Account.Telphone tel = ea.param as IxriTro.Account.Telphone;
+            CommonTools.OneBtnTip("修改成功！！", () => { 
+                      UIPanelManager.DestroyPanel(mView);
+                      UserManager.Instance.ChangeTelphone(tel.Telphone_);
+            });
+        }
+
+        #endregion
+
+        #region 面板事件
+        void OnOpen(ref EventArguments e)
+        {
+            Active();
+        }
+
+        void OnClose(ref EventArguments e)
+        {
+            UIPanelManager.DestroyPanel(mView);
+        }
+        #endregion
+    }
+}

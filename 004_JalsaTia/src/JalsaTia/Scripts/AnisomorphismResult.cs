@@ -1,0 +1,62 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace JalsaTia.Scripts
+{
+    public class AnisomorphismResult : MonoBehaviour
+    {
+        private TextMeshProUGUI leftTx;
+        private TextMeshProUGUI rightTx;
+        private TextMeshProUGUI upTx;
+        private TextMeshProUGUI downTx;
+        private TextMeshProUGUI offsetTx;
+
+        private Button lastBt;//返回
+
+        private void Start()
+        {
+            leftTx = transform.Find("Left/num").GetComponent<TextMeshProUGUI>();
+            rightTx = transform.Find("Right/num").GetComponent<TextMeshProUGUI>();
+            upTx = transform.Find("Up/num").GetComponent<TextMeshProUGUI>();
+            downTx = transform.Find("Down/num").GetComponent<TextMeshProUGUI>();
+            offsetTx = transform.Find("offsetTx/num").GetComponent<TextMeshProUGUI>();
+
+            lastBt = transform.Find("lastBt").GetComponent<Button>();
+
+            lastBt.onClick.AddListener(OnlastBt);
+            BVFTrainSystem_Anisomorphism.Instance.OnResult += OnShow;
+
+            if(this.gameObject.activeSelf)
+                  this.gameObject.SetActive(false);
+        }
+
+        public void OnShow()
+        {
+            // The sums are ints, so the division by 2 truncates before the float conversion. For
+            // example, |3-0| + |2-0| = 5 gives 2, not 2.5.
+            float realoffset=((Mathf.Abs(AnisomorphismModel.LEFTANUM - AnisomorphismModel.RIGHTNUM) +
+                                Mathf.Abs(AnisomorphismModel.UPNUM - AnisomorphismModel.DOWNNUM)) / 2);
+
+            // Only values above 5 count as abnormal, so exactly 5 is normal.
+            string res = realoffset > 5 ? "不正常" : "正常";
+            offsetTx.text = $"{realoffset}%({res})";
+
+            // These use the signed differences halved with integer division, which truncates
+            // toward zero. For example, -3/2 gives -1.
+            BVFTrainSystem_Anisomorphism.Instance.horizontalAnisometric =((AnisomorphismModel.LEFTANUM-AnisomorphismModel.RIGHTNUM)/2).ToString() ?? "";
+            BVFTrainSystem_Anisomorphism.Instance.verticalAnisometric =((AnisomorphismModel.UPNUM-AnisomorphismModel.DOWNNUM)/2).ToString() ?? "";
+            BVFTrainSystem_Anisomorphism.Instance.RealResult = res;
+        }
+
+
+        private void OnlastBt()
+        {
+            if(this.gameObject.activeSelf)
+                this.gameObject.SetActive(false);
+            
+            BVFTrainSystem_Anisomorphism.Instance.GameOver();
+            GameObjectTool.SetActiveSelf(BVFTrainSystem_Anisomorphism.Instance?.GetGameObject, false);
+        }
+    }
+}

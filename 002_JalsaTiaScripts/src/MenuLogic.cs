@@ -12,7 +12,7 @@ namespace JalsaTia.Scripts
 		public static E_LogicSceneType LogicType { get { return E_LogicSceneType.SCENE_LOGIIN; } }
 
 		public MenuLogic()
-			: base(E_LogicName.LOGIC_MENU)
+			: base(E_LogicName.MenuLogic)
 		{
 			
 		}

@@ -13,7 +13,7 @@ namespace JalsaTia.Scripts
             get { return E_LogicSceneType.UserManager; }
         }
 
-        public UserMainLogic() : base(E_LogicName.UserMain)
+        public UserMainLogic() : base(E_LogicName.UserMainLogic)
         {
         }
 

@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using Framework.Extension;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Framework.Extension;
 using UnityEngine;
 
 namespace JalsaTia.Scripts

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Framework.Extension;
 using System;
 
 using DG.Tweening;

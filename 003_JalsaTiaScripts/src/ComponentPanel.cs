@@ -1,4 +1,3 @@
-using Framework.Extension;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using cdb_pb;
 using Newtonsoft.Json;
 
 namespace JalsaTia.Scripts

@@ -168,5 +168,8 @@ namespace JalsaTia.Scripts
         All = 1 << 1, // 全屏 可遮挡下层UI
         Hall = 1 << 2, // 主界面
         Training = 1 << 3, // 训练针对矫正界面
+        System = 1 << 4,
+        SCENE_LOGIIN = 1 << 5,
+        UserManager = 1 << 6,
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
-using JalsaTia._Scripts;
 using UnityEngine;
 using System.Linq;
 

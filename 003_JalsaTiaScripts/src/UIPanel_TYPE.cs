@@ -216,5 +216,7 @@ namespace JalsaTia.Scripts
         ContentTips = 1,
         Tips = 2,
         Component = 3,
+        Normal = 4,
+        Common = 5,
     }
 }

@@ -1,4 +1,3 @@
-using LPE;
 using System;
 
 namespace JalsaTia.Scripts
@@ -7,38 +6,38 @@ namespace JalsaTia.Scripts
     {
         public static void DataErrTip()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.EventName.PanelTipOpen, TipPanelParam.Get().Init("<b>提示</b>", "数据异常", "确定", () => { return; }));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init("<b>提示</b>", "数据异常", "确定", () => { return; }));
             UnityEngine.Debug.LogError("数据异常!!!!!!!!!!!!!");
         }
 
         public static void OneBtnTip(string msg, Action act)
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.EventName.PanelTipOpen, TipPanelParam.Get().Init("<b>提示</b>", msg, "确定", act));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init("<b>提示</b>", msg, "确定", act));
         }
 
         public static void OneBtnTip(string msg)
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.EventName.PanelTipOpen, TipPanelParam.Get().Init("<b>提示</b>", msg, "确定", () => { return; }));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init("<b>提示</b>", msg, "确定", () => { return; }));
         }
 
         public static void OneBtnTip(string title, string msg, string sureBtnStr, Action act)
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.EventName.PanelTipOpen, TipPanelParam.Get().Init(title, msg, sureBtnStr, act));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init(title, msg, sureBtnStr, act));
         }
 
         public static void TwoBtnTip(string msg, Action sureAct, Action cancelAct)
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.EventName.PanelTipOpen, TipPanelParam.Get().Init("<b>提示</b>", msg, "确定", "取消", sureAct, cancelAct));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init("<b>提示</b>", msg, "确定", "取消", sureAct, cancelAct));
         }
 
         public static void TwoBtnTip(string msg, Action sureAct)
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.EventName.PanelTipOpen, TipPanelParam.Get().Init("<b>提示</b>", msg, "确定", "取消", sureAct, () => { return; }));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init("<b>提示</b>", msg, "确定", "取消", sureAct, () => { return; }));
         }
 
         public static void TwoBtnTip(string title, string msg, string sureBtnStr, string cancelBtnStr, Action sureAct, Action cancelAct = null)
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.EventName.PanelTipOpen, TipPanelParam.Get().Init(title, msg, sureBtnStr, cancelBtnStr, sureAct, cancelAct));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init(title, msg, sureBtnStr, cancelBtnStr, sureAct, cancelAct));
         }
     }
 }

@@ -1,8 +1,5 @@
-using Scripts_UI;
-using SUIFW;
 using System.Collections.Generic;
 using UnityEngine;
-using LPE;
 namespace JalsaTia.Scripts
 {
     public class LoadingPanelLogic : BasePanelLogic
@@ -24,9 +21,9 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.EventName.PanelLoadingOpen, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.EventName.PanelLoadingClose, OnClose);
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.EventName.PanelLoadingChange, OnLoadingChange);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_LOADING_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_LOADING_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_LOADING_CHANGE, OnLoadingChange);
         }
 
         public override void InitEvent()
@@ -43,9 +40,9 @@ namespace JalsaTia.Scripts
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.EventName.PanelLoadingOpen, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.EventName.PanelLoadingClose, OnClose);
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.EventName.PanelLoadingChange, OnLoadingChange);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_LOADING_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_LOADING_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_LOADING_CHANGE, OnLoadingChange);
         }
 
         private void OnLoadingChange(ref EventArguments ea)

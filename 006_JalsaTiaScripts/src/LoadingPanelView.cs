@@ -1,6 +1,4 @@
 using DG.Tweening;
-using LPE;
-using SUIFW;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -71,7 +69,7 @@ namespace JalsaTia.Scripts
 
         private void OnBackButtonClick()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.EventName.PanelLoadingClose, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_CLOSE, null);
         }
 
         public void UpdateProgress(float floatValue)

@@ -1,0 +1,26 @@
+namespace JalsaTia.Scripts
+{
+    /// <summary>
+    /// The program's settings. LoadDll fills them from the version config (VersionCtr) before
+    /// anything connects.
+    /// </summary>
+    public static class GameConfig
+    {
+        /// <summary>Address and port of the clinic server.</summary>
+        public static string SERVER_IP;
+        public static int SERVER_PORT;
+
+        private static string sAPKVersion;
+
+        public static void SetAPKVersion(string version)
+        {
+            sAPKVersion = version;
+        }
+
+        /// <summary>The version of the installed program, sent with every login.</summary>
+        public static string GetAPKVersion()
+        {
+            return sAPKVersion;
+        }
+    }
+}

@@ -1,0 +1,265 @@
+// Stand-in for the clinic server: the framing of NetWorkManager over TCP on 127.0.0.1.
+// Request: uint32 data_len (12 + body + 2) | uint16 cmd | uint16 cmdsubid | uint16 version |
+// uint16 index | protobuf body | 0x0D 0x0A. Reply: uint32 data_len (18 + body) | uint16 cmd |
+// uint16 cmdsubid | uint16 version | uint16 index (the request's) | uint32 result | uint16
+// reserved | protobuf body. All big-endian. Every request gets exactly its reply id.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using Google.Protobuf;
+using IxriTro.Account;
+using Newtonsoft.Json.Linq;
+
+namespace ClinicServerStub
+{
+    public class ClinicServer
+    {
+        /// <summary>A request the server handled, kept for the log requests.</summary>
+        public class LogEntry
+        {
+            public DateTime Time;
+            public string Account;
+            public ushort Cmd;
+            public string Request;
+        }
+
+        private delegate void Handler(Session session, ushort index, byte[] body);
+
+        private readonly Dictionary<ushort, Handler> mHandlers = new Dictionary<ushort, Handler>();
+        private readonly List<Session> mSessions = new List<Session>();
+        private readonly TcpListener mListener;
+        private readonly string mAccount;
+        private readonly string mPassword;
+        private readonly JObject mData;
+        private readonly TextWriter mLog;
+
+        public readonly List<LogEntry> RequestLog = new List<LogEntry>();
+        public TimeSpan HeartbeatDelay = TimeSpan.FromSeconds(3);
+        public int Port { get; private set; }
+
+        public ClinicServer(int port, string account, string password, string dataJson, TextWriter log)
+        {
+            mListener = new TcpListener(IPAddress.Loopback, port);
+            mAccount = account;
+            mPassword = password;
+            mData = JObject.Parse(dataJson);
+            mLog = log;
+
+            mHandlers[10000] = (s, index, body) => Task.Delay(HeartbeatDelay).ContinueWith(_ => s.Send(20000, index, new HeartBeatSuc()));
+            On<LoginReq>(10001, 20002, Login);
+            On<EmptyReturn>(10471, 20471, (s, req) =>
+            {
+                var reply = Data<checkPermission>("checkPermission");
+                reply.Userid = req.Userid;
+                return reply;
+            });
+        }
+
+        public void Start()
+        {
+            mListener.Start();
+            Port = ((IPEndPoint)mListener.LocalEndpoint).Port;
+            new Thread(Accept) { IsBackground = true }.Start();
+        }
+
+        public void Stop()
+        {
+            mListener.Stop();
+            lock (mSessions)
+            {
+                foreach (var session in mSessions)
+                {
+                    session.Close();
+                }
+                mSessions.Clear();
+            }
+        }
+
+        private IMessage Login(Session session, LoginReq req)
+        {
+            if (req.Account != mAccount || req.Password != mPassword)
+            {
+                return new LoginSuc { Errormsg = "账号或密码错误" };
+            }
+            session.Account = req.Account;
+            var reply = Data<LoginSuc>("login");
+            reply.Account = req.Account;
+            reply.Password = req.Password;
+            reply.Errormsg = "";
+            return reply;
+        }
+
+        /// <summary>A message of the data file, in protobuf's JSON form.</summary>
+        private T Data<T>(string key) where T : IMessage<T>, new()
+        {
+            return JsonParser.Default.Parse<T>(mData[key].ToString());
+        }
+
+        private void On<TReq>(ushort reqId, ushort rspId, Func<Session, TReq, IMessage> answer) where TReq : IMessage<TReq>, new()
+        {
+            var parser = new MessageParser<TReq>(() => new TReq());
+            mHandlers[reqId] = (session, index, body) => session.Send(rspId, index, answer(session, parser.ParseFrom(body)));
+        }
+
+        private void Accept()
+        {
+            while (true)
+            {
+                TcpClient client;
+                try
+                {
+                    client = mListener.AcceptTcpClient();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                var session = new Session(client);
+                lock (mSessions)
+                {
+                    mSessions.Add(session);
+                }
+                new Thread(() => Serve(session)) { IsBackground = true }.Start();
+            }
+        }
+
+        private void Serve(Session session)
+        {
+            try
+            {
+                while (true)
+                {
+                    byte[] head = session.Read(4);
+                    if (head == null)
+                    {
+                        break;
+                    }
+                    int length = (int)BigEndian(head, 0, 4);
+                    byte[] rest = session.Read(length - 4);
+                    if (rest == null || length < 14)
+                    {
+                        break;
+                    }
+                    ushort cmd = (ushort)BigEndian(rest, 0, 2);
+                    ushort index = (ushort)BigEndian(rest, 6, 2);
+                    byte[] body = new byte[length - 14];
+                    Array.Copy(rest, 8, body, 0, body.Length);
+                    Handle(session, cmd, index, body);
+                }
+            }
+            catch (Exception e)
+            {
+                Write("connection error: " + e.Message);
+            }
+            session.Close();
+            lock (mSessions)
+            {
+                mSessions.Remove(session);
+            }
+        }
+
+        private void Handle(Session session, ushort cmd, ushort index, byte[] body)
+        {
+            if (!mHandlers.TryGetValue(cmd, out var handler))
+            {
+                Write("request " + cmd + ": not handled here");
+                return;
+            }
+            lock (RequestLog)
+            {
+                RequestLog.Add(new LogEntry { Time = DateTime.Now, Account = session.Account, Cmd = cmd });
+            }
+            Write("request " + cmd + (session.Account != null ? " from " + session.Account : ""));
+            handler(session, index, body);
+        }
+
+        private void Write(string line)
+        {
+            lock (mLog)
+            {
+                mLog.WriteLine(line);
+                mLog.Flush();
+            }
+        }
+
+        internal static uint BigEndian(byte[] data, int offset, int size)
+        {
+            uint value = 0;
+            for (int i = 0; i < size; i++)
+            {
+                value = (value << 8) | data[offset + i];
+            }
+            return value;
+        }
+
+        /// <summary>One client connection.</summary>
+        private class Session
+        {
+            private readonly TcpClient mClient;
+            private readonly NetworkStream mStream;
+
+            public string Account;
+
+            public Session(TcpClient client)
+            {
+                mClient = client;
+                mStream = client.GetStream();
+            }
+
+            public byte[] Read(int count)
+            {
+                var data = new byte[count];
+                int read = 0;
+                while (read < count)
+                {
+                    int n = mStream.Read(data, read, count - read);
+                    if (n <= 0)
+                    {
+                        return null;
+                    }
+                    read += n;
+                }
+                return data;
+            }
+
+            public void Send(ushort rspId, ushort index, IMessage msg)
+            {
+                byte[] body = msg.ToByteArray();
+                var frame = new byte[18 + body.Length];
+                Put(frame, 0, (uint)frame.Length, 4);
+                Put(frame, 4, rspId, 2);
+                Put(frame, 10, index, 2);
+                Array.Copy(body, 0, frame, 18, body.Length);
+                lock (this)
+                {
+                    try
+                    {
+                        mStream.Write(frame, 0, frame.Length);
+                    }
+                    catch (Exception)
+                    {
+                        // The client has gone; its read loop ends the session.
+                    }
+                }
+            }
+
+            public void Close()
+            {
+                mClient.Close();
+            }
+
+            private static void Put(byte[] data, int offset, uint value, int size)
+            {
+                for (int i = size - 1; i >= 0; i--)
+                {
+                    data[offset + i] = (byte)value;
+                    value >>= 8;
+                }
+            }
+        }
+    }
+}

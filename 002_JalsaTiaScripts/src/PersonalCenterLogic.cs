@@ -10,7 +10,7 @@ namespace JalsaTia.Scripts
     {
         private PersonalCenterView mPersonalCenterView;
 
-        public PersonalCenterLogic () : base (E_LogicName.PersonalCenter) { }
+        public PersonalCenterLogic () : base (E_LogicName.PersonMianLogic) { }
 
         public static E_LogicSceneType LogicType => E_LogicSceneType.HosRemote;
 
@@ -30,8 +30,8 @@ namespace JalsaTia.Scripts
             base.Init ();
             // Open and close are registered in Init, apart from InitEvent, so the panel can still
             // be reopened between those events.
-            PanelEventsCenter.sNotifier.Regist (PanelEvent.PANEL_PERSONAL_CENTER_VIEW_OPEN, new Notifier.Eventhandler (OnOpen));
-            PanelEventsCenter.sNotifier.Regist (PanelEvent.PANEL_PERSONAL_CENTER_VIEW_CLOSE, new Notifier.Eventhandler (OnClose));
+            PanelEventsCenter.sNotifier.Regist (PanelEvents.PANEL_PERSONAL_CENTER_VIEW_OPEN, new Notifier.Eventhandler (OnOpen));
+            PanelEventsCenter.sNotifier.Regist (PanelEvents.PANEL_PERSONAL_CENTER_VIEW_CLOSE, new Notifier.Eventhandler (OnClose));
         }
 
         public override void Remove ()
@@ -39,14 +39,14 @@ namespace JalsaTia.Scripts
             base.Remove ();
             // A new delegate wrapping the same method is passed; removal relies on delegate
             // equality by target and method.
-            PanelEventsCenter.sNotifier.Remove (PanelEvent.PANEL_PERSONAL_CENTER_VIEW_OPEN, new Notifier.Eventhandler (OnOpen));
-            PanelEventsCenter.sNotifier.Remove (PanelEvent.PANEL_PERSONAL_CENTER_VIEW_CLOSE, new Notifier.Eventhandler (OnClose));
+            PanelEventsCenter.sNotifier.Remove (PanelEvents.PANEL_PERSONAL_CENTER_VIEW_OPEN, new Notifier.Eventhandler (OnOpen));
+            PanelEventsCenter.sNotifier.Remove (PanelEvents.PANEL_PERSONAL_CENTER_VIEW_CLOSE, new Notifier.Eventhandler (OnClose));
         }
 
         public override void InitEvent ()
         {
             base.InitEvent ();
-            PanelEventsCenter.sNotifier.Regist (PanelEvent.PANEL_PERSONAL_CENTER_VIEW_REFRESH, new Notifier.Eventhandler (OnRefresh));
+            PanelEventsCenter.sNotifier.Regist (PanelEvents.PANEL_PERSONAL_CENTER_VIEW_REFRESH, new Notifier.Eventhandler (OnRefresh));
             // These string keys must match the names the network layer dispatches on for replies
             // to commands 10621 and 10631.
             VREvent.sPipe.Regist ("TCP_PEOPLE_RECHARGE_SUM_COMPLETE", new Notifier.Eventhandler (OnRefreshPeopleRechargeCount));
@@ -57,7 +57,7 @@ namespace JalsaTia.Scripts
         public override void RemoveEvent ()
         {
             base.RemoveEvent ();
-            PanelEventsCenter.sNotifier.Remove (PanelEvent.PANEL_PERSONAL_CENTER_VIEW_REFRESH, new Notifier.Eventhandler (OnRefresh));
+            PanelEventsCenter.sNotifier.Remove (PanelEvents.PANEL_PERSONAL_CENTER_VIEW_REFRESH, new Notifier.Eventhandler (OnRefresh));
             VREvent.sPipe.Remove ("TCP_PEOPLE_RECHARGE_SUM_COMPLETE", new Notifier.Eventhandler (OnRefreshPeopleRechargeCount));
             VREvent.sPipe.Remove ("TCP_PEOPLE_RECHARGE_LIST_COMPLETE", new Notifier.Eventhandler (OnRefreshPeopleRechargeList));
 

@@ -354,49 +354,49 @@ namespace JalsaTia.Scripts
         #endregion
         void OnCheckLoggerEvent()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_CHECKLOGGER_OPEN, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_CHECKLOGGER_OPEN, null);
         }
 
         void OnReturnVisitDataEvent()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_RETURNVISIT_DATA_VIEW_OPEN, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_RETURNVISIT_DATA_VIEW_OPEN, null);
         }
 
         void OnInstructionEvent()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_INSTRUCTION_OPEN, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_INSTRUCTION_OPEN, null);
         }
         void OnEditInformationEvent()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_EDIT_INFORMATION_OPEN, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_EDIT_INFORMATION_OPEN, null);
         }
         void OnCopyRightEvent()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_COPY_RIGHT_VIEW_OPEN, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_COPY_RIGHT_VIEW_OPEN, null);
         }
 
         void OnEditPhoneEvent()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_EDIT_PHONE_FIRST_VIEW_OPEN, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_EDIT_PHONE_FIRST_VIEW_OPEN, null);
         }
 
         void OnEditPasswordEvent()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_EDIT_PASSWORD_VIEW_OPEN, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_EDIT_PASSWORD_VIEW_OPEN, null);
         }
 
         void OnAimingScreenEvent()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_AIMINGSCREEN_OPEN, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_AIMINGSCREEN_OPEN, null);
         }
         void OnExitEvent()
         {
-            CommonTools.TwoBtnTip("是否确定退出应用？",onConfirmCB: () =>
+            CommonTools.TwoBtnTip("是否确定退出应用？",sureAct: () =>
             {
-                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_MENU_VIEW_CLOSE, null);
-                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_PERSONAL_CENTER_VIEW_CLOSE, null);
-                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_LOGIN_VIEW_OPEN, null);
-            } , onCancelCB: () =>
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_VIEW_CLOSE, null);
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_PERSONAL_CENTER_VIEW_CLOSE, null);
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOGIN_VIEW_OPEN, null);
+            } , cancelAct: () =>
             {
 
             });
@@ -407,7 +407,7 @@ namespace JalsaTia.Scripts
         {
             base.OnShow();
             var menu = new MenuCurPosition(string.Format($"<color=blue>" + "个人中心" + "</color>"));
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_MENU_CUR_POSITION, menu);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, menu);
             // A fresh pager is made on each show, dropping the one made in Init.
             mPageSetView = new PageSetView();
             InitData();
@@ -423,7 +423,7 @@ namespace JalsaTia.Scripts
         {
             base.OnResume();
             var menu = new MenuCurPosition(string.Format($"<color=blue>" + "个人中心" + "</color>"));
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvent.PANEL_MENU_CUR_POSITION, menu);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, menu);
         }
 
         public void RefreshView()

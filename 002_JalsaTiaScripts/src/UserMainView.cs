@@ -1,6 +1,7 @@
 using IxriTro.Account;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -227,7 +228,7 @@ namespace JalsaTia.Scripts
         {
             base.OnShow();
             var item = new MenuCurPosition("<color=blue>用户管理</color>");
-            PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_MENU_CUR_POSITION, item);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, item);
             mIsNeedRefPageView = true;
             // Showing the panel always resets to page 1 with empty filters and the "all" type.
             curPageNum = 1;
@@ -251,7 +252,7 @@ namespace JalsaTia.Scripts
         {
             base.OnResume();
             var item = new MenuCurPosition("<color=blue>用户管理</color>");
-            PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_MENU_CUR_POSITION, item);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, item);
         }
         /// <summary>
 		/// 添加列表项
@@ -300,7 +301,7 @@ namespace JalsaTia.Scripts
 		}
         private void OnVisitManagerClick(int idx)
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_RETURNVISIT_OPEN, ShowData[idx]);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_RETURNVISIT_OPEN, ShowData[idx]);
         }
 
         private void OnGetTrainClick(int idx)
@@ -565,11 +566,11 @@ namespace JalsaTia.Scripts
         }
         public void OnUserAddBt()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_ADD_USER_OPEN, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_ADD_USER_OPEN, null);
         }
         public void OnSearchBt()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_IMPORT_USER_VIEW_OPEN, null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_IMPORT_USER_VIEW_OPEN, null);
         }
         public void OnFindBtClick()
         {
@@ -593,7 +594,7 @@ namespace JalsaTia.Scripts
             SourceManager.Instance.PlayButtonAudio();
 
             Logger.Log("点击个人信息--------------------》");
-            PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_USERINFORMATION_VIEW_OPEN, ShowData[idx]);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_USERINFORMATION_VIEW_OPEN, ShowData[idx]);
         }
 
         public void OnZhiliaoClick(int idx)
@@ -603,11 +604,11 @@ namespace JalsaTia.Scripts
             // records.
             if (ShowData[idx].Peopletype == 1 || ShowData[idx].Peopletype == 2 || ShowData[idx].Peopletype == 3)
             {
-                PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_PROJECT_LIST_VIEW_OPEN, ShowData[idx]);
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_PROJECT_LIST_VIEW_OPEN, ShowData[idx]);
             }
             else
             {
-                PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, ShowData[idx]);
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, ShowData[idx]);
             }
         }
 
@@ -615,7 +616,7 @@ namespace JalsaTia.Scripts
         {
             SourceManager.Instance.PlayButtonAudio();
             Logger.Log("点击记录查询--------------------》");
-            PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_CHECK_RECORD_VIEW_OPEN, ShowData[idx]);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_CHECK_RECORD_VIEW_OPEN, ShowData[idx]);
         }
 
 		//充值
@@ -635,7 +636,7 @@ namespace JalsaTia.Scripts
             ShowData[idx].Peopletype == (int)GameConst.ACCOUNT_TYPE_ID_NEW.Instance ||
             ShowData[idx].Peopletype == (int)GameConst.ACCOUNT_TYPE_ID_NEW.Subsch)
             {
-                PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_RECHARGE_NEW_OPEN, ShowData[idx]);
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_RECHARGE_NEW_OPEN, ShowData[idx]);
             }
             else
             {
@@ -656,7 +657,7 @@ namespace JalsaTia.Scripts
             // types are not counted here.
             if (SQSingleton<UserManager>.Instance.Type == (int)GameConst.ACCOUNT_TYPE_ID_NEW.Doctor && SQSingleton<UserManager>.Instance.Over_count == 0)
             {
-                PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init("提示", "您的检查次数已用完，请联系客服以增加次数。", "确定", () => { }));
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init("提示", "您的检查次数已用完，请联系客服以增加次数。", "确定", () => { }));
                 return;
             }
             SourceManager.Instance.PlayButtonAudio();
@@ -669,7 +670,7 @@ namespace JalsaTia.Scripts
                 return;
             }            
             var arg = new MenuCheckControlModel(true, server);
-            PanelEventsCenter.sNotifier.DispatchCmd(MainPanelEvents.PANEL_CHECK_MANAGER_VIEW_OPEN, arg);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_CHECK_MANAGER_VIEW_OPEN, arg);
         }
         private void RefreshPageSetView(int count)
         {

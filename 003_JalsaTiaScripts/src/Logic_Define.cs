@@ -171,5 +171,6 @@ namespace JalsaTia.Scripts
         System = 1 << 4,
         SCENE_LOGIIN = 1 << 5,
         UserManager = 1 << 6,
+        HosRemote = 1 << 7,
     }
 }

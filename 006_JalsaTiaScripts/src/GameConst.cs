@@ -18,5 +18,20 @@ namespace JalsaTia.Scripts
         {
             "检查系统", "弱视", "双眼视","灵睱家庭版", "灵睱专业版", "体感"
         };
+
+        /// <summary>
+        /// Account type ids, as indexes of ACCOUNT_TYPE_NAME_NEW. Doctor is the check-system
+        /// operator (type 0, whose check count the server limits); TrainStudnet is the member of a
+        /// home-edition group.
+        /// </summary>
+        public enum ACCOUNT_TYPE_ID_NEW
+        {
+            Doctor = 0,
+            Student = 1,
+            Subsch = 2,
+            TrainStudnet = 3,
+            Instance = 4,
+        }
 	}
+
 }

@@ -88,7 +88,11 @@ namespace JalsaTia.Scripts
         public void Regist(uint cmd, Action<IMessage> fn)
         {
             mHandlers.TryGetValue(cmd, out var handlers);
-            mHandlers[cmd] = handlers + fn;
+            if (handlers == null || Array.IndexOf(handlers.GetInvocationList(), fn) < 0)
+            {
+                mHandlers[cmd] = handlers + fn;
+            }
+
         }
 
         public void Remove(uint cmd, Action<IMessage> fn)

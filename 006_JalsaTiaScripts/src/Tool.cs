@@ -1,14 +1,10 @@
-using JalsaTia.Entity;
-using LPE;
 using Newtonsoft.Json;
-using SQFramework;
 using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using NotificationCenter = SQFramework.NotificationCenter;
 using Random = UnityEngine.Random;
 
 namespace JalsaTia.Scripts

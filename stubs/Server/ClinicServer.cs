@@ -6,12 +6,16 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using Google.Protobuf;
 using IxriTro.Account;
+using IxriTro.Record;
+
 using Newtonsoft.Json.Linq;
 
 namespace ClinicServerStub
@@ -57,6 +61,64 @@ namespace ClinicServerStub
                 reply.Userid = req.Userid;
                 return reply;
             });
+            On<UserListReq>(10021, 20021, (s, req) => ListPatients(req));
+            On<HosRechargeRecordListReq>(10621, 20621, (s, req) => CountRechargeOrders(req));
+            On<HosRechargeRecordListReq>(10631, 20631, (s, req) => ListRechargeOrders(req));
+        }
+
+        /// <summary>The clinic's recharge orders of the data file that fall in the request's time range.</summary>
+        private List<HosRechargeRecordList> RechargeOrders(HosRechargeRecordListReq req)
+        {
+            var range = req.Mrechargeorderlist ?? new IxriTro.Record.List();
+            return ((JArray)mData["rechargeOrders"]).Select(o => JsonParser.Default.Parse<HosRechargeRecordList>(o.ToString()))
+                .Where(o => o.Createtime >= range.Starttime && (range.Endtime == 0 || o.Createtime <= range.Endtime)).ToList();
+        }
+
+        /// <summary>Orders per product (1 amblyopia, 2 binocular, 3 home edition) and per payment type (1 times, 2 course, 3 card; for the home edition, card is offline and the others are purchases).</summary>
+        private HosRechargeRecordCountSuc CountRechargeOrders(HosRechargeRecordListReq req)
+        {
+            var orders = RechargeOrders(req);
+            int Count(int product, Func<int, bool> type) => orders.Count(o => o.Producttype == product && type(o.Rechargetype));
+            return new HosRechargeRecordCountSuc
+            {
+                People = req.People,
+                Weakcount = Count(1, t => true), Weakyuncount = Count(1, t => t == 1), Weakcardcount = Count(1, t => t == 2), Weakrechargecount = Count(1, t => t == 3),
+                Doublecount = Count(2, t => true), Doubleyuncount = Count(2, t => t == 1), Doublecardcount = Count(2, t => t == 2), Doublererechargecount = Count(2, t => t == 3),
+                Familycount = Count(3, t => true), Familyonlinecount = Count(3, t => t != 3), Familyofflinecount = Count(3, t => t == 3),
+            };
+        }
+
+        private HosRechargeRecordListSuc ListRechargeOrders(HosRechargeRecordListReq req)
+        {
+            var found = RechargeOrders(req).Where(o => o.Producttype == req.Producttype && o.Rechargetype == req.Rechargeorder
+                && o.Rechargeorder.Contains(req.Account) && o.Name.Contains(req.Name) && o.Account.Contains(req.Useraccount)).ToList();
+            var reply = new HosRechargeRecordListSuc { People = req.People, Totalnum = found.Count };
+            reply.Paccess.Add(Page(found, req.Mrechargeorderlist.Curpage, req.Mrechargeorderlist.Pagecon));
+            return reply;
+        }
+
+        private static IEnumerable<T> Page<T>(List<T> items, int page, int size)
+        {
+            size = Math.Max(size, 1);
+            return items.Skip((Math.Max(page, 1) - 1) * size).Take(size);
+        }
+
+        /// <summary>The patients of the list requests, as the requests that add and change patients left them.</summary>
+        public readonly List<UserItemSuc> Patients = new List<UserItemSuc>();
+
+        private UserListSuc ListPatients(UserListReq req)
+        {
+            List<UserItemSuc> found;
+            lock (Patients)
+            {
+                found = Patients.Where(p => p.Peopletype == req.Type
+                    && p.Name.Contains(req.Name) && p.Telphone.Contains(req.Telphone)
+                    && p.Account.Contains(req.Account) && p.Doctorname.Contains(req.Doctorname)
+                    && (req.Pvisitstatus == null || p.Visitstatus == req.Pvisitstatus.Visitstatus)).ToList();
+            }
+            var reply = new UserListSuc { Totalnum = found.Count };
+            reply.ItemList.Add(Page(found, req.Curpage, req.Pagecon));
+            return reply;
         }
 
         public void Start()

@@ -49,12 +49,13 @@ namespace JalsaTia.Scripts
     /// <summary>The system-wide state behind the panels: counts back presses since the last panel was shown.</summary>
     public class GameSystem : SQSingleton<GameSystem>
     {
-        public int BackCount { get; private set; }
+        private int mBackCount;
 
         public void ResetBackCount()
         {
-            BackCount = 0;
+            mBackCount = 0;
         }
+
     }
 
     /// <summary>Settings of the connection to the clinic server.</summary>

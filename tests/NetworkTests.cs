@@ -186,7 +186,10 @@ public class NetworkTests : IDisposable
             VREvent.sPipe.Remove(VREvent.TCP_LOGIN_COMPLETE, onComplete);
         }
     }
+}
 
+public class FramingTests
+{
     [Fact]
     public void RepliesSplitAcrossReadsAreCutIntoWholePackets()
     {

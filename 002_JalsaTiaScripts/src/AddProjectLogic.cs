@@ -15,7 +15,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         private bool mIsFamliy = false;
         
-        public AddProjectLogic() : base(E_LogicName.RHABILITATIONTRAINING_ADDPROJECT_VIEW)
+        public AddProjectLogic() : base(E_LogicName.AddProjectLogic)
         {
         }
 
@@ -40,33 +40,33 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(EPanelEvents.PANEL_ADD_PROJECT_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(EPanelEvents.PANEL_ADD_PROJECT_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_ADD_PROJECT_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_ADD_PROJECT_VIEW_CLOSE, OnClose);
         }
 
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(EPanelEvents.PANEL_ADD_PROJECT_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(EPanelEvents.PANEL_ADD_PROJECT_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_ADD_PROJECT_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_ADD_PROJECT_VIEW_CLOSE, OnClose);
         }
 
         public override void InitEvent()
         {
             base.InitEvent();
-            VREvent.sPipe.Regist(VREventTypes.TCP_RS_PEOPLE_TRAIN_CHANGE_COMPLETE, OnRsTrainChangeComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_RS_PEOPLE_TRAIN_CHANGE_COMPLETE, OnRsTrainChangeComplete);
             // Clinic and home change completions share one handler, since the view reacts to both
             // the same way.
-            VREvent.sPipe.Regist(VREventTypes.TCP_FAMLIY_PEOPLE_TRAIN_CHANGE_COMPLETE, OnRsTrainChangeComplete);
-            VREvent.sPipe.Regist(VREventTypes.TCP_RS_PEOPLE_TRAININFO_SZJ_COMPLETE, OnRsTrainSzjComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_FAMLIY_PEOPLE_TRAIN_CHANGE_COMPLETE, OnRsTrainChangeComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_RS_PEOPLE_TRAININFO_SZJ_COMPLETE, OnRsTrainSzjComplete);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(VREventTypes.TCP_RS_PEOPLE_TRAIN_CHANGE_COMPLETE, OnRsTrainChangeComplete);
-            VREvent.sPipe.Remove(VREventTypes.TCP_FAMLIY_PEOPLE_TRAIN_CHANGE_COMPLETE, OnRsTrainChangeComplete);
-            VREvent.sPipe.Remove(VREventTypes.TCP_RS_PEOPLE_TRAININFO_SZJ_COMPLETE, OnRsTrainSzjComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_RS_PEOPLE_TRAIN_CHANGE_COMPLETE, OnRsTrainChangeComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_FAMLIY_PEOPLE_TRAIN_CHANGE_COMPLETE, OnRsTrainChangeComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_RS_PEOPLE_TRAININFO_SZJ_COMPLETE, OnRsTrainSzjComplete);
         }
 
         void OnRsTrainChangeComplete(ref EventArguments ea)

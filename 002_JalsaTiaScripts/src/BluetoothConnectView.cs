@@ -209,7 +209,7 @@ namespace JalsaTia.Scripts
             if (mConnectModel != null)
             {
                 PanelEventsCenter.sNotifier.DispatchCmd(
-                    PanelEventsCenter.PANEL_TIP_OPEN, 
+                    PanelEvents.PANEL_TIP_OPEN, 
                     TipPanelParam.Get().Init("提示", "当前需要连接蓝牙才能进行正常的检查，确定是否退出？", "确定", "取消", ()=> 
                     {
                         // 回调

@@ -30,25 +30,25 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(UITool.PANEL_CASES_INFO_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_CASES_INFO_VIEW_OPEN, OnOpen);
         }
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(UITool.PANEL_CASES_INFO_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_CASES_INFO_VIEW_OPEN, OnOpen);
         }
         public override void InitEvent()
         {
             base.InitEvent();
-            PanelEventsCenter.sNotifier.Regist(UITool.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
             // Image id results reach the view only while these events are registered.
-            VREvent.sPipe.Regist(Packet.TCP_PEOPLE_CASE_IMAGE_ID_COMPLETE, OnPeopleCaseImagesIdComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_PEOPLE_CASE_IMAGE_ID_COMPLETE, OnPeopleCaseImagesIdComplete);
         }
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            PanelEventsCenter.sNotifier.Remove(UITool.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
-            VREvent.sPipe.Remove(Packet.TCP_PEOPLE_CASE_IMAGE_ID_COMPLETE, OnPeopleCaseImagesIdComplete);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            VREvent.sPipe.Remove(VREvent.TCP_PEOPLE_CASE_IMAGE_ID_COMPLETE, OnPeopleCaseImagesIdComplete);
         }
 
         /// <summary>

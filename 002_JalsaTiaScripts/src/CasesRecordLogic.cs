@@ -30,26 +30,26 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(UITool.PANEL_CASES_RECORD_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(UITool.PANEL_CASES_RECORD_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_CASES_RECORD_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_CASES_RECORD_VIEW_CLOSE, OnClose);
         }
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(UITool.PANEL_CASES_RECORD_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(UITool.PANEL_CASES_RECORD_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_CASES_RECORD_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_CASES_RECORD_VIEW_CLOSE, OnClose);
         }
         public override void InitEvent()
         {
             base.InitEvent();
-            PanelEventsCenter.sNotifier.Regist(UITool.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
-            VREvent.sPipe.Regist(Packet.TCP_PEOPLE_CASE_IMAGE_LIST_COMPLETE, OnPeopleCaseImageListComplete);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            VREvent.sPipe.Regist(VREvent.TCP_PEOPLE_CASE_IMAGE_LIST_COMPLETE, OnPeopleCaseImageListComplete);
         }
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            PanelEventsCenter.sNotifier.Remove(UITool.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
-            VREvent.sPipe.Remove(Packet.TCP_PEOPLE_CASE_IMAGE_LIST_COMPLETE, OnPeopleCaseImageListComplete);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            VREvent.sPipe.Remove(VREvent.TCP_PEOPLE_CASE_IMAGE_LIST_COMPLETE, OnPeopleCaseImageListComplete);
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace JalsaTia.Scripts
     {
         private CheckLoggerView mCheckLoggerView;
 
-        public CheckLoggerLogic() : base(E_LogicName.CheckLogger)
+        public CheckLoggerLogic() : base(E_LogicName.CheckLoggerLogic)
         {
 
         }
@@ -33,15 +33,15 @@ namespace JalsaTia.Scripts
             base.Init();
             // Open and close handlers are registered in Init and removed in Remove, so they live
             // for the whole life of the logic object.
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.PANEL_CHECKLOGGER_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.PANEL_CHECKLOGGER_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_CHECKLOGGER_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_CHECKLOGGER_CLOSE, OnClose);
 		}
 
 		public override void Remove()
 		{
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.PANEL_CHECKLOGGER_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.PANEL_CHECKLOGGER_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_CHECKLOGGER_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_CHECKLOGGER_CLOSE, OnClose);
 		}
 
         public override void InitEvent()
@@ -49,13 +49,13 @@ namespace JalsaTia.Scripts
             base.InitEvent();
             // The network response handler is tied to the InitEvent and RemoveEvent pair, separate
             // from the open and close handlers.
-            VREvent.sPipe.Regist(NetEvent.TCP_CHECKLOGGER_LIST_COMPLETE, OnUserListComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_CHECKLOGGER_LIST_COMPLETE, OnUserListComplete);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(NetEvent.TCP_CHECKLOGGER_LIST_COMPLETE, OnUserListComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_CHECKLOGGER_LIST_COMPLETE, OnUserListComplete);
         }
 
 		/// <summary>

@@ -87,7 +87,7 @@ namespace JalsaTia.Scripts
             base.OnShow();
 
             var data = new MenuCurPosition("个人中心><color=blue>审计日志</color>");
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.PANEL_MENU_CUR_POSITION, data);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, data);
 
             // Every fresh show starts from page 1 with the page bar rebuilt.
             mIsNeedRefPageView = true;
@@ -99,7 +99,7 @@ namespace JalsaTia.Scripts
         {
             base.OnResume();
             var data = new MenuCurPosition("个人中心><color=blue>审计日志</color>");
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.PANEL_MENU_CUR_POSITION, data);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, data);
         }
 
         public void OnFindBtClick()
@@ -218,7 +218,7 @@ namespace JalsaTia.Scripts
                 return;
             }
 
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.PANEL_LOGGERDETAIL_OPEN, id);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOGGERDETAIL_OPEN, id);
         }
 
         /// <summary>

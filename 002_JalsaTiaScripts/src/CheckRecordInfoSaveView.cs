@@ -50,7 +50,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         public CheckRecordInfoSaveView()
         {
-            panelType = EPanelType.POPUP;
+            panelType = EPanelType.Popup;
             panelLevel = 1;
             SetPanelPrefabPath("UI/CheckRecord/CheckScreenShort");
         }

@@ -19,7 +19,7 @@ namespace JalsaTia.Scripts
         public static string PanelName { get { return "1111112222"; } }
         public CheckRecordInfoViewCopy()
         {
-            panelType = EPanelType.NORMAL;
+            panelType = EPanelType.Normal;
             panelLevel = 3;
 
             SetPanelPrefabPath("");

@@ -17,7 +17,7 @@ namespace JalsaTia.Scripts
         private Account.UserItemSuc mParam;
 
 
-        public CheckRecordLogic() : base(E_LogicName.CheckRecord_Base)
+        public CheckRecordLogic() : base(E_LogicName.CheckRecordLogic)
         {
 
         }

@@ -12,7 +12,7 @@ namespace JalsaTia.Scripts
         private CheckItem mParam;
 
         public CheckSettingLogic()
-            : base(E_LogicName.CheckSetting)
+            : base(E_LogicName.CheckSettingLogic)
         {
 
         }

@@ -12,7 +12,7 @@ namespace JalsaTia.Scripts
     {
         private CopyRightView mCopyRightView;
 
-        public CopyRightLogic():base(E_LogicName.CopyRight)
+        public CopyRightLogic():base(E_LogicName.CopyRightLogic)
         {
 
         }
@@ -33,15 +33,15 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.PANEL_COPY_RIGHT_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.PANEL_COPY_RIGHT_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_COPY_RIGHT_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_COPY_RIGHT_VIEW_CLOSE, OnClose);
         }
 
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.PANEL_COPY_RIGHT_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.PANEL_COPY_RIGHT_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_COPY_RIGHT_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_COPY_RIGHT_VIEW_CLOSE, OnClose);
         }
 
         public override void InitEvent()
@@ -49,13 +49,13 @@ namespace JalsaTia.Scripts
             base.InitEvent();
             // The panel also closes when the personal center page closes. This handler is tied to
             // InitEvent and RemoveEvent, unlike the open and close pair.
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
         }
 
         private void OnOpen(ref EventArguments e)

@@ -32,7 +32,7 @@ namespace JalsaTia.Scripts
             // The breadcrumb is sent once, from Init. Nothing in this class resends it when the
             // panel resumes.
             var data = new MenuCurPosition("个人中心><color=blue>版权声明</color>");
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.PANEL_MENU_CUR_POSITION, data);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, data);
         }
     }
 }

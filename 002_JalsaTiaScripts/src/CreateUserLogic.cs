@@ -18,7 +18,7 @@ namespace JalsaTia.Scripts
         private CreateUserView mCreateUserView;
         private NewCheckPeople mParam;
 
-        public CreateUserLogic() : base(E_LogicName.CreateUser)
+        public CreateUserLogic() : base(E_LogicName.CreateUserLogic)
         {
         }
 

@@ -8,7 +8,7 @@ namespace JalsaTia.Scripts
     {
         private EditInformationView mEditInformationView;
 
-        public EditInformationLogic() : base(E_LogicName.EditInformation)
+        public EditInformationLogic() : base(E_LogicName.EditInformationLogic)
         {
 
         }
@@ -31,27 +31,27 @@ namespace JalsaTia.Scripts
 		public override void Init()
 		{
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.PANEL_EDIT_INFORMATION_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.PANEL_EDIT_INFORMATION_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_INFORMATION_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_INFORMATION_CLOSE, OnClose);
 		}
 
 		public override void Remove()
 		{
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.PANEL_EDIT_INFORMATION_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.PANEL_EDIT_INFORMATION_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_INFORMATION_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_INFORMATION_CLOSE, OnClose);
 		}
 
         public override void InitEvent()
         {
             base.InitEvent();
-            VREvent.sPipe.Regist(NetEvent.TCP_USER_INFO_UPDATE_COMPLETE, OnUserInfoUpComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_USER_INFO_UPDATE_COMPLETE, OnUserInfoUpComplete);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(NetEvent.TCP_USER_INFO_UPDATE_COMPLETE, OnUserInfoUpComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_USER_INFO_UPDATE_COMPLETE, OnUserInfoUpComplete);
         }
 
 		/// <summary>
@@ -61,7 +61,7 @@ namespace JalsaTia.Scripts
 		private void OnUserInfoUpComplete(ref EventArguments ea)
 		{
             UIPanelManager.DestroyPanel(mView);
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.PANEL_PERSONAL_CENTER_VIEW_REFRESH,null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_PERSONAL_CENTER_VIEW_REFRESH,null);
 		}
 
 		private void OnOpen(ref EventArguments e)

@@ -23,7 +23,7 @@ namespace JalsaTia.Scripts
 
         public EditInformationView()
         {
-            panelType = EPanelType.NORMAL;
+            panelType = EPanelType.Normal;
             panelLevel = 3;
             SetPanelPrefabPath("UI/PersonalCenter/EditInformation/EditInformationPanel_new");
         }

@@ -12,7 +12,7 @@ namespace JalsaTia.Scripts
         }
 
         public EditPasswordLogic()
-            : base(E_LogicName.PERSONAL_EDIT_PASSWORD)
+            : base(E_LogicName.PChangePasswordLogic)
         {
 
         }
@@ -43,13 +43,13 @@ namespace JalsaTia.Scripts
         public override void InitEvent()
         {
             base.InitEvent();
-            VREvent.sPipe.Regist(VR_EVENT.TCP_NEW_PASSWORD_COMPLETE.ToString(), OnNewPasswordComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_NEW_PASSWORD_COMPLETE.ToString(), OnNewPasswordComplete);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(VR_EVENT.TCP_NEW_PASSWORD_COMPLETE.ToString(), OnNewPasswordComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_NEW_PASSWORD_COMPLETE.ToString(), OnNewPasswordComplete);
         }
 
         private void OnNewPasswordComplete(ref EventArguments ea)

@@ -36,7 +36,7 @@ namespace JalsaTia.Scripts
         private string filePath = "ICVision_Data/StreamingAssets/weakPasswordFile.txt";
         public EditPasswordView()
         {
-            panelType = EPanelType.NORMAL;
+            panelType = EPanelType.Normal;
             panelLevel = 3;
             SetPanelPrefabPath("UI/PersonalCenter/EditPassword/EditPasswordPanel_new");
         }

@@ -14,7 +14,7 @@ namespace JalsaTia.Scripts
         }
 
         public EditPhoneFirstLogic()
-            : base(E_LogicName.PERSONAL_EDIT_PHONE_FIRST)
+            : base(E_LogicName.PChangePhoneLogic)
         {
                 
         }
@@ -46,13 +46,13 @@ namespace JalsaTia.Scripts
         public override void InitEvent()
         {
             base.InitEvent();
-            VREvent.sPipe.Regist(VR_EVENT.TCP_TELPHONE_CODE_COMPLETE.ToString(), OnTelphoneCodeComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_TELPHONE_CODE_COMPLETE.ToString(), OnTelphoneCodeComplete);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(VR_EVENT.TCP_TELPHONE_CODE_COMPLETE.ToString(), OnTelphoneCodeComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_TELPHONE_CODE_COMPLETE.ToString(), OnTelphoneCodeComplete);
         }
 
         private void OnTelphoneCodeComplete(ref EventArguments ea)

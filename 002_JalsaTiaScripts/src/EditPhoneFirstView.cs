@@ -25,7 +25,7 @@ namespace JalsaTia.Scripts
 
         public EditPhoneFirstView()
         {
-            panelType = EPanelType.NORMAL;
+            panelType = EPanelType.Normal;
             panelLevel = 3;
             SetPanelPrefabPath("UI/PersonalCenter/EditPhone/EditPhoneFirstPanel_new");
         }

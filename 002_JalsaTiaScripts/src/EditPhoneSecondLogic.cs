@@ -15,7 +15,7 @@ namespace JalsaTia.Scripts
         }
 
         public EditPhoneSecondLogic()
-            : base(E_LogicName.PERSONAL_EDIT_PHONE_SECOND)
+            : base(E_LogicName.PChangeNewPhoneLogic)
         {
 
         }
@@ -45,13 +45,13 @@ namespace JalsaTia.Scripts
         public override void InitEvent()
         {
             base.InitEvent();
-            VREvent.sPipe.Regist(VR_EVENT.TCP_NEW_TELPHONE_COMPLETE.ToString(), OnNewTelphoneComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_NEW_TELPHONE_COMPLETE.ToString(), OnNewTelphoneComplete);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(VR_EVENT.TCP_NEW_TELPHONE_COMPLETE.ToString(), OnNewTelphoneComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_NEW_TELPHONE_COMPLETE.ToString(), OnNewTelphoneComplete);
         }
 
         private void OnNewTelphoneComplete(ref EventArguments ea)

@@ -20,7 +20,7 @@ namespace JalsaTia.Scripts
 
         public EditPhoneSecondView()
         {
-            panelType = EPanelType.NORMAL;
+            panelType = EPanelType.Normal;
             panelLevel = 3;
             SetPanelPrefabPath("UI/PersonalCenter/EditPhone/EditPhoneSecondPanel_new");
         }

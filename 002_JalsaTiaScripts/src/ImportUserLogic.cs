@@ -18,7 +18,7 @@ namespace JalsaTia.Scripts
         }
 
         public ImportUserLogic() :
-            base(E_LogicName.REMOTE_IMPORT_USER)
+            base(E_LogicName.ImportUserLogic)
         {
 
         }

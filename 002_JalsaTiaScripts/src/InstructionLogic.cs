@@ -11,7 +11,7 @@ namespace JalsaTia.Scripts
         }
 
         public InstructionLogic()
-            : base(E_LogicName.PERSONAL_USER)
+            : base(E_LogicName.InstructionLogic)
         {
 
         }

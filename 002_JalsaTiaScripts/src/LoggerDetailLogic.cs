@@ -10,7 +10,7 @@ namespace JalsaTia.Scripts
     {
         private LoggerDetailView mLoggerDetailView;
 
-        public LoggerDetailLogic() : base(E_LogicName.LoggerDetail)
+        public LoggerDetailLogic() : base(E_LogicName.LoggerDetailLogic)
         {
 
         }
@@ -31,27 +31,27 @@ namespace JalsaTia.Scripts
 		public override void Init()
 		{
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.PANEL_LOGGERDETAIL_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(PanelEventsCenter.PANEL_LOGGERDETAIL_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_LOGGERDETAIL_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_LOGGERDETAIL_CLOSE, OnClose);
 		}
 
 		public override void Remove()
 		{
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.PANEL_LOGGERDETAIL_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(PanelEventsCenter.PANEL_LOGGERDETAIL_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_LOGGERDETAIL_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_LOGGERDETAIL_CLOSE, OnClose);
 		}
 
         public override void InitEvent()
         {
             base.InitEvent();
-            VREvent.sPipe.Regist(NetEvent.TCP_CHECKLOGGER_COMPLETE, OnUserListComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_CHECKLOGGER_COMPLETE, OnUserListComplete);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(NetEvent.TCP_CHECKLOGGER_COMPLETE, OnUserListComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_CHECKLOGGER_COMPLETE, OnUserListComplete);
         }
 
 		/// <summary>

@@ -50,7 +50,7 @@ namespace JalsaTia.Scripts
 
             // The breadcrumb is sent from Init, so it is set once when the panel is created.
             var data = new MenuCurPosition("个人中心>审计日志><color=blue>详情</color>");
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEventsCenter.PANEL_MENU_CUR_POSITION, data);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, data);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace JalsaTia.Scripts
         }
 
         public MoveUserLogic() :
-            base(E_LogicName.REMOTE_MOVE_USER)
+            base(E_LogicName.MoveUserLogic)
         {
 
         }

@@ -12,7 +12,7 @@ namespace JalsaTia.Scripts
         private RechargeView mRechargeView;
         private UserItemSuc mParam;
 
-        public RechargeLogic() : base(E_LogicName.Recharge)
+        public RechargeLogic() : base(E_LogicName.RechargeLogic)
         {
 
         }

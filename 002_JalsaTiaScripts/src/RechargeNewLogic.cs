@@ -19,7 +19,7 @@ namespace JalsaTia.Scripts
         private RechargeNewView mRechargeNewView;
         private UserItemSuc mParam;
 
-        public RechargeNewLogic() : base(E_LogicName.Main_VideoAdjust) { }
+        public RechargeNewLogic() : base(E_LogicName.RechargeNewLogic) { }
 
         /// <summary>
         /// mParam must be set before this runs, because it is handed to the panel as its

@@ -19,7 +19,7 @@ namespace JalsaTia.Scripts
         private RechargeRecordView mRechargeRecordView;
         private UserItemSuc mParam;
 
-        public RechargeRecordLogic() : base(E_LogicName.Main_UseCenter_RechargeRecord) { }
+        public RechargeRecordLogic() : base(E_LogicName.RechargeRecordLogic) { }
 
         public override void Active()
         {

@@ -217,19 +217,19 @@ namespace JalsaTia.Scripts
             // nothing.
             if (mParam.Peopletype == (uint)PeopleType.Doc || mParam.Peopletype == (uint)PeopleType.Stu)
             {
-                PanelEventsCenter.sNotifier.DispatchCmd(EventDefine.PANEL_TRAIN_RECORD_RS_VIEW_OPEN, mParam);
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_RS_VIEW_OPEN, mParam);
             }
             else if (mParam.Peopletype == (uint)PeopleType.GENERAL_PRACTITIONER)//全科
             {
-                PanelEventsCenter.sNotifier.DispatchCmd(EventDefine.PANEL_TRAIN_RECORD_TG_VIEW_OPEN, mParam);
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_TG_VIEW_OPEN, mParam);
             }
             else if (mParam.Peopletype == (uint)PeopleType.EXPERT)
             {
-                PanelEventsCenter.sNotifier.DispatchCmd(EventDefine.PANEL_TRAIN_RECORD_TG_VIEW_OPEN, mParam);
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_TG_VIEW_OPEN, mParam);
             }
             else if (mParam.Peopletype == (uint)PeopleType.Teacher)
             {
-                PanelEventsCenter.sNotifier.DispatchCmd(EventDefine.PANEL_TRAIN_RECORD_TG_VIEW_OPEN, mParam);
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_TG_VIEW_OPEN, mParam);
             }
         }
 
@@ -240,7 +240,7 @@ namespace JalsaTia.Scripts
         {
             SourceManager.Instance.PlayButtonAudio();
             UIPanelManager.HidePanel(this, true);
-            PanelEventsCenter.sNotifier.DispatchCmd(EventDefine.PANEL_CHECK_RECORD_VIEW_OPEN, mParam);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_CHECK_RECORD_VIEW_OPEN, mParam);
         }
 
         void OnCasesClick()
@@ -248,7 +248,7 @@ namespace JalsaTia.Scripts
             SourceManager.Instance.PlayButtonAudio();
             UIPanelManager.HidePanel(this, true);
             Logger.Log("点击病例记录=====================>");
-            PanelEventsCenter.sNotifier.DispatchCmd(EventDefine.PANEL_CASES_RECORD_VIEW_OPEN, mParam);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_CASES_RECORD_VIEW_OPEN, mParam);
         }
 
         void RefreshPageSetView(int count)

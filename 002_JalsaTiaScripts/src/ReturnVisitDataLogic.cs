@@ -10,7 +10,7 @@ namespace JalsaTia.Scripts
     {
         private ReturnVisitDataView mReturnVisitDataView;
 
-        public ReturnVisitDataLogic() : base(E_LogicName.ReturnVisitData)
+        public ReturnVisitDataLogic() : base(E_LogicName.ReturnVisitDataLogic)
         {
         }
 
@@ -27,15 +27,15 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(PanelEvent.PANEL_RETURNVISIT_DATA_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(PanelEvent.PANEL_RETURNVISIT_DATA_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_RETURNVISIT_DATA_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_RETURNVISIT_DATA_VIEW_CLOSE, OnClose);
         }
 
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(PanelEvent.PANEL_RETURNVISIT_DATA_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(PanelEvent.PANEL_RETURNVISIT_DATA_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_RETURNVISIT_DATA_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_RETURNVISIT_DATA_VIEW_CLOSE, OnClose);
         }
 
         public override void InitEvent()
@@ -43,14 +43,14 @@ namespace JalsaTia.Scripts
             base.InitEvent();
             // Closing also follows the personal center page close, registered with the view's
             // events rather than in Init.
-            PanelEventsCenter.sNotifier.Regist(PanelEvent.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
             VREvent.sPipe.Regist("TCP_ACCESS_VISITSYS_LIST_COMPLETE", OnAccessVisitsysListSucc);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            PanelEventsCenter.sNotifier.Remove(PanelEvent.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
             VREvent.sPipe.Remove("TCP_ACCESS_VISITSYS_LIST_COMPLETE", OnAccessVisitsysListSucc);
         }
 

@@ -14,7 +14,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         private ReturnVisitInfoView mReturnVisitInfoView;
 
-        public ReturnVisitInfoLogic() : base(E_LogicName.MainPage)
+        public ReturnVisitInfoLogic() : base(E_LogicName.ReturnVisitInfoLogic)
         {
         }
 

@@ -17,7 +17,7 @@ namespace JalsaTia.Scripts
 
         UserItemSuc mParam;
 
-        public ReturnVisitLogic() : base(E_LogicName.ReturnVisit)
+        public ReturnVisitLogic() : base(E_LogicName.ReturnVisitLogic)
         {
         }
 
@@ -33,9 +33,9 @@ namespace JalsaTia.Scripts
             // Panel open/close/refresh requests come through PanelEventsCenter and are registered
             // for the controller's whole life in Init. Server replies come through VREvent and are
             // tied to InitEvent/RemoveEvent.
-            PanelEventsCenter.sNotifier.Regist(EventDefine.PANEL_RETURNVISIT_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(EventDefine.PANEL_RETURNVISIT_CLOSE, OnClose);
-            PanelEventsCenter.sNotifier.Regist(EventDefine.PANEL_RETURNVISIT_REFRESH, OnRefresh);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_RETURNVISIT_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_RETURNVISIT_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_RETURNVISIT_REFRESH, OnRefresh);
         }
 
         /// <summary>
@@ -45,22 +45,22 @@ namespace JalsaTia.Scripts
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(EventDefine.PANEL_RETURNVISIT_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(EventDefine.PANEL_RETURNVISIT_CLOSE, OnClose);
-            PanelEventsCenter.sNotifier.Remove(EventDefine.PANEL_RETURNVISIT_REFRESH, OnRefresh);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_RETURNVISIT_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_RETURNVISIT_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_RETURNVISIT_REFRESH, OnRefresh);
         }
 
 
         public override void InitEvent()
         {
             base.InitEvent();
-            VREvent.sPipe.Regist(EventDefine.TCP_RETURN_DOCTOR_COMPLETE, OnReturnDoctorComplete);
-            VREvent.sPipe.Regist(EventDefine.TCP_RETURN_VISITSYS_COMPLETE, OnReturnVisitsysComplete);
-            VREvent.sPipe.Regist(EventDefine.TCP_RETURN_VISITSYS_LIST_COMPLETE, OnReturnVisitsysListSucc);
-            VREvent.sPipe.Regist(EventDefine.TCP_RETURN_VISITSYS_UP_COMPLETE, OnReturnVisitsysUpSucc);
+            VREvent.sPipe.Regist(VREvent.TCP_RETURN_DOCTOR_COMPLETE, OnReturnDoctorComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_RETURN_VISITSYS_COMPLETE, OnReturnVisitsysComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_RETURN_VISITSYS_LIST_COMPLETE, OnReturnVisitsysListSucc);
+            VREvent.sPipe.Regist(VREvent.TCP_RETURN_VISITSYS_UP_COMPLETE, OnReturnVisitsysUpSucc);
             // A completed case-image upload reuses the refresh handler, so the visit panel reloads
             // its data.
-            VREvent.sPipe.Regist(EventDefine.TCP_PEOPLE_CASE_IMAGES_UP_COMPLETE, OnRefresh);
+            VREvent.sPipe.Regist(VREvent.TCP_PEOPLE_CASE_IMAGES_UP_COMPLETE, OnRefresh);
 
         }
 
@@ -70,11 +70,11 @@ namespace JalsaTia.Scripts
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(EventDefine.TCP_RETURN_DOCTOR_COMPLETE, OnReturnDoctorComplete);
-            VREvent.sPipe.Remove(EventDefine.TCP_RETURN_VISITSYS_COMPLETE, OnReturnVisitsysComplete);
-            VREvent.sPipe.Remove(EventDefine.TCP_RETURN_VISITSYS_LIST_COMPLETE, OnReturnVisitsysListSucc);
-            VREvent.sPipe.Remove(EventDefine.TCP_RETURN_VISITSYS_UP_COMPLETE, OnReturnVisitsysUpSucc);
-            VREvent.sPipe.Remove(EventDefine.TCP_PEOPLE_CASE_IMAGES_UP_COMPLETE, OnRefresh);
+            VREvent.sPipe.Remove(VREvent.TCP_RETURN_DOCTOR_COMPLETE, OnReturnDoctorComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_RETURN_VISITSYS_COMPLETE, OnReturnVisitsysComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_RETURN_VISITSYS_LIST_COMPLETE, OnReturnVisitsysListSucc);
+            VREvent.sPipe.Remove(VREvent.TCP_RETURN_VISITSYS_UP_COMPLETE, OnReturnVisitsysUpSucc);
+            VREvent.sPipe.Remove(VREvent.TCP_PEOPLE_CASE_IMAGES_UP_COMPLETE, OnRefresh);
 
         }
 

@@ -15,7 +15,7 @@ namespace JalsaTia.Scripts
         private ReturnVisitSettingView mReturnVisitSettingView = null;
         private EmptyReturn mParam = null;
 
-        public ReturnVisitSettingLogic() : base(E_LogicName.REMOTE_ACCOUNT_RETURNVISIT_SETTING_VIEW)
+        public ReturnVisitSettingLogic() : base(E_LogicName.ReturnVisitSettingLogic)
         {
         }
 
@@ -36,15 +36,15 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(EPanelEvents.PANEL_RETURNVISIT_SETTING_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(EPanelEvents.PANEL_RETURNVISIT_SETTING_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_RETURNVISIT_SETTING_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_RETURNVISIT_SETTING_VIEW_CLOSE, OnClose);
         }
 
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(EPanelEvents.PANEL_RETURNVISIT_SETTING_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(EPanelEvents.PANEL_RETURNVISIT_SETTING_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_RETURNVISIT_SETTING_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_RETURNVISIT_SETTING_VIEW_CLOSE, OnClose);
         }
         
         public override void InitEvent()
@@ -52,13 +52,13 @@ namespace JalsaTia.Scripts
             base.InitEvent();
             // Server replies are registered separately from the open and close panel events, so
             // each pair must be removed in its matching teardown method or handlers stay attached.
-            VREvent.sPipe.Regist(VREventTypes.TCP_RETURN_VISITSYS_UP_COMPLETE, OnReturnVisitsysUpSucc);
+            VREvent.sPipe.Regist(VREvent.TCP_RETURN_VISITSYS_UP_COMPLETE, OnReturnVisitsysUpSucc);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(VREventTypes.TCP_RETURN_VISITSYS_UP_COMPLETE, OnReturnVisitsysUpSucc);
+            VREvent.sPipe.Remove(VREvent.TCP_RETURN_VISITSYS_UP_COMPLETE, OnReturnVisitsysUpSucc);
         }
 
         void OnReturnVisitsysUpSucc(ref EventArguments ea)
@@ -67,7 +67,7 @@ namespace JalsaTia.Scripts
             // tip, so the list reloads once the upload is confirmed.
             CommonTools.OneBtnTip("上传回访记录成功！！", ()=> {
                 UIPanelManager.DestroyPanel(mView);
-                PanelEventsCenter.sNotifier.DispatchCmd(EPanelEvents.PANEL_RETURNVISIT_REFRESH, null);
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_RETURNVISIT_REFRESH, null);
             });
         }
 

@@ -20,7 +20,7 @@ namespace JalsaTia.Scripts
         /// InitEvent/RemoveEvent own the server-reply subscriptions, and each Remove must mirror
         /// its Regist.
         /// </summary>
-        public TherapeuticScheduleLogic():base(E_LogicName.TherapeuticSchedule)
+        public TherapeuticScheduleLogic():base(E_LogicName.TherapeuticScheduleLogic)
         {
 
         }
@@ -60,20 +60,20 @@ namespace JalsaTia.Scripts
         {
             base.InitEvent();
             PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
-            VREvent.sPipe.Regist(EventName.TCP_RS_PEOPLE_TRAININFO_COMPLETE, OnRsTrainInfoListComplete);
-            VREvent.sPipe.Regist(EventName.TCP_FAMLIY_PEOPLE_TRAININFO_COMPLETE, OnFamliyTrainInfoListComplete);
-            VREvent.sPipe.Regist(EventName.TCP_RS_PEOPLE_TRAIN_LOCK_COMPLETE, OnRsTrainLockComplete);
-            VREvent.sPipe.Regist(EventName.TCP_RS_PEOPLE_TRAIN_DEL_COMPLETE, OnRsTrainDelComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_RS_PEOPLE_TRAININFO_COMPLETE, OnRsTrainInfoListComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_FAMLIY_PEOPLE_TRAININFO_COMPLETE, OnFamliyTrainInfoListComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_RS_PEOPLE_TRAIN_LOCK_COMPLETE, OnRsTrainLockComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_RS_PEOPLE_TRAIN_DEL_COMPLETE, OnRsTrainDelComplete);
 
         }
         public override void RemoveEvent()
         {
             base.RemoveEvent();
             PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
-            VREvent.sPipe.Remove(EventName.TCP_RS_PEOPLE_TRAININFO_COMPLETE, OnRsTrainInfoListComplete);
-            VREvent.sPipe.Remove(EventName.TCP_FAMLIY_PEOPLE_TRAININFO_COMPLETE, OnFamliyTrainInfoListComplete);
-            VREvent.sPipe.Remove(EventName.TCP_RS_PEOPLE_TRAIN_LOCK_COMPLETE, OnRsTrainLockComplete);
-            VREvent.sPipe.Remove(EventName.TCP_RS_PEOPLE_TRAIN_DEL_COMPLETE, OnRsTrainDelComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_RS_PEOPLE_TRAININFO_COMPLETE, OnRsTrainInfoListComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_FAMLIY_PEOPLE_TRAININFO_COMPLETE, OnFamliyTrainInfoListComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_RS_PEOPLE_TRAIN_LOCK_COMPLETE, OnRsTrainLockComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_RS_PEOPLE_TRAIN_DEL_COMPLETE, OnRsTrainDelComplete);
         }
 
         /// <summary>

@@ -360,14 +360,14 @@ namespace JalsaTia.Scripts
             SourceManager.Instance.PlayButtonAudio();
             UIPanelManager.HidePanel(this);
 
-            PanelEventsCenter.sNotifier.DispatchCmd(EEventsName.PANEL_CHECK_RECORD_VIEW_OPEN, mParam);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_CHECK_RECORD_VIEW_OPEN, mParam);
         }
         private void OnChargeRecordClick()
         {
             SourceManager.Instance.PlayButtonAudio();
             UIPanelManager.HidePanel(this);
 
-            PanelEventsCenter.sNotifier.DispatchCmd(EEventsName.PANEL_RECHARGE_RECORD_VIEW_OPEN, mParam);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_RECHARGE_RECORD_VIEW_OPEN, mParam);
         }
 
         private void OnCasesClick()
@@ -376,7 +376,7 @@ namespace JalsaTia.Scripts
             UIPanelManager.HidePanel(this);
             Logger.Log("点击病例记录=====================>");
 
-            PanelEventsCenter.sNotifier.DispatchCmd(EEventsName.PANEL_CASES_RECORD_VIEW_OPEN, mParam);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_CASES_RECORD_VIEW_OPEN, mParam);
         }
 
         #region 页码

@@ -34,21 +34,21 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(EEventsName.PANEL_TRAIN_RECORD_JSFK_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(EEventsName.PANEL_TRAIN_RECORD_JSFK_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_TRAIN_RECORD_JSFK_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_TRAIN_RECORD_JSFK_VIEW_CLOSE, OnClose);
         }
 
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(EEventsName.PANEL_TRAIN_RECORD_JSFK_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(EEventsName.PANEL_TRAIN_RECORD_JSFK_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_TRAIN_RECORD_JSFK_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_TRAIN_RECORD_JSFK_VIEW_CLOSE, OnClose);
         }
 
         public override void InitEvent()
         {
             base.InitEvent();
-            PanelEventsCenter.sNotifier.Regist(EEventsName.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
 
             VREvent.sPipe.Regist("TCP_JSFKHOME_PEOPLE_TRAININFO_COMPLETE", OnPeopleTrainRecordListComplete);
 
@@ -58,7 +58,7 @@ namespace JalsaTia.Scripts
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            PanelEventsCenter.sNotifier.Remove(EEventsName.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
 
             VREvent.sPipe.Remove("TCP_JSFKHOME_PEOPLE_TRAININFO_COMPLETE", OnPeopleTrainRecordListComplete);
 

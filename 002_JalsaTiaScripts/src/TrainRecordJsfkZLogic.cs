@@ -11,12 +11,12 @@ namespace JalsaTia.Scripts
     /// </summary>
     public class TrainRecordJsfkZLogic : BasePanelLogic
     {
-        public static Const.E_LogicSceneType LogicType { get { return  Const.E_LogicSceneType.Common; } }
+        public static E_LogicSceneType LogicType { get { return  E_LogicSceneType.Common; } }
 
         TrainJsfkZRecordView mTrainJsfkZRecordView;
         UserItemSuc mParam;
         public TrainRecordJsfkZLogic()
-                     : base(Const.E_LogicName.TrainRecordJsfkZ) { }
+                     : base(E_LogicName.TrainRecordJsfkZLogic) { }
 
         public override void Active()
         {

@@ -32,14 +32,14 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(UITool.PANEL_UPDATE_INFO_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Regist(UITool.PANEL_UPDATE_INFO_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_UPDATE_INFO_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_UPDATE_INFO_VIEW_CLOSE, OnClose);
         }
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(UITool.PANEL_UPDATE_INFO_VIEW_OPEN, OnOpen);
-            PanelEventsCenter.sNotifier.Remove(UITool.PANEL_UPDATE_INFO_VIEW_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_UPDATE_INFO_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_UPDATE_INFO_VIEW_CLOSE, OnClose);
         }
         /// <summary>
         /// The personal centre close event also closes this panel, but only while its events are
@@ -48,12 +48,12 @@ namespace JalsaTia.Scripts
         public override void InitEvent()
         {
             base.InitEvent();
-            PanelEventsCenter.sNotifier.Regist(UITool.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
         }
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            PanelEventsCenter.sNotifier.Remove(UITool.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
         }
         void OnOpen(ref EventArguments e)
         {

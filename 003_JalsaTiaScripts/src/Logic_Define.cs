@@ -153,6 +153,9 @@ namespace JalsaTia.Scripts
 
         // 回访数据
         ReturnVisitDataLogic,
+
+        // 个案记录
+        CasesRecordLogic,
     }
 
     /// <summary>
@@ -172,5 +175,27 @@ namespace JalsaTia.Scripts
         SCENE_LOGIIN = 1 << 5,
         UserManager = 1 << 6,
         HosRemote = 1 << 7,
+        Business = 1 << 8,
+        CasesRecordLogic = 1 << 9,
+        CheckHelpView = 1 << 10,
+        Children1 = 1 << 11,
+        Common = 1 << 12,
+        Customize3 = 1 << 13,
+        HOME = 1 << 14,
+        Inside = 1 << 15,
+        JalsaTia = 1 << 16,
+        LOGIC_POLARIZING_PANELS = 1 << 17,
+        LOGIN_REGISTER_FORGET = 1 << 18,
+        Main = 1 << 19,
+        Menu = 1 << 20,
+        ONLYONE = 1 << 21,
+        PAGE = 1 << 22,
+        PERSIONAL = 1 << 23,
+        REMOTE = 1 << 24,
+        Recharge = 1 << 25,
+        SinglePanel = 1 << 26,
+        Update = 1 << 27,
+        User = 1 << 28,
+        Usering = 1 << 29,
     }
 }

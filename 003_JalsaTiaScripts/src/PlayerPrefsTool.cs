@@ -226,7 +226,7 @@ namespace JalsaTia.Scripts
             PlayerPrefs.SetInt(SPECIAL_SCREEN, v);
         }
 
-        public static int GetSpecialScreen(int defaultV)
+        public static int GetSpecialScreen(int defaultV = 0)
         {
             return PlayerPrefs.GetInt(SPECIAL_SCREEN, defaultV);
         }

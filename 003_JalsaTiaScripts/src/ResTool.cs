@@ -7,7 +7,7 @@ namespace JalsaTia.Scripts
         /// <summary>
         /// Returns the path unchanged; suffix is ignored.
         /// </summary>
-        public static string GetResPath(string path, string suffix)
+        public static string GetResPath(string path, string suffix = "")
         {
             return path;
         }

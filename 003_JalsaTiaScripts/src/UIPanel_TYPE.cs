@@ -218,5 +218,12 @@ namespace JalsaTia.Scripts
         Component = 3,
         Normal = 4,
         Common = 5,
+        Bounce = 6,
+        INDEPENDENCE = 7,
+        OnlyOne = 8,
+        Popup = 9,
+        Second = 10,
+        Stack = 11,
+        WindowPanel = 12,
     }
 }

@@ -208,8 +208,8 @@ namespace JalsaTia.Scripts
         /// </summary>
         public override void OnBeginTrainingConfirmed()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.LOADING_OPEN, (LoadingPanelParam.Get().Init("正在设置硬件参数", 1, float.MaxValue)));
-            ChangeGlass((isSucc) => { PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.LOADING_CLOSE, null); });
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_OPEN, (LoadingPanelParam.Get().Init("正在设置硬件参数", 1, float.MaxValue)));
+            ChangeGlass((isSucc) => { PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_CLOSE, null); });
             OnChangeRunningState(1);
             mIsOver = false;
         }
@@ -355,7 +355,7 @@ namespace JalsaTia.Scripts
                             {
                                 // If the reset also fails, the app quits after the dialog is
                                 // confirmed.
-                                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.TIP_OPEN, TipPanelParam.Get().Init("错误", "硬件严重错误，应用即将关机，请仔细检查硬件运行状态再重新开始训练", "确定", () =>
+                                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init("错误", "硬件严重错误，应用即将关机，请仔细检查硬件运行状态再重新开始训练", "确定", () =>
                                 {
                                     Application.Quit();
                                 }));

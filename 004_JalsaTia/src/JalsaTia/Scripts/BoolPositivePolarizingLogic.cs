@@ -9,7 +9,7 @@ namespace JalsaTia.Scripts
     {
         private BoolPositivePolarizingView mBoolPositivePolarizingView;
 
-        public BoolPositivePolarizingLogic() : base(E_LogicName.LOGIC_POLARIZING_NAME)
+        public BoolPositivePolarizingLogic() : base(E_LogicName.PolarizingLogic)
         {
         }
 

@@ -9,7 +9,7 @@ namespace JalsaTia.Scripts
 
 		private CheckHelpModel mCheckHelpModel;
 
-		public CheckHelpLogic() : base(E_LogicName.CheckHelpView)
+		public CheckHelpLogic() : base(E_LogicName.CheckHelpLogic)
 		{
 		}
 

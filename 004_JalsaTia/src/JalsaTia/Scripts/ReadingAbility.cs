@@ -503,7 +503,7 @@ namespace JalsaTia.Scripts
         {
             VSingleton<AudioManager>.Instance.StopAudio();
             SetIsPause(true);
-            PanelEventsCenter.sNotifier.DispatchCmd(EventNameCtrl.PANEL_LOADING_OPEN,
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_OPEN,
                 LoadingPanelParam.Get().Init("正在结算中，请稍后", 999f, float.MaxValue, 0f, false));
             EndCheckAc(isForceStop);
             GameObjectTool.DestoryAllChild(GameObject.Find("Gaze").transform);
@@ -717,7 +717,7 @@ namespace JalsaTia.Scripts
                     StructureCheckUpData(isForceStop);
                     BaseNetWorkManager<NetWorkManager>.Instance.SendCmd((ushort)CheckUpCmd.CmdWinCheckupReq,
                         (ushort)WinCheckupChildCmd.ChildCmdReadingAbilityReq, CurCheckUpReq);
-                    PanelEventsCenter.sNotifier.DispatchCmd(EventNameCtrl.PANEL_LOADING_CLOSE);
+                    PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_CLOSE);
                 }
                 catch (Exception e)
                 {
@@ -729,7 +729,7 @@ namespace JalsaTia.Scripts
                 Debug.LogError($"ReadingAbility:语音识别失败================================>");
             }, (pro) =>
             {
-                PanelEventsCenter.sNotifier.DispatchCmdFloat(EventNameCtrl.PANEL_LOADING_CHANGE,pro);
+                PanelEventsCenter.sNotifier.DispatchCmdFloat(PanelEvents.PANEL_LOADING_CHANGE,pro);
             });
         }
         /// <summary>

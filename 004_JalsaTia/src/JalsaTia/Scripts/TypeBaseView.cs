@@ -113,19 +113,19 @@ namespace JalsaTia.Scripts
             Logger.Log(string.Format("LeftTotalTime:{0}", LeftTotalTime));
             CurPassTotalTime = 0;
             SetIsPause(false);
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.LOADING_OPEN, (LoadingPanelParam.Get().Init("数据同步中，请耐心等候", 1, float.MaxValue)));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_OPEN, (LoadingPanelParam.Get().Init("数据同步中，请耐心等候", 1, float.MaxValue)));
             Peripheral.Instance.CallRestB((back, cmd) =>
             {
                 if (back == PeripheralConfig.CODE_SUCC)
                 {
-                    PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.LOADING_CLOSE);
+                    PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_CLOSE);
                     OnBeginTrainingConfirmed();
                 } else
                 {
-                    PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.TIP_OPEN, TipPanelParam.Get().Init("提示", PeripheralConfig.GetPeripheralError(back), "退出", () =>
+                    PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TIP_OPEN, TipPanelParam.Get().Init("提示", PeripheralConfig.GetPeripheralError(back), "退出", () =>
                     {
-                        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.LOADING_CLOSE);
-                        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.CHECK_CLOSE);
+                        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_CLOSE);
+                        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_CHECK_CLOSE);
                     }));
                 }
             });
@@ -220,7 +220,7 @@ namespace JalsaTia.Scripts
 
         public virtual void OnBeginTrainingConfirmed()
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.LOADING_CLOSE);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_CLOSE);
             ChangeESign();
             ChangeGlass();
             OnChangeRunningState((int)E_CHECK_RUNNING_STATE.E_RUNNING);

@@ -26,7 +26,7 @@ namespace JalsaTia.Scripts
         /// <param name="number">待获取位值的数字。</param>
         /// <param name="position">位值的位置（从右往左数）。</param>
         /// <returns>返回指定位置的位值。</returns>
-        public static bool GetBit(uint number, int position)
+        public static bool GetBit(this uint number, int position)
         {
             return ((number >> position) & 1) == 1;
         }

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using GlobalFunction;
+using UnityEngine.UI;
 
 namespace JalsaTia.Scripts
 {
-    /// <summary>Extension methods the project's code calls on strings, types and objects.</summary>
+    /// <summary>Extension methods the project's code calls on strings, types, buttons and objects.</summary>
     public static class CommonExt
     {
         public static bool IsNullOrEmpty(this string value)
@@ -38,7 +40,18 @@ namespace JalsaTia.Scripts
             return result;
         }
 
+        /// <summary>After each click the button stays off for the given seconds, so one tap sends one command.</summary>
+        public static void AddCooldown(this Button button, float seconds)
+        {
+            button.onClick.AddListener(() =>
+            {
+                button.interactable = false;
+                GTimer.SetTimeout(t => button.interactable = true, seconds);
+            });
+        }
+
         /// <summary>Disposes the object when it is disposable and gives back the empty value, for x = x.TryDispose().</summary>
+
         public static T TryDispose<T>(this T obj)
         {
             (obj as IDisposable)?.Dispose();

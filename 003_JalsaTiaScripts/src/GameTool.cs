@@ -261,7 +261,7 @@ namespace JalsaTia.Scripts
         /// 获取日期
         /// </summary>
         /// <returns></returns>
-        public static string GetDateStr(long s, string format = "yyyy年MM月dd日")
+        public static string GetDateStr(this long s, string format = "yyyy年MM月dd日")
         {
             // The local epoch comes from the obsolete TimeZone API, so s is read as seconds since
             // the Unix epoch in local time.
@@ -288,7 +288,7 @@ namespace JalsaTia.Scripts
         }
         
         //时间戳
-        public static UInt32 GetSecondByDateTime(DateTime d)
+        public static UInt32 GetSecondByDateTime(this DateTime d)
         {
             // 621355968000000000 is the tick count at the Unix epoch, and 10000000 ticks make one
             // second.

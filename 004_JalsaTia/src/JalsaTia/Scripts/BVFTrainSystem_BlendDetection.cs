@@ -230,11 +230,11 @@ namespace JalsaTia.Scripts
             // the stereo pass only.
             uint Fusion = uint.Parse(CurrentCheckArg.MBlendDetection.Fusiondistance);
             
-            if (IxriTro.WinCheckup.BitUtil.GetBit(Fusion, 1) && IxriTro.WinCheckup.BitUtil.GetBit(Fusion, 2))
+            if (BitUtil.GetBit(Fusion, 1) && BitUtil.GetBit(Fusion, 2))
             {
                 state = 2;
             }
-            else if (IxriTro.WinCheckup.BitUtil.GetBit(Fusion, 1))
+            else if (BitUtil.GetBit(Fusion, 1))
             {
                 state = 0;
             }
@@ -366,11 +366,11 @@ namespace JalsaTia.Scripts
             // because ShowResult changes the field from 2 to 1 before the stereo pass.
             uint Fusion = uint.Parse(CurrentCheckArg.MBlendDetection.Fusiondistance);
 
-            if (IxriTro.WinCheckup.BitUtil.GetBit(Fusion, 1) && IxriTro.WinCheckup.BitUtil.GetBit(Fusion, 2))
+            if (BitUtil.GetBit(Fusion, 1) && BitUtil.GetBit(Fusion, 2))
             {
                 state = 2;
             }
-            else if (IxriTro.WinCheckup.BitUtil.GetBit(Fusion, 1))
+            else if (BitUtil.GetBit(Fusion, 1))
             {
                 state = 0;
             }

@@ -40,6 +40,9 @@ namespace ClinicServerStub
         private readonly string mPassword;
         private readonly JObject mData;
         private readonly TextWriter mLog;
+        /// <summary>The clinic's recharge orders of the data file; the program never creates them.</summary>
+        private readonly List<HosRechargeRecordList> mRechargeOrders;
+
 
         public readonly List<LogEntry> RequestLog = new List<LogEntry>();
         public TimeSpan HeartbeatDelay = TimeSpan.FromSeconds(3);
@@ -51,6 +54,7 @@ namespace ClinicServerStub
             mAccount = account;
             mPassword = password;
             mData = JObject.Parse(dataJson);
+            mRechargeOrders = ((JArray)mData["rechargeOrders"]).Select(o => JsonParser.Default.Parse<HosRechargeRecordList>(o.ToString())).ToList();
             mLog = log;
 
             mHandlers[10000] = (s, index, body) => Task.Delay(HeartbeatDelay).ContinueWith(_ => s.Send(20000, index, new HeartBeatSuc()));
@@ -70,8 +74,7 @@ namespace ClinicServerStub
         private List<HosRechargeRecordList> RechargeOrders(HosRechargeRecordListReq req)
         {
             var range = req.Mrechargeorderlist ?? new IxriTro.Record.List();
-            return ((JArray)mData["rechargeOrders"]).Select(o => JsonParser.Default.Parse<HosRechargeRecordList>(o.ToString()))
-                .Where(o => o.Createtime >= range.Starttime && (range.Endtime == 0 || o.Createtime <= range.Endtime)).ToList();
+            return mRechargeOrders.Where(o => o.Createtime >= range.Starttime && (range.Endtime == 0 || o.Createtime <= range.Endtime)).ToList();
         }
 
         /// <summary>Orders per product (1 amblyopia, 2 binocular, 3 home edition) and per payment type (1 times, 2 course, 3 card; for the home edition, card is offline and the others are purchases).</summary>

@@ -14,13 +14,14 @@ using System.Threading;
 using System.Threading.Tasks;
 using Google.Protobuf;
 using IxriTro.Account;
+using IxriTro.Check;
 using IxriTro.Record;
 
 using Newtonsoft.Json.Linq;
 
 namespace ClinicServerStub
 {
-    public class ClinicServer
+    public partial class ClinicServer
     {
         /// <summary>A request the server handled, kept for the log requests.</summary>
         public class LogEntry
@@ -68,7 +69,32 @@ namespace ClinicServerStub
             On<UserListReq>(10021, 20021, (s, req) => ListPatients(req));
             On<HosRechargeRecordListReq>(10621, 20621, (s, req) => CountRechargeOrders(req));
             On<HosRechargeRecordListReq>(10631, 20631, (s, req) => ListRechargeOrders(req));
+            RegisterPatients();
+            RegisterCaseImages();
+            RegisterCheckSetup();
+            RegisterCheckRun();
+            RegisterCheckRecords();
+            RegisterTraining();
+            RegisterRecharge();
+            RegisterAccount();
         }
+
+        // The server's other parts, each in a file of its own (ClinicServer.<Part>.cs), register their requests here.
+        partial void RegisterPatients();
+        partial void RegisterCaseImages();
+        partial void RegisterCheckSetup();
+        partial void RegisterCheckRun();
+        partial void RegisterCheckRecords();
+        partial void RegisterTraining();
+        partial void RegisterRecharge();
+        partial void RegisterAccount();
+
+        /// <summary>The check run that each patient started (10091), by people id: the chosen checks in their order, taken by 10101 and 10111.</summary>
+        public readonly Dictionary<string, List<StartCheckItem>> CheckRuns = new Dictionary<string, List<StartCheckItem>>();
+        /// <summary>The per-patient check arguments (10491, read by 10481 and handed to each check by 10101), by people id.</summary>
+        public readonly Dictionary<string, PeopleCheckArg> CheckArgs = new Dictionary<string, PeopleCheckArg>();
+        /// <summary>The check records that the check runs filled (10111), by check id, read by the record requests.</summary>
+        public readonly SortedDictionary<int, CheckIdSuc> CheckRecords = new SortedDictionary<int, CheckIdSuc>();
 
         /// <summary>The clinic's recharge orders of the data file that fall in the request's time range.</summary>
         private List<HosRechargeRecordList> RechargeOrders(HosRechargeRecordListReq req)

@@ -89,6 +89,8 @@ namespace ClinicServerStub
         partial void RegisterRecharge();
         partial void RegisterAccount();
 
+        /// <summary>The follow-ups set by 10561, oldest first (paccessstate's accesscreatetime is when it came); the patients part writes them, the follow-up part reads them.</summary>
+        public readonly List<ReturnVisitUpReq> Visits = new List<ReturnVisitUpReq>();
         /// <summary>The check run that each patient started (10091), by people id: the chosen checks in their order, taken by 10101 and 10111.</summary>
         public readonly Dictionary<string, List<StartCheckItem>> CheckRuns = new Dictionary<string, List<StartCheckItem>>();
         /// <summary>The per-patient check arguments (10491, read by 10481 and handed to each check by 10101), by people id.</summary>

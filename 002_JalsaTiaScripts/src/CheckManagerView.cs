@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using IxriTro.Check;
 using UnityEngine;
 using UnityEngine.UI;
@@ -200,7 +201,7 @@ namespace JalsaTia.Scripts
         /// <summary>
         /// 请求我的检查模板列表
         /// </summary>
-        private void CheckModeListReq()
+        public void CheckModeListReq()
         {
             // Only the first page of MAX_MODEL_COUNT templates is requested, which matches the
             // save limit enforced in OnSaveModeBtnClick.
@@ -393,6 +394,8 @@ namespace JalsaTia.Scripts
                 Templateid1 = endMode.mCheckMode.Id,
                 Templatesort1 = startMode.mCheckMode.Sort,
             };
+            startMode.mCheckMode.Sort = req.Templatesort;
+            endMode.mCheckMode.Sort = req.Templatesort1;
             NetWorkManager.Instance.SendCmd((ushort)ECommandSet.CMD_SORT_CHECK_TEMPLATE, (ushort)ECommandSet.CMD_SORT_CHECK_TEMPLATE_SUC, req);
         }
 

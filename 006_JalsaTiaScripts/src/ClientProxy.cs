@@ -155,10 +155,12 @@ namespace JalsaTia.Scripts
         void OnUserNewCheckTempSucc(IMessage obj)
         {
             CommonTools.OneBtnTip("创建成功！！");
+            VREvent.sPipe.DispatchCmd("TCP_NEW_CHECK_TEMP_COMPLETE");
         }
         void OnUserChangeCheckTempSucc(IMessage obj)
         {
             CommonTools.OneBtnTip("修改成功！！");
+            VREvent.sPipe.DispatchCmd("TCP_NEW_CHECK_TEMP_COMPLETE");
         }
         /// <summary>
         /// The sort reply is accepted on purpose but has no effect; no prompt and no event follow.
@@ -169,6 +171,7 @@ namespace JalsaTia.Scripts
         void OnUserCheckTempDelSucc(IMessage obj)
         {
             CommonTools.OneBtnTip("删除成功！！");
+            VREvent.sPipe.DispatchCmd("TCP_NEW_CHECK_TEMP_COMPLETE");
         }
 
         void InitClient()

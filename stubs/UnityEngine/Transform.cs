@@ -151,6 +151,7 @@ namespace UnityEngine
         public void SetAsFirstSibling() => MoveTo(0);
         public void SetAsLastSibling() => MoveTo(int.MaxValue);
         public void SetSiblingIndex(int index) => MoveTo(index);
+        public int GetSiblingIndex() => SiblingList()?.IndexOf(this) ?? Engine.roots.IndexOf(m_GameObject);
 
         public int childCount => m_Children.Count;
 

@@ -1,4 +1,5 @@
 using IxriTro;
+using Account = IxriTro.Account;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -16,7 +16,7 @@ using Xunit;
 /// The program entered as LoadDll enters it, logged in through the login panel against the server
 /// stand-in, with one patient in the list; the test drives it with the player's commands.
 /// </summary>
-public abstract class ProgramSession : IDisposable
+public abstract class CheckSetupSession : IDisposable
 {
     public const string PeopleId = "P1001";
     protected ClinicServer mServer;
@@ -25,7 +25,7 @@ public abstract class ProgramSession : IDisposable
     private readonly Notifier.Eventhandler mOnTip;
     private readonly Notifier.Eventhandler mOnBegin;
 
-    protected ProgramSession()
+    protected CheckSetupSession()
     {
         mOnTip = (ref EventArguments e) => mTips.Add(e.param as TipPanelParam);
         mOnBegin = (ref EventArguments e) => mEvents.Add(VREvent.TCP_BEGIN_CHECK_ARG + ":" + (e.param as EmptyReturn)?.Peopleid);
@@ -120,7 +120,7 @@ public abstract class ProgramSession : IDisposable
     }
 }
 
-public class CheckSetupTests : ProgramSession
+public class CheckSetupTests : CheckSetupSession
 {
     const string Panel = "CheckManagerPanel_new(Clone)";
     const string Item = "CheckItem_new(Clone)";
@@ -294,7 +294,7 @@ public class CheckSetupTests : ProgramSession
     }
 }
 
-public class PolarizingTests : ProgramSession
+public class PolarizingTests : CheckSetupSession
 {
     const string View = "BoolPositivePolarizingView(Clone)";
 

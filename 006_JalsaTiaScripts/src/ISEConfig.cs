@@ -6,7 +6,7 @@ namespace JalsaTia.Scripts
         /// Host and path from this URL are part of the signed text, so editing it changes the
         /// signature.
         /// </summary>
-        public static readonly string URL = @"wss://ise-api.xfyun.cn/v2/open-ise";
+        public static string URL = @"wss://ise-api.xfyun.cn/v2/open-ise";
 
         public static readonly string APPID = @"YOUR_APP_ID";
         public static readonly string APISecret = @"YOUR_API_SECRET";

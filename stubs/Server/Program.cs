@@ -1,6 +1,7 @@
 // Stand-in for the outside servers of the program: the clinic server (TCP, the protocol of
-// NetWorkManager) and the version-config HTTP endpoint, on 127.0.0.1 only. No business rules:
-// it answers each request with its reply id from an in-memory store and a JSON data file.
+// NetWorkManager), the version-config HTTP endpoint and the speech-evaluation WebSocket, on
+// 127.0.0.1 only. No business rules: it answers each request with its reply id from an in-memory
+// store and a JSON data file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +11,7 @@ namespace ClinicServerStub
 {
     public static class Program
     {
-        const string Usage = "usage: ClinicServer.exe --port N --http-port N --account NAME --password PW [--data FILE] [--config FILE] [--heartbeat-delay SECONDS]";
+        const string Usage = "usage: ClinicServer.exe --port N --http-port N --account NAME --password PW [--data FILE] [--config FILE] [--heartbeat-delay SECONDS] [--ise-port N --ise-key KEY --ise-secret SECRET]";
 
         public static int Main(string[] args)
         {
@@ -38,7 +39,14 @@ namespace ClinicServerStub
                 http = new HttpEndpoint(int.Parse(httpPort), Get(options, "--config", "StreamingAssets/Configuration.scf"), Console.Out);
                 http.Start();
             }
-            Console.Out.WriteLine("listening on 127.0.0.1:" + server.Port + (http != null ? ", http on 127.0.0.1:" + httpPort : ""));
+            IseEndpoint ise = null;
+            if (options.TryGetValue("--ise-port", out var isePort))
+            {
+                ise = new IseEndpoint(int.Parse(isePort), Get(options, "--ise-key", ""), Get(options, "--ise-secret", ""), Console.Out);
+                ise.Start();
+            }
+            Console.Out.WriteLine("listening on 127.0.0.1:" + server.Port + (http != null ? ", http on 127.0.0.1:" + httpPort : "")
+                + (ise != null ? ", speech evaluation on ws://127.0.0.1:" + isePort : ""));
 
             var stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
@@ -46,6 +54,7 @@ namespace ClinicServerStub
             stop.WaitOne();
             server.Stop();
             http?.Stop();
+            ise?.Stop();
             return 0;
         }
 

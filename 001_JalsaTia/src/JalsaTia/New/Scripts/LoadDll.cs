@@ -15,6 +15,10 @@ namespace JalsaTia.New.Scripts
             GameConfig.SERVER_IP = config.Server.IP;
             GameConfig.SERVER_PORT = config.Server.Port;
             GameConfig.SetAPKVersion(VersionCtr.Instance.LocalVersionConfig.Config.Apk.AppVersionCode);
+            if (config.ISE != null)
+            {
+                ISEConfig.URL = config.ISE.URL;
+            }
             UICanvasManager.Instance.Init(EnterGame);
         }
 

@@ -13,6 +13,8 @@ namespace JalsaTia.New.Scripts
         public class ConfigInfo
         {
             public ApkInfo Apk;
+            /// <summary>The speech-evaluation service of the reading check.</summary>
+            public IseInfo ISE;
             /// <summary>The clinic server.</summary>
             public ServerInfo Server;
         }
@@ -26,6 +28,12 @@ namespace JalsaTia.New.Scripts
         {
             public string IP;
             public int Port;
+        }
+
+        public class IseInfo
+        {
+            /// <summary>Its WebSocket URL, which ISE_New signs and opens.</summary>
+            public string URL;
         }
     }
 }

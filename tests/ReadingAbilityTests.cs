@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ClinicServerStub;
+using JalsaTia.Scripts;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The reading check's recording (WAV files) and its speech evaluation against the server stand-in's ISE endpoint.</summary>
+public class ReadingAbilityTests : IDisposable
+{
+    private readonly IseEndpoint mIse;
+    private readonly string mUrl = ISEConfig.URL;
+
+    public ReadingAbilityTests()
+    {
+        Player.Reset();
+        mIse = new IseEndpoint(0, ISEConfig.APIKey, ISEConfig.APISecret, TextWriter.Null);
+        mIse.Start();
+        ISEConfig.URL = "ws://127.0.0.1:" + mIse.Port + "/v2/open-ise";
+    }
+
+    public void Dispose()
+    {
+        mIse.Stop();
+        ISEConfig.URL = mUrl;
+        Player.Reset();
+    }
+
+    /// <summary>A clip at 16 kHz: a tone of the given seconds, then silence.</summary>
+    public static AudioClip Tone(float toneSeconds, float seconds)
+    {
+        var clip = AudioClip.Create("tone", (int)(seconds * 16000), 1, 16000, false);
+        var data = new float[clip.samples];
+        for (int i = 0; i < (int)(toneSeconds * 16000); i++)
+        {
+            data[i] = 0.5f * (float)Math.Sin(i * 0.2) + (i % 2 == 0 ? 0.2f : -0.2f);
+        }
+        clip.SetData(data, 0);
+        return clip;
+    }
+
+    [Fact]
+    public void WavSavedAndLoadedKeepsTheSamplesUpToTheTrailingSilence()
+    {
+        var clip = Tone(0.5f, 1f);
+        string dir = Path.Combine(Application.persistentDataPath, "AC");
+        string path = WavUtility.SaveToWav(clip, dir, "round_trip", true, 0.001f, 0.05f);
+        Assert.Equal(Path.Combine(dir, "round_trip.wav"), path);
+
+        var loaded = WavUtility.LoadWav(path);
+        Assert.Equal(1, loaded.channels);
+        Assert.Equal(16000, loaded.frequency);
+        Assert.Equal(8000, loaded.samples);
+        var before = new float[clip.samples];
+        var after = new float[loaded.samples];
+        clip.GetData(before, 0);
+        loaded.GetData(after, 0);
+        for (int i = 0; i < after.Length; i++)
+        {
+            Assert.InRange(after[i], before[i] - 1e-4f, before[i] + 1e-4f);
+        }
+
+        // All silence still gives a valid file of minKeepSeconds.
+        path = WavUtility.SaveToWav(Tone(0, 1f), dir, "silent.wav", true, 0.001f, 0.05f);
+        Assert.Equal(800, WavUtility.LoadWav(path).samples);
+    }
+
+    /// <summary>Runs ISE_New's evaluation of the clip to its end: the words and their statuses, or the error.</summary>
+    private static (List<string> words, List<int> status, string error) Evaluate(string text, AudioClip clip)
+    {
+        List<string> words = null;
+        List<int> status = null;
+        string error = null;
+        VSingleton<ISE_New>.Instance.ISE_SA(text, clip, (w, s, content) => { words = w; status = s; }, e => error = e);
+        Play.Until(() => status != null || error != null, 20);
+        return (words, status, error);
+    }
+
+    [Fact]
+    public void EvaluationOverTheWebSocketMarksTheCharactersTheAudioDidNotHoldAsMissed()
+    {
+        // 1.2 s of sound holds 4 characters at the stand-in's pace; punctuation is never scored.
+        var (words, status, error) = Evaluate("你好，世界。再见", Tone(1.2f, 1.2f));
+        Assert.Null(error);
+        Assert.Equal(new List<string> { "你", "好", "，", "世", "界", "。", "再", "见" }, words);
+        Assert.Equal(new List<int> { 0, 0, 0, 0, 0, 0, 16, 16 }, status);
+    }
+
+    [Fact]
+    public void EvaluationRefusedByTheServiceReachesTheErrorCallback()
+    {
+        // A signature the service does not accept: the upgrade is refused.
+        mIse.Stop();
+        var other = new IseEndpoint(0, ISEConfig.APIKey, "another secret", TextWriter.Null);
+        other.Start();
+        try
+        {
+            ISEConfig.URL = "ws://127.0.0.1:" + other.Port + "/v2/open-ise";
+            var (_, status, error) = Evaluate("你好", Tone(1f, 1f));
+            Assert.Null(status);
+            Assert.StartsWith("WebSocket 错误", error);
+        }
+        finally
+        {
+            other.Stop();
+        }
+    }
+
+    [Fact]
+    public void ScoringXmlMapsWordsOntoTheTextInReadingOrderSkippingPunctuation()
+    {
+        const string xml = "<xml_result><read_syllable><rec_paper><read_syllable content=\"天天向上\"><sentence content=\"天天向上\">"
+            + "<word content=\"天\"><syll content=\"天\" dp_message=\"0\"/></word>"
+            + "<word content=\"天\"><syll content=\"天\" dp_message=\"128\"/></word>"
+            + "<word content=\"好\"><syll content=\"好\" dp_message=\"16\"/></word>"
+            + "<word content=\"向上\"><syll content=\"向上\" dp_message=\"16\"/></word>"
+            + "</sentence></read_syllable></rec_paper></read_syllable></xml_result>";
+        var errors = new List<string>();
+        List<int> status = null;
+        string colored = null;
+        ISE_XMLTool.Instance.ApplyXmlAndShow(xml, "天天，向上", errors.Add, (w, s, c) => { status = s; colored = c; });
+        Assert.Equal(new List<int> { 0, 128, 0, 16, 16 }, status);
+        // A word that is not in the text is reported and skipped.
+        Assert.Single(errors);
+        Assert.StartsWith("<color=#000000>天</color><color=#800080>天</color>", colored);
+    }
+}

@@ -1,4 +1,3 @@
-using Notifier;
 
 namespace JalsaTia.Scripts
 {
@@ -64,7 +63,7 @@ namespace JalsaTia.Scripts
         private void OnUserSearchComplete(ref EventArguments ea)
         {
             // If the payload is not a UserListSuc, RefreshList receives null.
-            mImportUserView.RefreshList(ea.param as JalsaTia.IxriTro.Account.UserListSuc);
+            mImportUserView.RefreshList(ea.param as IxriTro.Account.UserListSuc);
         }
 
         private void OnUserImportComplete(ref EventArguments ea)

@@ -1,6 +1,6 @@
-using JalsaTia.IxriTro;
-using JalsaTia.IxriTro.Account;
+using IxriTro.Account;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

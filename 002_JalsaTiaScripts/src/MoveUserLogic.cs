@@ -1,5 +1,4 @@
-using JalsaTia.IxriTro.Account;
-using Notifier;
+using IxriTro.Account;
 
 namespace JalsaTia.Scripts
 {

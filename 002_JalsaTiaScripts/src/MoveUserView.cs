@@ -1,10 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
 using IxriTro.Account;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using IxriTro.Record;
-using Common;
 
 namespace JalsaTia.Scripts
 {

@@ -1,6 +1,5 @@
 using IxriTro.Account;
 using IxriTro.Record;
-using Scripts_Remote_Foundation;
 
 namespace JalsaTia.Scripts
 {

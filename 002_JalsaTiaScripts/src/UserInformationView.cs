@@ -1,9 +1,9 @@
 using IxriTro.Account;
 using IxriTro.Record;
-using PussSpringFramework;
 using SpringGUI;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

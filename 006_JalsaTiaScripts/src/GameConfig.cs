@@ -10,6 +10,21 @@ namespace JalsaTia.Scripts
         public static string SERVER_IP;
         public static int SERVER_PORT;
 
+        /// <summary>The SFTP server that keeps the patients' case images.</summary>
+        public static AfterSalesUrl AfterSalesUrlConfig;
+        /// <summary>The local folder (ending in a separator) where case images are written and cached.</summary>
+        public static string BaseDataPath;
+
+        public class AfterSalesUrl
+        {
+            public string IP;
+            public int Port;
+            public string User;
+            public string Password;
+            /// <summary>The remote folder (ending in a separator) that holds the images.</summary>
+            public string RootPath;
+        }
+
         private static string sAPKVersion;
 
         public static void SetAPKVersion(string version)

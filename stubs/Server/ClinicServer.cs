@@ -142,7 +142,7 @@ namespace ClinicServerStub
             List<UserItemSuc> found;
             lock (Patients)
             {
-                found = Patients.Where(p => p.Peopletype == req.Type
+                found = ListedPatients(req).Where(p => p.Peopletype == req.Type
                     && p.Name.Contains(req.Name) && p.Telphone.Contains(req.Telphone)
                     && p.Account.Contains(req.Account) && p.Doctorname.Contains(req.Doctorname)
                     && (req.Pvisitstatus == null || p.Visitstatus == req.Pvisitstatus.Visitstatus)).ToList();

@@ -1,4 +1,5 @@
 using JalsaTia.Scripts;
+using UnityEngine;
 
 namespace JalsaTia.New.Scripts
 {
@@ -14,6 +15,8 @@ namespace JalsaTia.New.Scripts
             var config = VersionCtr.Instance.APPVersionConfig.Config;
             GameConfig.SERVER_IP = config.Server.IP;
             GameConfig.SERVER_PORT = config.Server.Port;
+            GameConfig.AfterSalesUrlConfig = config.AfterSales;
+            GameConfig.BaseDataPath = Application.persistentDataPath + "/";
             GameConfig.SetAPKVersion(VersionCtr.Instance.LocalVersionConfig.Config.Apk.AppVersionCode);
             UICanvasManager.Instance.Init(EnterGame);
         }

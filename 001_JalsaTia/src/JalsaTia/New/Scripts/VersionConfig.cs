@@ -15,6 +15,8 @@ namespace JalsaTia.New.Scripts
             public ApkInfo Apk;
             /// <summary>The clinic server.</summary>
             public ServerInfo Server;
+            /// <summary>The SFTP server of the case images.</summary>
+            public JalsaTia.Scripts.GameConfig.AfterSalesUrl AfterSales;
         }
 
         public class ApkInfo

@@ -34,11 +34,13 @@ namespace JalsaTia.Scripts
         {
             base.Init();
             PanelEventsCenter.sNotifier.Regist("PANEL_MOVE_USER_OPEN", OnOpen);
+            PanelEventsCenter.sNotifier.Regist("PANEL_MOVE_USER_ClOSE", OnMoveUserClose);
         }
         public override void Remove()
         {
             base.Remove();
             PanelEventsCenter.sNotifier.Remove("PANEL_MOVE_USER_OPEN", OnOpen);
+            PanelEventsCenter.sNotifier.Remove("PANEL_MOVE_USER_ClOSE", OnMoveUserClose);
         }
 
         public override void InitEvent()
@@ -74,6 +76,14 @@ namespace JalsaTia.Scripts
             // If the payload is not a UserItemSuc, the panel opens with null.
             mParam = e.param as UserItemSuc;
             this.Active();
+        }
+
+        /// <summary>
+        /// The view closes itself once the second screen is open on top of it.
+        /// </summary>
+        private void OnMoveUserClose(ref EventArguments e)
+        {
+            UIPanelManager.DestroyPanel(this.mView);
         }
 
         private void OnClose(ref EventArguments e)

@@ -30,12 +30,14 @@ namespace JalsaTia.Scripts
             // Registered in Init rather than InitEvent so the open command reaches this logic
             // before its panel exists.
             PanelEventsCenter.sNotifier.Regist("PANEL_SECOND_MOVE_USER_OPEN", OnOpen);
+            PanelEventsCenter.sNotifier.Regist("PANEL_SECOND_MOVE_USER_CLOSE", OnClose);
         }
 
         public override void Remove()
         {
             base.Remove();
             PanelEventsCenter.sNotifier.Remove("PANEL_SECOND_MOVE_USER_OPEN", OnOpen);
+            PanelEventsCenter.sNotifier.Remove("PANEL_SECOND_MOVE_USER_CLOSE", OnClose);
         }
 
         public override void InitEvent()

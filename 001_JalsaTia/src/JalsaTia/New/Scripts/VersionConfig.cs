@@ -17,6 +17,8 @@ namespace JalsaTia.New.Scripts
             public IseInfo ISE;
             /// <summary>The clinic server.</summary>
             public ServerInfo Server;
+            /// <summary>The SFTP server of the case images.</summary>
+            public JalsaTia.Scripts.GameConfig.AfterSalesUrl AfterSales;
         }
 
         public class ApkInfo

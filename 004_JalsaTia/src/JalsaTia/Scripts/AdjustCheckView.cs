@@ -2,12 +2,8 @@ using DG.Tweening;
 using IxriTro;
 using IxriTro.WinCheckup;
 using System;
-using TobiiSDK;
 using UnityEngine;
 using UnityEngine.UI;
-using VOLT;
-using static P22DeviceManager;
-using static XInput;
 
 namespace JalsaTia.Scripts
 {

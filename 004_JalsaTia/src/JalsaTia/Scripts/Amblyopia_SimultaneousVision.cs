@@ -1,11 +1,6 @@
-using Config;
 using GlobalFunction;
-using JalsaTiaProto;
-using JalsaTiaProto.Message.BasicModule;
-using Newtonsoft.Json.Schema;
 using IxriTro;
 using IxriTro.WinCheckup;
-using Protocol.Message.FusionAPPStatus;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using IxriTro.WinCheckup;
-using SQFramework;
 namespace JalsaTia.Scripts
 {
     /// <summary>
@@ -69,6 +68,7 @@ namespace JalsaTia.Scripts
             Frist = GameObjectTool.FindChildObj(Root, "Frist").gameObject;
             Two = GameObjectTool.FindChildObj(Root, "Two").gameObject;
             result = GameObjectTool.FindChildObj(Root, "result").gameObject;
+            GameObjectTool.GetOrAddComponent<AnisomorphismResult>(result);
             Frist_Left = GameObjectTool.FindChildObj(Root, "Frist/left").GetComponent<RectTransform>();
             Frist_Right = GameObjectTool.FindChildObj(Root, "Frist/right").GetComponent<RectTransform>();
             Two_Up = GameObjectTool.FindChildObj(Root, "Two/up").GetComponent<RectTransform>();
@@ -116,6 +116,8 @@ namespace JalsaTia.Scripts
             this.fristConfirm.onClick.AddListener(OnFristConfirm);
             this.twoConfirm.onClick.AddListener(OnTwoConfirm);
             this.close.onClick.AddListener(OnClose);
+            this.mlight.onClick.AddListener(OnLight);
+            this.back.onClick.AddListener(OnBackButton);
             // Two starts hidden, so the horizontal step is shown first.
             if (Two.activeSelf)
             {

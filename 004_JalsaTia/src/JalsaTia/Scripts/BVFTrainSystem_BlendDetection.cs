@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using TMPro;
 
 using System;
-using XCharts;
-using CFUWidget;
 using IxriTro.WinCheckup;
 
 namespace JalsaTia.Scripts
@@ -174,6 +172,19 @@ namespace JalsaTia.Scripts
                 imageRed.material = SQSingleton<UserManager>.Instance.Polarizedtype == 0 ? DoubleMaterial : SingleMaterial;
                 imageBlue.material = SQSingleton<UserManager>.Instance.Polarizedtype == 0 ? SingleMaterial : DoubleMaterial;
             }
+        }
+
+        public override void InitEvent()
+        {
+            base.InitEvent();
+            markBtn.onClick.AddListener(() => OnMarkBtnClick(markBtn));
+            pauseBtn.onClick.AddListener(PauseBtnClick);
+            mNextBtn.onClick.AddListener(OnNextClick);
+            mResetSigleBtn.onClick.AddListener(OnChangeRestetSingleBtn);
+            openHint.onClick.AddListener(SetHintPage);
+            closeBtn.onClick.AddListener(SetHintPage);
+            hintClose.onClick.AddListener(SetHintPage);
+            backBtn.onClick.AddListener(OnBackButton);
         }
 
         /// <summary>

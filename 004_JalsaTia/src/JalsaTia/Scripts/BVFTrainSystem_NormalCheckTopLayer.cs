@@ -4,9 +4,7 @@ using System.Linq;
 using DG.Tweening;
 using IxriTro.WinCheckup;
 using TMPro;
-using Tobii.Research;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 
 namespace JalsaTia.Scripts
@@ -223,6 +221,15 @@ namespace JalsaTia.Scripts
             Resize();
         }
 
+        public override void InitEvent()
+        {
+            base.InitEvent();
+            backButton.onClick.AddListener(OnBackButton);
+            tipCloseButton.onClick.AddListener(OnHideTip);
+            maskLayerButton.onClick.AddListener(OnHideTip);
+            confirmButton.onClick.AddListener(SetCheckData);
+        }
+
         /// <summary>
         /// normalList is created in InitWithView, so Init must have run before OnShow, or Clear
         /// throws.
@@ -410,8 +417,7 @@ namespace JalsaTia.Scripts
             yOffset = 0;
             mIsStart = false;
             mIsFollowe = false;
-            // The result is not uploaded here; the fields are read later by StructureCheckUpData.
-            CheckOver(isUpData: false);
+            CheckOver(false);
         }
 
         public override void OnBackButton()

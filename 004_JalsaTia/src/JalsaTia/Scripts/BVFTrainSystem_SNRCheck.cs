@@ -109,6 +109,24 @@ namespace JalsaTia.Scripts
             InitData();
         }
 
+        public override void InitEvent()
+        {
+            base.InitEvent();
+            InfoBtn.onClick.AddListener(OnInfoBtnClick);
+            CloseInfoBtn.onClick.AddListener(OnCloseInfoBtnClick);
+            mSureBtn.onClick.AddListener(OnCloseInfoBtnClick);
+            PauseBtn.onClick.AddListener(OnPauseBtnClick);
+            NextBtn.onClick.AddListener(OnNext);
+            SureBtn.onClick.AddListener(OnSureClick);
+            UpBtn.onClick.AddListener(OnUpBtnClick);
+            DownBtn.onClick.AddListener(OnDownBtnClick);
+            LeftBtn.onClick.AddListener(OnLeftBtnClick);
+            RightBtn.onClick.AddListener(OnRightBtnClick);
+            MinPointTog.onValueChanged.AddListener(OnPointSizeTogChange);
+            MaxPointTog.onValueChanged.AddListener(OnPointSizeTogChange);
+            BackBtn.onClick.AddListener(OnBackButton);
+        }
+
         public void InitData()
         {
             mIsLeft = false;

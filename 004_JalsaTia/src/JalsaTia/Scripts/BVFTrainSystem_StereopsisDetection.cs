@@ -264,6 +264,24 @@ namespace JalsaTia.Scripts
             Resize();
             GetCanvasSacle();
         }
+        public override void InitEvent()
+        {
+            base.InitEvent();
+            upBtn.onClick.AddListener(() => OnUpBtn(upBtn));
+            downBtn.onClick.AddListener(() => OnDownBtn(downBtn));
+            leftBtn.onClick.AddListener(() => OnLeftBtn(leftBtn));
+            rightBtn.onClick.AddListener(() => OnRightBtn(rightBtn));
+            mOneBt.onClick.AddListener(() => OnRdsClick(0, mOneBt));
+            mTwoBt.onClick.AddListener(() => OnRdsClick(1, mTwoBt));
+            mThreeBt.onClick.AddListener(() => OnRdsClick(2, mThreeBt));
+            mFourBt.onClick.AddListener(() => OnRdsClick(3, mFourBt));
+            finishButton.onClick.AddListener(OnComplete);
+            openHint.onClick.AddListener(SetHintPage);
+            closeBtn.onClick.AddListener(SetHintPage);
+            hintClose.onClick.AddListener(SetHintPage);
+            backBtn.onClick.AddListener(OnBackButton);
+        }
+
         /// <summary>
         /// 获取画布的缩放倍数
         /// </summary>
@@ -970,7 +988,7 @@ namespace JalsaTia.Scripts
                 SetDistanceCheck(false);
                 PanelEventsCenter.sNotifier.DispatchCmd(
                    "PANEL_CHECK_HELP_OPEN",
-                   new CheckHelpModel(CurrentCheckArg, () => { }));
+                   new CheckHelpModel(CurrentCheckArg, () => { }, false, false));
                 // The help panel closes after 10 timer units and CloseInstructionPanel clears the
                 // pause. The handle is kept so OnHide and OnDestroy can cancel it if the view goes
                 // away first.

@@ -76,7 +76,7 @@ namespace JalsaTia.Scripts
                 // The file is a series of JSON objects, each ending with "}]}" where its ChildList
                 // closes. Splitting removes the delimiter, so it is added back to each piece
                 // before parsing.
-                string[] strs = configText.Split("}]}");
+                string[] strs = configText.Split(new[] { "}]}" }, StringSplitOptions.None);
                 for (int i = 0, j = strs.Length; i < j; i++)
                 {
                     string s = strs[i];

@@ -74,6 +74,7 @@ namespace JalsaTia.Scripts
             base.OnShow();
             int checkType = mCheckHelpModel.CheckArg.Checktype;
             CreatGif(checkType);
+            ShowHelpText(checkType);
             // This runs after CreatGif, so IsStart has the final say on the confirm button's
             // visibility.
             mSureButton.gameObject.SetActive(mCheckHelpModel.IsStart);
@@ -82,6 +83,31 @@ namespace JalsaTia.Scripts
         public override void OnHide()
         {
             base.OnHide();
+        }
+
+        /// <summary>
+        /// Lists the check's instructions that CheckHelpManager read from CheckHelp.txt, one item
+        /// (a copy of the sample) per entry, under the entry's title.
+        /// </summary>
+        private void ShowHelpText(int checkType)
+        {
+            var model = SQSingleton<CheckHelpManager>.Instance.GetItemModel(checkType);
+            if (model == null)
+            {
+                return;
+            }
+            mTitleText.SetText(model.Title);
+            mItemViewDict = mItemViewDict ?? new XDictionary<int, CheckHelpItemView>();
+            foreach (var child in model.ChildList)
+            {
+                if (!mItemViewDict.TryGetValue(child.ID, out var item))
+                {
+                    item = new CheckHelpItemView();
+                    item.Init(GameObjectTool.AddChild(mItemSample.transform.parent.gameObject, mItemSample));
+                    mItemViewDict.Add(child.ID, item);
+                }
+                item.RefreshModel(child);
+            }
         }
 
         public void CreatGif(int checkType)

@@ -1,11 +1,8 @@
 using Newtonsoft.Json.Linq;
-using JalsaTia.Manager.Network;
 using IxriTro;
 using IxriTro.Account;
 using IxriTro.Check;
-using Deploy.DataModel.DataInfo.BaseDataInfo;
 using UnityEngine;
-using JalsaTia.Scripts.Manager;
 
 namespace JalsaTia.Scripts
 {

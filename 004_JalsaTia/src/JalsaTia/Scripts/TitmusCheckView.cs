@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using IxriTro.WinCheckup;
-using Protocol;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Tobii.Research;
 using System;
 using TMPro;
-using Proto;
 
 namespace JalsaTia.Scripts
 {

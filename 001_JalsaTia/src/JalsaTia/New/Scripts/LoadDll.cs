@@ -23,6 +23,8 @@ namespace JalsaTia.New.Scripts
             UIPanelManager.Init();
             UILogicController.Instance.Init(E_LogicSceneType.All);
             GameDataManager.Instance.Init();
+            SubCheck.Instance.Init();
+            SQSingleton<CheckHelpManager>.Instance.LoadText(null);
             ClientProxy.Instance.Init();
             NetWorkManager.Instance.LoginServer();
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOGIN_VIEW_OPEN);

@@ -174,9 +174,8 @@ namespace JalsaTia.Scripts
                     mTimeoutInfoDict.Remove(acName);
                     completeCallback();
                 }, ac.length);
-                // Add throws if this clip name is already pending. That happens when the same clip
-                // is started again before its previous timer fires.
-                mTimeoutInfoDict.Add(ac.name, timeoutInfo);
+                // A clip started again before its previous timer fires takes the name over.
+                mTimeoutInfoDict[ac.name] = timeoutInfo;
             }
             else
             {
@@ -187,7 +186,7 @@ namespace JalsaTia.Scripts
                 {
                     mTimeoutInfoDict.Remove(acName);
                 }, ac.length);
-                mTimeoutInfoDict.Add(ac.name, timeoutInfo);
+                mTimeoutInfoDict[ac.name] = timeoutInfo;
             }
         }
         /// <summary>

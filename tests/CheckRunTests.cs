@@ -125,4 +125,194 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
             Assert.Single(mRun.Server.CheckRecords);
         }
     }
+
+    [Fact]
+    public void FusionMarksTheBreakOfTheSeparationAndOfTheConvergence()
+    {
+        var args = new PeopleCheckArg { MBlendDetection = new BlendDetectionArg { Fusiondistance = "2", Fusionrate = 10, Mode = 0, Isfuzzy = 0, Isrestore = 0 } };
+        var screen = mRun.Open<BVFTrainSystem_BlendDetection>(args, SubCheckEnum.CHECK_BLEND);
+        // Started, the images part until the break is marked; started again, they come together.
+        for (int i = 0; i < 2; i++)
+        {
+            Click(screen, "btns/pauseBtn");
+            Wait(1.5);
+            Click(screen, "btns/markBtn");
+        }
+
+        var record = mRun.Record(r => r.IsBlendDetection == 1);
+        Assert.Matches(@"^-\d+\.00Δ$", record.MBlendDetection.SeparateBreak);
+        Assert.Matches(@"^\d+\.00Δ$", record.MBlendDetection.ConvergeBreak);
+        Assert.Equal("", record.MBlendDetection.SeparateBlur);
+        Assert.Equal("", record.MBlendDetection.ConvergeRestore);
+        Assert.Equal(10, record.MBlendDetection.Fusionrate);
+    }
+
+    [Fact]
+    public void SignalToNoiseGoesUpALevelPerTwoRightAnswersAndEndsAnEyeAtTwoWrongOnes()
+    {
+        var screen = mRun.Open<BVFTrainSystem_SNRCheck>(new PeopleCheckArg(), SubCheckEnum.CHECK_SNR);
+        string[] keys = { "UpArrow", "DownArrow", "LeftArrow", "RightArrow" };
+        // The right eye: two right answers, then two wrong ones; the left eye: two wrong ones.
+        foreach (bool right in new[] { true, true, false, false, false, false })
+        {
+            int dir = Field<int>(screen, "mCurDir");
+            Do("key " + keys[right ? dir : (dir + 1) % 4]);
+            Wait(0.05);
+        }
+
+        var record = mRun.Record(r => r.IsSignalToNoiseRatioCheck == 1);
+        Assert.Equal("2级", record.MSignalToNoiseRatio.Motionresultright);
+        Assert.Equal("1级", record.MSignalToNoiseRatio.Motionresult);
+    }
+
+    [Fact]
+    public void AnisomorphismComparesTheSizesAcrossAndUpDownAndReportsHalfTheDifferences()
+    {
+        var screen = mRun.Open<BVFTrainSystem_Anisomorphism>(new PeopleCheckArg(), SubCheckEnum.CHECK_ANISOMORPHISM);
+        Wait(0.1);
+        foreach (var button in new[] { "Frist/jiaBt1", "Frist/jiaBt1", "Frist/jiaBt1", "Frist/confirm", "Frist/jiaBt", "Frist/confirm",
+            "Two/jiaBt1", "Two/jiaBt1", "Two/confirm", "Two/confirm" })
+        {
+            Click(screen, button);
+        }
+        Assert.Contains("2%(正常)", Player.Command("show " + screen.Root.name + "/result"));
+        Click(screen, "result/lastBt");
+
+        var record = mRun.Record(r => r.IsAnisomorphism == 1);
+        Assert.Equal("-1", record.MAnisomorphism.HorizontalAnisometric);
+        Assert.Equal("-1", record.MAnisomorphism.VerticalAnisometric);
+        Assert.Equal("正常", record.MAnisomorphism.Result);
+    }
+
+    [Fact]
+    public void EyePositionRecordsWhereTheFollowingMarkIsPressedAgainstTheTarget()
+    {
+        var args = new PeopleCheckArg { MEyepo = new CheckArgEyeposExamination { Eyepostype = "2", Eyechecktype = "1" } };
+        var screen = mRun.Open<BVFTrainSystem_NormalCheckTopLayer>(args, SubCheckEnum.CHECK_BASE);
+        Do("point 200 100");
+        Wait(0.1);
+        Do("press");
+
+        var record = mRun.Record(r => r.IsEyePosition == 1);
+        // The left eye's offset, 200 and 100 pixels at 36 pixels per 1.75Δ, with the opposite sign.
+        Assert.Matches(@"^-9\.\d\d,-4\.86$", record.MEyePosition.HorizontalAnisometric);
+        Assert.Equal("", record.MEyePosition.VerticalAnisometric);
+    }
+
+    [Fact]
+    public void SaccadeCountsTheDotsTheGazeReachesInTime()
+    {
+        var screen = mRun.Open<EyeScan>(new PeopleCheckArg(), SubCheckEnum.CHECK_SCAN);
+        // The gaze follows the red dot, left and right in turn, 150 pixels lower every second dot.
+        Assert.True(Run(() =>
+        {
+            int step = System.Math.Max(0, Field<int>(screen, "mStep"));
+            Do(string.Format("point {0} {1}", step % 2 == 0 ? -365 : 365, 300 - 150 * (step / 2)));
+            return screen.CurCheckUpReq != null;
+        }, 15));
+
+        var record = mRun.Record(r => r.IsScanningCheck == 1);
+        // The first dot comes before the gaze is read (2 s); the other nine are reached.
+        Assert.Equal(9, record.MScanning.Correctnum);
+        Assert.StartsWith("[\"", record.MScanning.Smallresult);
+    }
+
+    [Fact]
+    public void VisualOutlineGoesUpALevelPerRightAnswerAndShowsTheLevelAtTheFirstWrongOne()
+    {
+        var screen = mRun.Open<VisualProfileInspection>(new PeopleCheckArg(), SubCheckEnum.CHECK_VISUAL);
+        Do("key Y");
+        Wait(0.05);
+        Do("key Y");
+        Wait(0.05);
+        Click(screen, "Canvas/Pos/pos" + ((Field<int>(screen, "trueImageId") + 1) % 4 + 1));
+        Assert.True(Run(() => mRun.Tips.Any(t => t.Content == "视觉轮廓检测：第 2 级")));
+        Do("click TipPanel(Clone)/SureBtn");
+
+        var record = mRun.Record(r => r.IsProfileInspection == 1);
+        Assert.Equal("2级", record.MVisualProfileInspection.Result);
+    }
+
+    [Fact]
+    public void WideStereoPassesWithTwoRightAnswersOfThree()
+    {
+        var screen = mRun.Open<BigStereoView>(new PeopleCheckArg(), SubCheckEnum.CHECK_BIGSCOPE_STERE);
+        foreach (bool right in new[] { true, false, true })
+        {
+            bool leftRed = Field<int>(screen, "leftRed") == 1;
+            Click(screen, "down/" + (leftRed == right ? "aoBt" : "tuBt"));
+        }
+
+        var record = mRun.Record(r => r.IsLargeStere == 1);
+        Assert.Equal("通过", record.MLargeStereCheck.Result);
+    }
+
+    [Fact]
+    public void StaticPositionAveragesTheTwelveClicksOfARange()
+    {
+        var args = new PeopleCheckArg { MMulti = new CheckArgMultiPointExamination { WorseEye = 1, TargetSize = 1, SpaceRange = 2 } };
+        var screen = mRun.Open<StaticPositionCheckView>(args, SubCheckEnum.CHECK_MULTI2);
+        // Each click 36 pixels right of the lit circle: 1.75Δ, counted as 1.
+        for (int i = 0; i < 12; i++)
+        {
+            var circles = Field<System.Collections.Generic.List<GameObject>>(screen, "mCircleList");
+            var circle = circles[Field<int>(screen, "mCurIndexCircle")].transform.localPosition;
+            Do(string.Format("point {0} {1}", circle.x + 36, circle.y));
+            Wait(0.05);
+            Do("press");
+            Wait(0.05);
+        }
+
+        var record = mRun.Record(r => r.IsMultipointcheck == 1);
+        var result = Newtonsoft.Json.JsonConvert.DeserializeObject<float[]>(record.MMultipoint.Rightresult);
+        Assert.Equal(0, result[2]);
+        Assert.Equal(1, result[3]);
+        Assert.Equal(4 + 12 + 24 + 24, result.Length);
+        Assert.Equal("", record.MMultipoint.Result);
+    }
+
+    [Fact]
+    public void WithExplanationsTheHelpComesFirstAndItsButtonOpensTheCheck()
+    {
+        UserManager.Instance.UserPermission.IsExplain = 1;
+        try
+        {
+            mRun.StartRun(new PeopleCheckArg { MTitmus = new CheckArgTitmusExamination { Titmus = "2" } }, SubCheckEnum.CHECK_TITMUS);
+            Assert.True(Run(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_CHECK_HELP_VIEW)));
+            Assert.Null(CheckScreen);
+            Do("click CheckHelpPanel(Clone)/SureButton");
+            Assert.True(Run(() => CheckScreen is TitmusCheckView));
+            Assert.False(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_CHECK_HELP_VIEW));
+        }
+        finally
+        {
+            UserManager.Instance.UserPermission.IsExplain = 0;
+        }
+    }
+
+    [Fact]
+    public void LeavingARunKeepsItsRecordAndTheNextRunGetsARecordOfItsOwn()
+    {
+        mRun.StartRun(new PeopleCheckArg { MWorth = new CheckArgWorthExamination { Worthdistance = "2" } }, SubCheckEnum.CHECK_WORTH, SubCheckEnum.CHECK_BIGSCOPE_STERE);
+        Assert.True(Run(() => CheckScreen is Amblyopia_SimultaneousVision));
+        Click(CheckScreen, "Toggles/TwoToggle");
+        Click(CheckScreen, "SureButton");
+        Assert.True(Run(() => CheckScreen is BigStereoView));
+        Do("click CheckPanel(Clone)/BasePanel/BackButton");
+        Assert.True(Run(() => mRun.Tips.Any(t => t.Content == "确定要退出检查吗？")));
+        Do("click TipPanel(Clone)/SureBtn");
+        Assert.True(Run(() => !UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_CHECK_VIEW) && UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERMAIN_VIEW)));
+
+        var screen = mRun.Open<Amblyopia_SimultaneousVision>(new PeopleCheckArg { MWorth = new CheckArgWorthExamination { Worthdistance = "2" } }, SubCheckEnum.CHECK_WORTH);
+        Click(screen, "Toggles/FourToggle");
+        Click(screen, "SureButton");
+        mRun.Record(r => r.IsSimultaneousVision == 1 && r.MSimultaneous.Simultaneous == 2);
+        lock (mRun.Server.CheckRuns)
+        {
+            var records = mRun.Server.CheckRecords.Values.ToList();
+            Assert.Equal(2, records.Count);
+            Assert.Equal(0, records[0].MSimultaneous.Simultaneous);
+            Assert.Equal(0, records[0].IsLargeStere);
+        }
+    }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the DOTween asset (DG.Tweening): the tweens the program starts, moved on by a
-// hidden object once a frame, linearly.
+// hidden object once a frame, linearly; a tween whose target is destroyed is dropped.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,6 +12,7 @@ namespace DG.Tweening
         public TweenCallback onComplete;
 
         internal bool playing = true;
+        internal Object target;
 
         /// <summary>Moves the tween on; false once it is done.</summary>
         internal abstract bool Step(float deltaTime);
@@ -23,8 +24,9 @@ namespace DG.Tweening
         private readonly float mDuration;
         private float mElapsed;
 
-        internal Tweener(System.Action<float> apply, float duration)
+        internal Tweener(Object target, System.Action<float> apply, float duration)
         {
+            this.target = target;
             mApply = apply;
             mDuration = duration;
             TweenRunner.Add(this);
@@ -49,7 +51,7 @@ namespace DG.Tweening
         public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
         {
             float start = target.localPosition.x;
-            return new Tweener(t =>
+            return new Tweener(target, t =>
             {
                 var p = target.localPosition;
                 float x = start + (endValue - start) * t;
@@ -92,7 +94,7 @@ namespace DG.Tweening
         {
             foreach (var tween in sTweens.ToArray())
             {
-                if (tween.playing && !tween.Step(Time.deltaTime))
+                if (tween.target == null || (tween.playing && !tween.Step(Time.deltaTime)))
                 {
                     sTweens.Remove(tween);
                 }

@@ -651,20 +651,20 @@ namespace JalsaTia.Scripts
             foreach (float n in list)
             {
                 index++;
-                if (index < 12)
+                if (index <= 12)
                 {
                     temp += n;
-                    if (index == 11)
+                    if (index == 12)
                     {
                         temp /= 12;
                         listResult.Add(temp);
                         temp = 0;
                     }
                 }
-                else if (index < 24)
+                else if (index <= 24)
                 {
                     temp += n;
-                    if (index == 23)
+                    if (index == 24)
                     {
                         temp /= 12;
                         listResult.Add(temp);
@@ -674,7 +674,7 @@ namespace JalsaTia.Scripts
                 else
                 {
                     temp += n;
-                    if (index == 35)
+                    if (index == 36)
                     {
                         temp /= 12;
                         listResult.Add(temp);

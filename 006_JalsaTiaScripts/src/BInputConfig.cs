@@ -88,6 +88,19 @@ namespace JalsaTia.Scripts {
         public const ushort STATE_KEY_DOWN = 0x0104;  //（方向键下）
 
         /// <summary>
+        /// The answer keys the check screens take: the arrow keys and, from the back of the
+        /// remote, the keys of steps 4A to 4D, paired as GetOrientation pairs them.
+        /// </summary>
+        public const ushort ORIGIN_BTN_LEFT = STATE_KEY_LEFT;
+        public const ushort ORIGIN_BTN_RIGHT = STATE_KEY_RIGHT;
+        public const ushort ORIGIN_BTN_UP = STATE_KEY_UP;
+        public const ushort ORIGIN_BTN_DOWN = STATE_KEY_DOWN;
+        public const ushort BACK_BTN_LEFT = STATE_4A;
+        public const ushort BACK_BTN_RIGHT = STATE_4B;
+        public const ushort BACK_BTN_UP = STATE_4C;
+        public const ushort BACK_BTN_DOWN = STATE_4D;
+
+        /// <summary>
         /// 获取方向 因为遥控器设定的编号不一样.所以要根据code来换算
         /// </summary>
         public static ushort GetOrientation(ushort  code) {

@@ -23,6 +23,9 @@ namespace JalsaTia.New.Scripts
             UIPanelManager.Init();
             UILogicController.Instance.Init(E_LogicSceneType.All);
             GameDataManager.Instance.Init();
+            BInput.Instance.Init();
+            SocketHelper.Instance.Init();
+            Peripheral.Instance.Init();
             ClientProxy.Instance.Init();
             NetWorkManager.Instance.LoginServer();
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOGIN_VIEW_OPEN);

@@ -23,8 +23,11 @@ namespace JalsaTia.New.Scripts
             UIPanelManager.Init();
             UILogicController.Instance.Init(E_LogicSceneType.All);
             GameDataManager.Instance.Init();
+            BInput.Instance.Init();
             SubCheck.Instance.Init();
             SQSingleton<CheckHelpManager>.Instance.LoadText(null);
+            SocketHelper.Instance.Init();
+            Peripheral.Instance.Init();
             ClientProxy.Instance.Init();
             NetWorkManager.Instance.LoginServer();
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOGIN_VIEW_OPEN);

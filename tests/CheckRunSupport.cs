@@ -24,19 +24,21 @@ public class TimerTicker : MonoBehaviour
 }
 
 /// <summary>
-/// The program logged in to a server stand-in with the UI, the logics and the check run started,
-/// shared by the check tests; each test seeds the server's check run and arguments.
+/// The program logged in to a server stand-in with the UI, the logics, the glasses' link
+/// (GlassesRig, not connected) and the check run started, shared by the check tests; each test
+/// seeds the server's check run and arguments.
 /// </summary>
 public class CheckRunFixture : IDisposable
 {
     public const string PeopleId = "P100";
     public readonly ClinicServer Server;
     public readonly List<TipPanelParam> Tips = new List<TipPanelParam>();
+    internal readonly GlassesRig Glasses;
     private readonly Notifier.Eventhandler mOnTip;
 
     public CheckRunFixture()
     {
-        Player.Reset();
+        Glasses = new GlassesRig();
         Application.logMessageReceivedThreaded += (c, st, t) => { lock (typeof(CheckRunFixture)) System.IO.File.AppendAllText("/tmp/log10.txt", t + ": " + c + "\n" + (t == LogType.Log ? "" : st)); };
         Server = new ClinicServer(0, "doctor", "123456", Play.ServerData, TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
         Server.Start();
@@ -73,7 +75,7 @@ public class CheckRunFixture : IDisposable
         Server.Stop();
         UILogicController.Instance.Dispose();
         UIPanelManager.Dispose();
-        Player.Reset();
+        Glasses.Dispose();
     }
 
     /// <summary>Runs the player's frames until done() or the seconds pass.</summary>

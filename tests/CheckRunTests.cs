@@ -203,16 +203,16 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
     public void SaccadeCountsTheDotsTheGazeReachesInTime()
     {
         var screen = mRun.Open<EyeScan>(new PeopleCheckArg(), SubCheckEnum.CHECK_SCAN);
-        // The gaze follows the red dot, left and right in turn, 150 pixels lower every second dot.
+        // The gaze misses the first dot, then follows the red one, left and right in turn, 150
+        // pixels lower every second dot.
         Assert.True(Run(() =>
         {
-            int step = System.Math.Max(0, Field<int>(screen, "mStep"));
-            Do(string.Format("point {0} {1}", step % 2 == 0 ? -365 : 365, 300 - 150 * (step / 2)));
+            int step = Field<int>(screen, "mStep");
+            Do(step <= 0 ? "point 0 0" : string.Format("point {0} {1}", step % 2 == 0 ? -365 : 365, 300 - 150 * (step / 2)));
             return screen.CurCheckUpReq != null;
         }, 15));
 
         var record = mRun.Record(r => r.IsScanningCheck == 1);
-        // The first dot comes before the gaze is read (2 s); the other nine are reached.
         Assert.Equal(9, record.MScanning.Correctnum);
         Assert.StartsWith("[\"", record.MScanning.Smallresult);
     }
@@ -314,5 +314,104 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
             Assert.Equal(0, records[0].MSimultaneous.Simultaneous);
             Assert.Equal(0, records[0].IsLargeStere);
         }
+    }
+
+    [Fact]
+    public void AccommodationCountsACycleForEveryTwoRightAnswersWithTheLensesTurned()
+    {
+        if (string.IsNullOrEmpty(TSingleton<BluetoothDataManager>.Instance.ConnectedDeviceID))
+        {
+            mRun.Glasses.Connect();
+        }
+        var args = new PeopleCheckArg { MAdjustleft = new AdjustEyeCheckArg { Picsize = 5, Picsizetype = 1 } };
+        var screen = mRun.Open<AdjustCheckView>(args, SubCheckEnum.CHECK_ADJUST_LEFT);
+        // The sign's direction as the remote and the arrow keys give it: down 1, up 2, right 3, left 4.
+        string[] keys = { null, "DownArrow", "UpArrow", "RightArrow", "LeftArrow" };
+        Assert.True(Run(() => screen.CurESignDir != 0 && TypeBaseView.IsOpenSpeech));
+        Do("key " + keys[screen.CurESignDir]);
+        // Each right answer turns the lenses; the next sign comes with the glasses' reply.
+        Assert.True(Run(() => TypeBaseView.IsOpenSpeech));
+        Do("glasses " + new ushort[] { 0, BInputConfig.STATE_KEY_DOWN, BInputConfig.STATE_KEY_UP, BInputConfig.STATE_KEY_RIGHT, BInputConfig.STATE_KEY_LEFT }[screen.CurESignDir]);
+        Assert.True(Run(() => TypeBaseView.IsOpenSpeech));
+        Do("key " + keys[screen.CurESignDir % 4 + 1]);
+        Wait(0.1);
+        Click(screen, "btn_sure");
+
+        var record = mRun.Record(r => r.IsLeftEye == 1);
+        Assert.Equal(1, record.MLeftEye.Examperiod);
+        Assert.Equal(2, record.MLeftEye.Poscorrectnum + record.MLeftEye.Negcorrectnum);
+        Assert.Equal(5, record.MLeftEye.Picsize);
+    }
+
+    [Fact]
+    public void WithoutTheGlassesACheckThatTurnsTheLensesAsksForThemAndGivingUpGoesOnToTheNextCheck()
+    {
+        var data = TSingleton<BluetoothDataManager>.Instance;
+        string connected = data.ConnectedDeviceID;
+        data.ConnectedDeviceID = "";
+        BluetoothConnectModel asked = null;
+        Notifier.Eventhandler onConnect = (ref EventArguments e) => asked = e.param as BluetoothConnectModel;
+        PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_BLUETOOTH_CONNECT_OPEN, onConnect);
+        try
+        {
+            mRun.StartRun(new PeopleCheckArg { MWorth = new CheckArgWorthExamination { Worthdistance = "2" } }, SubCheckEnum.CHECK_ADJUST_BOTH, SubCheckEnum.CHECK_WORTH);
+            Assert.True(Run(() => asked != null));
+            Assert.Null(CheckScreen);
+            asked.CancelCallback(SQSingleton<SubCheckCondition>.Instance.StructureCheckUpData(asked.CheckArg));
+
+            Assert.True(Run(() => CheckScreen is Amblyopia_SimultaneousVision));
+            lock (mRun.Server.CheckRuns)
+            {
+                var record = mRun.Server.CheckRecords.Values.Single();
+                Assert.Equal(0, record.IsBothEye);
+                Assert.Null(record.MBothEye);
+            }
+        }
+        finally
+        {
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_BLUETOOTH_CONNECT_OPEN, onConnect);
+            data.ConnectedDeviceID = connected;
+        }
+    }
+
+    [Fact]
+    public void VergenceWithoutTheGlassesCountsTheSwitchesUntilTheTimeRunsOut()
+    {
+        mRun.Server.CheckSeconds = 3;
+        try
+        {
+            var args = new PeopleCheckArg { MVergence = new StereopsisDetectionArg { Steredistance = "1" }, MAdjustboth = new AdjustEyeCheckArg { Picsize = 5 } };
+            var screen = mRun.Open<VergenceSensitivityCheckView>(args, SubCheckEnum.CHECK_SENSITIVITY);
+            // The E opens left 1, right 2, up 3, down 4: four right answers and a wrong one.
+            string[] keys = { null, "LeftArrow", "RightArrow", "UpArrow", "DownArrow" };
+            foreach (bool right in new[] { true, true, true, true, false })
+            {
+                Do("key " + keys[right ? screen.CurESignDir : screen.CurESignDir % 4 + 1]);
+                Wait(0.1);
+            }
+
+            var record = mRun.Record(r => r.IsVergenceSensitivityCheck == 1);
+            Assert.Equal(2, record.MVergence.Result);
+            Assert.Matches(@"^\d+\.\d\ds/\d+\.\d\ds$", record.MVergence.Reactiontime);
+        }
+        finally
+        {
+            mRun.Server.CheckSeconds = 60;
+        }
+    }
+
+    [Fact]
+    public void DynamicStereoPassesWithTwoRightDirectionsOfThree()
+    {
+        var screen = mRun.Open<DynamicStereoView>(new PeopleCheckArg(), SubCheckEnum.CHECK_DYNAMIC_STEREO);
+        string[] keys = { null, "LeftArrow", "RightArrow", "UpArrow", "DownArrow" };
+        foreach (bool right in new[] { true, false, true })
+        {
+            Do("key " + keys[right ? screen.CurESignDir : screen.CurESignDir % 4 + 1]);
+            Wait(0.1);
+        }
+
+        var record = mRun.Record(r => r.IsDynamicStere == 1);
+        Assert.Equal("通过", record.MDynamicStereCheck.Result);
     }
 }

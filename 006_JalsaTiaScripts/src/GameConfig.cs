@@ -22,5 +22,26 @@ namespace JalsaTia.Scripts
         {
             return sAPKVersion;
         }
+
+        /// <summary>
+        /// Pixels per inch of this screen, from its pixels and its size in millimetres (the
+        /// accommodation checks' horizontal and vertical); 0 when the size is not known.
+        /// </summary>
+        public static float GetPPI(int horizontal, int vertical)
+        {
+            if (horizontal <= 0 || vertical <= 0)
+            {
+                return 0;
+            }
+            float pixels = UnityEngine.Mathf.Sqrt(UnityEngine.Screen.width * UnityEngine.Screen.width + UnityEngine.Screen.height * UnityEngine.Screen.height);
+            float inches = UnityEngine.Mathf.Sqrt(horizontal * horizontal + vertical * vertical) / 25.4f;
+            return pixels / inches;
+        }
+
+        /// <summary>The width, in canvas units, of a sign size millimetres wide on a screen of ppi pixels per inch; scale is canvas units per pixel.</summary>
+        public static float GetRealESize(float ppi, int size, float scale)
+        {
+            return size / 25.4f * ppi * scale;
+        }
     }
 }

@@ -133,10 +133,11 @@ namespace ClinicServerStub
                         current = new KeyValuePair<List<StartCheckItem>, int>(run, checkId);
                         mRunRecords[req.Peopleid] = current;
                     }
-                    if (CheckResultFields.TryGetValue(req.Checktype, out var fields))
+                    // A check stopped before it ran (state 1) sends no result and leaves the record as it is.
+                    var result = CheckResultFields.TryGetValue(req.Checktype, out var fields) ? CheckUpReq.Descriptor.FindFieldByName(fields[0]).Accessor.GetValue(req) : null;
+                    if (result != null)
                     {
                         var record = CheckRecords[current.Value];
-                        var result = CheckUpReq.Descriptor.FindFieldByName(fields[0]).Accessor.GetValue(req);
                         CheckIdSuc.Descriptor.FindFieldByName(fields[1]).Accessor.SetValue(record, result);
                         CheckIdSuc.Descriptor.FindFieldByName(fields[2]).Accessor.SetValue(record, 1);
                     }

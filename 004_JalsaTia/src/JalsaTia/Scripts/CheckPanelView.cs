@@ -24,8 +24,13 @@ namespace JalsaTia.Scripts
             { SubCheckEnum.CHECK_SNR, typeof(BVFTrainSystem_SNRCheck) },
             { SubCheckEnum.CHECK_ANISOMORPHISM, typeof(BVFTrainSystem_Anisomorphism) },
             { SubCheckEnum.CHECK_SCAN, typeof(EyeScan) },
+            { SubCheckEnum.CHECK_ADJUST_LEFT, typeof(AdjustCheckView) },
+            { SubCheckEnum.CHECK_ADJUST_RIGHT, typeof(AdjustCheckView) },
+            { SubCheckEnum.CHECK_ADJUST_BOTH, typeof(AdjustCheckView) },
+            { SubCheckEnum.CHECK_SENSITIVITY, typeof(VergenceSensitivityCheckView) },
             { SubCheckEnum.CHECK_VISUAL, typeof(VisualProfileInspection) },
             { SubCheckEnum.CHECK_BIGSCOPE_STERE, typeof(BigStereoView) },
+            { SubCheckEnum.CHECK_DYNAMIC_STEREO, typeof(DynamicStereoView) },
             { SubCheckEnum.CHECK_TITMUS, typeof(TitmusCheckView) },
             { SubCheckEnum.CHECK_MULTI2, typeof(StaticPositionCheckView) },
         };

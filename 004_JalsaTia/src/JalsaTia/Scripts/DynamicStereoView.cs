@@ -129,7 +129,7 @@ namespace JalsaTia.Scripts
             if (is3D)
             {
                 threeGo_New = GameObject.Instantiate(Resources.Load<GameObject>("UI/Check/DynamicStereo/3d_Dynamic"));
-                GameObjectTool.SetParentAndReset(Root, Root);
+                GameObjectTool.SetParentAndReset(threeGo_New, Root);
                 // Placed as the first child so the 3D object sits behind the other UI under Root.
                 threeGo_New.transform.SetAsFirstSibling();
 

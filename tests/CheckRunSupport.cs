@@ -39,7 +39,6 @@ public class CheckRunFixture : IDisposable
     public CheckRunFixture()
     {
         Glasses = new GlassesRig();
-        Application.logMessageReceivedThreaded += (c, st, t) => { lock (typeof(CheckRunFixture)) System.IO.File.AppendAllText("/tmp/log10.txt", t + ": " + c + "\n" + (t == LogType.Log ? "" : st)); };
         Server = new ClinicServer(0, "doctor", "123456", Play.ServerData, TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
         Server.Start();
         GameConfig.SERVER_IP = "127.0.0.1";

@@ -140,6 +140,7 @@ namespace ClinicServerStub
                         var record = CheckRecords[current.Value];
                         CheckIdSuc.Descriptor.FindFieldByName(fields[1]).Accessor.SetValue(record, result);
                         CheckIdSuc.Descriptor.FindFieldByName(fields[2]).Accessor.SetValue(record, 1);
+                        Write("check record " + current.Value + ": check " + req.Checktype + " " + result);
                     }
                 }
                 if (run != null && run.Count > 0)

@@ -44,6 +44,7 @@ namespace JalsaTia.Scripts
             mSureButton = GameObjectTool.GetChildUIScript<Button>(Root, "SureButton");
             mCloseButton = GameObjectTool.GetChildUIScript<Button>(Root, "CloseButton");
             mCheckTitleText = GameObjectTool.GetChildUIScript<TextMeshProUGUI>(Root, "CheckTitleText");
+            mItemViewDict = new XDictionary<int, CheckHelpItemView>();
 
 
             // The list item is only a template, so it stays hidden.
@@ -97,7 +98,6 @@ namespace JalsaTia.Scripts
                 return;
             }
             mTitleText.SetText(model.Title);
-            mItemViewDict = mItemViewDict ?? new XDictionary<int, CheckHelpItemView>();
             foreach (var child in model.ChildList)
             {
                 if (!mItemViewDict.TryGetValue(child.ID, out var item))

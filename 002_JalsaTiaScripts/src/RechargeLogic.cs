@@ -2,8 +2,6 @@ using Google.Protobuf;
 using JalsaTia;
 using IxriTro;
 using IxriTro.Account;
-using IxriTro.Project;
-using Scripts_Common;
 namespace JalsaTia.Scripts
 {
     //充值流程

@@ -1,15 +1,11 @@
 using Google.Protobuf;
-using NativeGalleryNamespace;
 using IxriTro.Account;
-using Scripts_add.AddressScripts;
-using sqframe;
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
-using BratevelRpc;
 using ZXing;
 using ZXing.QrCode;
 namespace JalsaTia.Scripts

@@ -1,6 +1,4 @@
 using IxriTro.Account;
-using IxriTro.Common;
-using Scripts_Pipe;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using IxriTro.Account;
-using Scripts_Message;
-using Scripts_Pool;
-using Scripts_Pipe;
 using UnityEngine;
 using Google.Protobuf;
 

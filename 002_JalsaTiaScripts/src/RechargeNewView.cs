@@ -1,5 +1,4 @@
 using IxriTro.Account;
-using IxriTro.Base;
 using IxriTro.Record;
 using System.Collections.Generic;
 using TMPro;

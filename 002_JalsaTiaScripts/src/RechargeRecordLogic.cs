@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using IxriTro.Account;
-using Scripts_Message;
-using Scripts_Pool;
-using Scripts_Pipe;
 using UnityEngine;
 using Google.Protobuf;
 using IxriTro.Record;

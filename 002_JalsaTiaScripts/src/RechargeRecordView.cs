@@ -2,10 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using System.Linq;
 using IxriTro.Record;
 using TMPro;
-using Task_Scripting;
-using PathologyWork.Scripts;
 using IxriTro.Account;
 
 

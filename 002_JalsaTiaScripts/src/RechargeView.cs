@@ -1,6 +1,4 @@
 using IxriTro.Account;
-using IxriTro.Base;
-using Scripts_Message;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -10,6 +10,15 @@ namespace JalsaTia.Scripts
         public static string SERVER_IP;
         public static int SERVER_PORT;
 
+        /// <summary>The app's service addresses of the version config.</summary>
+        public static AppConfiguration APPConfiguration = new AppConfiguration();
+
+        public class AppConfiguration
+        {
+            /// <summary>The payment service that makes the QR code of an online order.</summary>
+            public string PayUrl;
+        }
+
         private static string sAPKVersion;
 
         public static void SetAPKVersion(string version)

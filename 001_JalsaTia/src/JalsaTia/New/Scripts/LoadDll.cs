@@ -14,6 +14,7 @@ namespace JalsaTia.New.Scripts
             var config = VersionCtr.Instance.APPVersionConfig.Config;
             GameConfig.SERVER_IP = config.Server.IP;
             GameConfig.SERVER_PORT = config.Server.Port;
+            GameConfig.APPConfiguration = config.APPConfiguration;
             GameConfig.SetAPKVersion(VersionCtr.Instance.LocalVersionConfig.Config.Apk.AppVersionCode);
             UICanvasManager.Instance.Init(EnterGame);
         }

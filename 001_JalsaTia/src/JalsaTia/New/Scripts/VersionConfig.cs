@@ -15,6 +15,8 @@ namespace JalsaTia.New.Scripts
             public ApkInfo Apk;
             /// <summary>The clinic server.</summary>
             public ServerInfo Server;
+            /// <summary>The app's service addresses (the payment service).</summary>
+            public JalsaTia.Scripts.GameConfig.AppConfiguration APPConfiguration;
         }
 
         public class ApkInfo

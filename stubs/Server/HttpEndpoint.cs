@@ -1,9 +1,16 @@
 // Stand-in for the version-config web server: GET /<name> of the config file serves the
-// encrypted config file given on the command line, as it is.
+// encrypted config file given on the command line, as it is. Also the payment service's QR
+// endpoint: POST /pay?amount=&externalRefNumber=&... answers the QR payload of the order, as the
+// recharge view reads it ({code, message, data{bizResponseCode, qrCode, externalRefNumber}});
+// nothing is ever paid here.
 using System;
+using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Net;
+using System.Text;
 using System.Threading;
+using Newtonsoft.Json.Linq;
 
 namespace ClinicServerStub
 {
@@ -55,6 +62,11 @@ namespace ClinicServerStub
                 {
                     body = File.ReadAllBytes(mConfigFile);
                 }
+                else if (path == "pay" && context.Request.HttpMethod == "POST")
+                {
+                    body = Encoding.UTF8.GetBytes(PayQrCode(context.Request.QueryString, context.Request.Url).ToString());
+                    response.ContentType = "application/json";
+                }
                 if (body == null)
                 {
                     response.StatusCode = 404;
@@ -64,6 +76,23 @@ namespace ClinicServerStub
                 response.OutputStream.Write(body, 0, body.Length);
                 response.Close();
             }
+        }
+
+        /// <summary>The QR payload of an order: an address on this stand-in naming the order and the amount.</summary>
+        private static JObject PayQrCode(NameValueCollection query, Uri url)
+        {
+            string order = query["externalRefNumber"];
+            if (string.IsNullOrEmpty(order) || !double.TryParse(query["amount"], NumberStyles.Float, CultureInfo.InvariantCulture, out double amount) || amount <= 0)
+            {
+                return new JObject { ["code"] = 400, ["message"] = "缺少订单号或金额" };
+            }
+            string qrCode = url.GetLeftPart(UriPartial.Authority) + "/pay/qr?externalRefNumber=" + Uri.EscapeDataString(order) + "&amount=" + amount.ToString(CultureInfo.InvariantCulture);
+            return new JObject
+            {
+                ["code"] = 200,
+                ["message"] = "success",
+                ["data"] = new JObject { ["bizResponseCode"] = "0000", ["qrCode"] = qrCode, ["externalRefNumber"] = order },
+            };
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the outside servers of the program: the clinic server (TCP, the protocol of
-// NetWorkManager) and the version-config HTTP endpoint, on 127.0.0.1 only. No business rules:
-// it answers each request with its reply id from an in-memory store and a JSON data file.
+// NetWorkManager) and the version-config and payment-QR HTTP endpoints, on 127.0.0.1 only. No
+// business rules: it answers each request with its reply id from an in-memory store and a JSON data file.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -133,7 +133,7 @@ public class RechargeTests : IDisposable
         Assert.Equal(4, order.Chargetype);
         Assert.Equal("灵睱家庭版Pro+版", order.Otitle);
         Assert.Equal("C0107", order.Rechargeuserid);
-        Assert.Equal(new[] { "广东省", "深圳市", "南山区", "深南大道1号", "张小明" },
+        Assert.Equal(new[] { "广东省", "深圳市", "南山区", "深南大道1号", "充值测试C0900" },
             new[] { order.Province, order.City, order.District, order.Address, order.Receiver });
         Assert.Equal(2, order.Deliverytype);
     }
@@ -263,7 +263,7 @@ class RechargeProgram : IDisposable
     public static UserItemSuc Patient(string peopleid, int peopletype, string account) => new UserItemSuc
     {
         Userid = 1001, Peopleid = peopleid, Peopletype = peopletype, Account = account,
-        Name = "张小明", Telphone = "13900000001", Doctorname = "李医生", Residuetimes = 6, Totaltimes = 10,
+        Name = "充值测试" + peopleid, Telphone = "13900000" + peopleid.Substring(2), Doctorname = "李医生", Residuetimes = 6, Totaltimes = 10,
     };
 
     public int Requests(ushort cmd)
@@ -282,7 +282,7 @@ class RechargeProgram : IDisposable
         Assert.True(Play.Until(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERMAIN_VIEW) && Requests(10021) > 0 && !NetWorkManager.Instance.IsRequesting));
     }
 
-    /// <summary>Logs in, lists the patient's type and clicks its row's recharge button.</summary>
+    /// <summary>Logs in, finds the patient by type and name and clicks its row's recharge button.</summary>
     public void OpenRecharge(UserItemSuc patient)
     {
         lock (Server.Patients)
@@ -291,7 +291,11 @@ class RechargeProgram : IDisposable
         }
         LogIn();
         Player.Command("pick AcountTypeDropdown " + patient.Peopletype);
-        Assert.True(Play.Until(() => Player.Command("show Content").Contains("RechargeBtn")));
+        Assert.True(Play.Until(() => !NetWorkManager.Instance.IsRequesting));
+        Player.Command("type NameInput " + patient.Name);
+        Player.Command("click FindBt");
+        Assert.True(Play.Until(() => Player.Command("show Content") is string rows && rows.Contains(patient.Name)
+            && rows.Split('\n').Count(l => l.Trim() == "item(Clone)") == 1));
         Player.Command("click Content/item(Clone)/RechargeBtn");
         Assert.True(UIPanelManager.IsOpen(RechargeNewView.PanelName));
         // The lookup of a known account and the history that follows it.

@@ -1,8 +1,9 @@
 // Part of the clinic server stand-in: recharge and purchase. The card or account lookup (10581)
-// answers from the patients and the data file's recharge accounts, with the offers of the data
-// file; orders (10601) are stored unpaid and their state (10611) stays unpaid; recharge cards
-// (10451 and the offline card orders) are refused. Only a test's own MarkOrderPaid marks an order
-// paid. The recharge history (10241) is the data file's records and the paid orders.
+// answers from the patients and the data file's recharge accounts, with the offers and the
+// doctors of the data file; orders (10601) are stored unpaid and their state (10611) stays
+// unpaid; recharge cards (10451 and the offline card orders) are refused. Only a test's own
+// MarkOrderPaid marks an order paid. The recharge history (10241) is the data file's records
+// and the paid orders.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -75,6 +76,7 @@ namespace ClinicServerStub
                 return new RechargeSuc { People = req, Totalnum = 0 };
             }
             var reply = JsonParser.Default.Parse<RechargeSuc>(offer.ToString());
+            reply.Doctorlist.Add(((JArray)mData["doctors"]).Select(d => new IxriTro.Account.DoctorList { Doctorid = (int)d["doctorid"], Doctorname = (string)d["szname"] }));
             reply.People = new EmptyReturn { Userid = req.Userid, Peopletype = person.Peopletype, Peopleid = person.Peopleid };
             reply.Loginname = person.Account;
             reply.Doctorname = person.Doctorname;

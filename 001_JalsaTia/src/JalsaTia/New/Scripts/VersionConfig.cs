@@ -17,6 +17,8 @@ namespace JalsaTia.New.Scripts
             public ServerInfo Server;
             /// <summary>The app's service addresses (the payment service).</summary>
             public JalsaTia.Scripts.GameConfig.AppConfiguration APPConfiguration;
+            /// <summary>The SFTP server of the case images.</summary>
+            public JalsaTia.Scripts.GameConfig.AfterSalesUrl AfterSales;
         }
 
         public class ApkInfo

@@ -46,12 +46,13 @@ public class RechargeTests : IDisposable
         Assert.DoesNotContain("充值成功", mProgram.Tips);
         Assert.Equal(0, Server.Orders.Single().Ostatus);
 
+        int lists = mProgram.Requests(10021), lookups = mProgram.Requests(10581);
         Assert.True(Server.MarkOrderPaid(order.Ono));
         Assert.True(Play.Until(() => mProgram.Tips.Contains("充值成功")));
         // The history is asked again and shows the paid order; the patient list and the lookup too.
         Assert.True(Play.Until(() => Rows(History) == 3));
         Assert.Contains(order.Ono, Show(History));
-        Assert.True(Play.Until(() => mProgram.Requests(10021) >= 2 && mProgram.Requests(10581) >= 2));
+        Assert.True(Play.Until(() => mProgram.Requests(10021) > lists && mProgram.Requests(10581) > lookups));
         Assert.DoesNotContain("RechargeMethodItem", Show(Course));
         // The polling ended.
         int polls = mProgram.Requests(10611);

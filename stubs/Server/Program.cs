@@ -1,7 +1,7 @@
 // Stand-in for the outside servers of the program: the clinic server (TCP, the protocol of
-// NetWorkManager), the version-config HTTP endpoint and the speech-evaluation WebSocket, on
-// 127.0.0.1 only. No business rules: it answers each request with its reply id from an in-memory
-// store and a JSON data file.
+// NetWorkManager), the version-config and payment-QR HTTP endpoints and the speech-evaluation
+// WebSocket, on 127.0.0.1 only. No business rules: it answers each request with its reply id from
+// an in-memory store and a JSON data file.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -15,6 +15,7 @@ namespace JalsaTia.New.Scripts
             var config = VersionCtr.Instance.APPVersionConfig.Config;
             GameConfig.SERVER_IP = config.Server.IP;
             GameConfig.SERVER_PORT = config.Server.Port;
+            GameConfig.APPConfiguration = config.APPConfiguration;
             GameConfig.AfterSalesUrlConfig = config.AfterSales;
             GameConfig.BaseDataPath = Application.persistentDataPath + "/";
             GameConfig.SetAPKVersion(VersionCtr.Instance.LocalVersionConfig.Config.Apk.AppVersionCode);
@@ -30,6 +31,11 @@ namespace JalsaTia.New.Scripts
             UIPanelManager.Init();
             UILogicController.Instance.Init(E_LogicSceneType.All);
             GameDataManager.Instance.Init();
+            BInput.Instance.Init();
+            SubCheck.Instance.Init();
+            SQSingleton<CheckHelpManager>.Instance.LoadText(null);
+            SocketHelper.Instance.Init();
+            Peripheral.Instance.Init();
             ClientProxy.Instance.Init();
             NetWorkManager.Instance.LoginServer();
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOGIN_VIEW_OPEN);

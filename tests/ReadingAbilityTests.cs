@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using ClinicServerStub;
+using IxriTro.Check;
 using JalsaTia.Scripts;
 using UnityEngine;
 using Xunit;
@@ -124,5 +126,82 @@ public class ReadingAbilityTests : IDisposable
         // A word that is not in the text is reported and skipped.
         Assert.Single(errors);
         Assert.StartsWith("<color=#000000>天</color><color=#800080>天</color>", colored);
+    }
+}
+
+/// <summary>The reading check (J15) as a check run shows it: the age group, the microphone, the recording, its evaluation and the record sent (10111).</summary>
+public class ReadingCheckTests : IClassFixture<CheckRunFixture>, IDisposable
+{
+    private readonly CheckRunFixture mRun;
+    private readonly IseEndpoint mIse;
+    private readonly string mUrl = ISEConfig.URL;
+
+    public ReadingCheckTests(CheckRunFixture run)
+    {
+        mRun = run;
+        mRun.Clean();
+        mIse = new IseEndpoint(0, ISEConfig.APIKey, ISEConfig.APISecret, TextWriter.Null);
+        mIse.Start();
+        ISEConfig.URL = "ws://127.0.0.1:" + mIse.Port + "/v2/open-ise";
+    }
+
+    public void Dispose()
+    {
+        mRun.Clean();
+        Player.SetMicrophone(null);
+        mIse.Stop();
+        ISEConfig.URL = mUrl;
+    }
+
+    [Fact]
+    public void ReadingCheckRecordsTheSpeechAndTheGazeAndSendsTheirMeasures()
+    {
+        // What the microphone hears: 3 s of sound, which the evaluation takes for 12 characters.
+        string dir = Path.Combine(Application.persistentDataPath, "speech");
+        Player.SetMicrophone(WavUtility.SaveToWav(ReadingAbilityTests.Tone(3f, 3f), dir, "reading", true, 0.001f, 0.05f));
+        mRun.Open<ReadingAbility>(new PeopleCheckArg(), SubCheckEnum.CHECK_READING);
+        CheckRunFixture.Do("click SixUp");
+        CheckRunFixture.Do("click StartCheckBtn");
+        // The gaze rests on the first character's place (the calibration), then on three cells of
+        // the fourth row of the text, two apart, from the grid's top-left corner (-600, 340).
+        CheckRunFixture.Do("point 0 0");
+        CheckRunFixture.Wait(2.3);
+        foreach (int x in new[] { -570, -450, -330 })
+        {
+            CheckRunFixture.Do("point " + x + " 40");
+            CheckRunFixture.Wait(0.5);
+        }
+        CheckRunFixture.Wait(1);
+        CheckRunFixture.Do("click endBt");
+
+        var record = mRun.Record(r => r.IsReadingAbilityCheck == 1, 30).MReading;
+        string text = ReadingAbility.READ_TEXT[int.Parse(record.ReadingContent)];
+        int scored = text.Count(c => !char.IsPunctuation(c) && !char.IsSymbol(c));
+        Assert.Equal(text.Length, record.TotalWordCount);
+        Assert.Equal(scored - 12, record.MisreadingCount);
+        Assert.Equal(100 - (int)Math.Round((scored - 12) * 100f / text.Length), record.AccuracyPercent);
+        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "AC", record.VoiceNumber)));
+        // Fixations where the gaze rested (the last one is still open), one forward saccade of two
+        // cells, and the three characters looked at.
+        Assert.Equal(3, Newtonsoft.Json.JsonConvert.DeserializeObject<int[]>(record.FixationTime).Length);
+        Assert.Equal("[2]", record.SaccadeDistance);
+        Assert.Equal(text.Length - 3, record.SaccadeCount);
+        Assert.Equal(0, record.RegressionCount);
+    }
+
+    [Fact]
+    public void ReadingCheckNeedsAMicrophoneAndAnAgeGroup()
+    {
+        Player.SetMicrophone("none");
+        mRun.Open<ReadingAbility>(new PeopleCheckArg(), SubCheckEnum.CHECK_READING);
+        Assert.Equal("未检测到录音设备！！", mRun.Tips.Last().Content);
+        Assert.Contains("dropdown=0 \"\"", Player.Command("show SelectDevice"));
+        mRun.Clean();
+
+        Player.SetMicrophone(null);
+        mRun.Open<ReadingAbility>(new PeopleCheckArg(), SubCheckEnum.CHECK_READING);
+        CheckRunFixture.Do("click StartCheckBtn");
+        Assert.Equal("请先选择检查年龄组！！！", mRun.Tips.Last().Content);
+        Assert.Contains("dropdown=0 \"Stand-in Microphone\"", Player.Command("show SelectDevice"));
     }
 }

@@ -24,6 +24,7 @@ namespace JalsaTia.Scripts
             { SubCheckEnum.CHECK_SNR, typeof(BVFTrainSystem_SNRCheck) },
             { SubCheckEnum.CHECK_ANISOMORPHISM, typeof(BVFTrainSystem_Anisomorphism) },
             { SubCheckEnum.CHECK_SCAN, typeof(EyeScan) },
+            { SubCheckEnum.CHECK_READING, typeof(ReadingAbility) },
             { SubCheckEnum.CHECK_ADJUST_LEFT, typeof(AdjustCheckView) },
             { SubCheckEnum.CHECK_ADJUST_RIGHT, typeof(AdjustCheckView) },
             { SubCheckEnum.CHECK_ADJUST_BOTH, typeof(AdjustCheckView) },

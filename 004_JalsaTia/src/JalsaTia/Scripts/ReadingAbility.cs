@@ -13,11 +13,9 @@ using Tobii.Gaming.Examples.GazePointData;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UnityEngine.Windows.Speech;
 using Camera = UnityEngine.Camera;
 using Component = UnityEngine.Component;
 using Debug = JalsaTia.Scripts.Logger;
-using DictationRecognizer = UnityEngine.Windows.Speech.DictationRecognizer;
 using Directory = System.IO.Directory;
 using File = System.IO.File;
 using GameObject = UnityEngine.GameObject;
@@ -29,7 +27,6 @@ using Random = System.Random;
 using Vector2 = UnityEngine.Vector2;
 using Vector3 = UnityEngine.Vector3;
 using Vector4 = UnityEngine.Vector4;
-using XCharts.Runtime;
 using Application = UnityEngine.Application;
 
 namespace JalsaTia.Scripts

@@ -161,7 +161,7 @@ public class ReadingCheckTests : IClassFixture<CheckRunFixture>, IDisposable
         Player.SetMicrophone(WavUtility.SaveToWav(ReadingAbilityTests.Tone(3f, 3f), dir, "reading", true, 0.001f, 0.05f));
         mRun.Open<ReadingAbility>(new PeopleCheckArg(), SubCheckEnum.CHECK_READING);
         CheckRunFixture.Do("click SixUp");
-        CheckRunFixture.Do("click StartCheckBtn");
+        CheckRunFixture.Do("click SelectModeView/StartCheckBtn");
         // The gaze rests on the first character's place (the calibration), then on three cells of
         // the fourth row of the text, two apart, from the grid's top-left corner (-600, 340).
         CheckRunFixture.Do("point 0 0");
@@ -200,7 +200,9 @@ public class ReadingCheckTests : IClassFixture<CheckRunFixture>, IDisposable
 
         Player.SetMicrophone(null);
         mRun.Open<ReadingAbility>(new PeopleCheckArg(), SubCheckEnum.CHECK_READING);
-        CheckRunFixture.Do("click StartCheckBtn");
+        // Neither age group is ticked.
+        Assert.DoesNotContain("Checkmark", Player.Command("show SelectModes"));
+        CheckRunFixture.Do("click SelectModeView/StartCheckBtn");
         Assert.Equal("请先选择检查年龄组！！！", mRun.Tips.Last().Content);
         Assert.Contains("dropdown=0 \"Stand-in Microphone\"", Player.Command("show SelectDevice"));
     }

@@ -579,7 +579,7 @@ namespace JalsaTia.Scripts
         private void ShowSelectModeView()
         {
             sixDownToggle.isOn = false;
-            sixUpSelectGo.SetActive(false);
+            sixDownSelectGo.SetActive(false);
             sixUpToggle.isOn = false;
             sixUpSelectGo.SetActive(false);
             string[] deviceArr = MicrophoneTools.GetMicrophones();

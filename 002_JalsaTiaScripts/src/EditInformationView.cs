@@ -2,7 +2,6 @@ using SpringGUI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using CYVOLIX;
 
 namespace JalsaTia.Scripts
 {

@@ -1,6 +1,7 @@
 using IxriTro.Account;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine.UI;
 using JalsaTia.Scripts;

@@ -1,11 +1,11 @@
 using TMPro;
 using IxriTro.Record;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using SpringGUI;
-using JalsaTia.VRProtoType;
 
 namespace JalsaTia.Scripts
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PathologyWork.Scripts;
 using IxriTro.Account;
 namespace JalsaTia.Scripts
 {

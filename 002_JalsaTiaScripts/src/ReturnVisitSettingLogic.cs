@@ -1,6 +1,5 @@
 using IxriTro.Account;
 using IxriTro.Record;
-using Protocol;
 using UnityEngine;
 
 namespace JalsaTia.Scripts

@@ -1,8 +1,8 @@
-using JalsaTia.VRProtoType;
 using IxriTro.Record;
 using SpringGUI;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -32,7 +32,7 @@ namespace JalsaTia.Scripts
 
         private bool isWeakPassword = false;
 
-        private string filePath = "ICVision_Data/StreamingAssets/weakPasswordFile.txt";
+        private string filePath = Path.Combine(Application.streamingAssetsPath, "weakPasswordFile.txt");
         public EditPasswordView()
         {
             panelType = EPanelType.Normal;

@@ -61,8 +61,8 @@ namespace JalsaTia.Scripts
             // First day of next month, so the range ends after the whole current month. On 15
             // March, temEnd is 1 April.
             DateTime temEnd = new DateTime(temNow.Year, temNow.Month, 1).AddMonths(1);
-            // With dropdown index v the range runs from temEnd minus v+1 months to temEnd minus v
-            // months. On 15 March with v=0 that is 1 March to 1 April.
+            // With dropdown index v the range runs from temEnd minus v+1 months to temEnd. On 15
+            // March with v=0 that is 1 March to 1 April, with v=2 1 January to 1 April.
             IxriTro.Record.AccessRecordListReq req = new IxriTro.Record.AccessRecordListReq()
             {
                 People = new EmptyReturn()
@@ -74,7 +74,7 @@ namespace JalsaTia.Scripts
                     Curpage = 1,
                     Pagecon = 999,
                     Starttime = (int)Tool.GetSecondByDateTime(temEnd.AddMonths(-1*(MonthDp.value+1))),
-                    Endtime = (int)Tool.GetSecondByDateTime(temEnd.AddMonths(-1*(MonthDp.value + 0))),
+                    Endtime = (int)Tool.GetSecondByDateTime(temEnd),
                 }
             };
             NetWorkManager.Instance.SendCmd((ushort)PacketID.ACCESSRECORDLISTINFO, (ushort)PacketID.ACCESSRECORDLISTINFO_SUCC, req);

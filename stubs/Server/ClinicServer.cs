@@ -30,6 +30,8 @@ namespace ClinicServerStub
             public string Account;
             public ushort Cmd;
             public string Request;
+            public string Reply;
+            public string Address;
         }
 
         private delegate void Handler(Session session, ushort index, byte[] body);
@@ -38,7 +40,8 @@ namespace ClinicServerStub
         private readonly List<Session> mSessions = new List<Session>();
         private readonly TcpListener mListener;
         private readonly string mAccount;
-        private readonly string mPassword;
+        /// <summary>The operator's password: the command line's until 10161 changes it.</summary>
+        private string mPassword;
         private readonly JObject mData;
         private readonly TextWriter mLog;
         /// <summary>The clinic's recharge orders of the data file; the program never creates them.</summary>
@@ -46,6 +49,8 @@ namespace ClinicServerStub
 
 
         public readonly List<LogEntry> RequestLog = new List<LogEntry>();
+        /// <summary>The operator's profile that login answers with: the data file's, as the account part changes it (10011 name, sex, birthday; 10151 phone).</summary>
+        public readonly LoginSuc Operator;
         public TimeSpan HeartbeatDelay = TimeSpan.FromSeconds(3);
         public int Port { get; private set; }
 
@@ -55,6 +60,7 @@ namespace ClinicServerStub
             mAccount = account;
             mPassword = password;
             mData = JObject.Parse(dataJson);
+            Operator = Data<LoginSuc>("login");
             mRechargeOrders = ((JArray)mData["rechargeOrders"]).Select(o => JsonParser.Default.Parse<HosRechargeRecordList>(o.ToString())).ToList();
             mLog = log;
 
@@ -179,7 +185,11 @@ namespace ClinicServerStub
                 return new LoginSuc { Errormsg = "账号或密码错误" };
             }
             session.Account = req.Account;
-            var reply = Data<LoginSuc>("login");
+            LoginSuc reply;
+            lock (Operator)
+            {
+                reply = Operator.Clone();
+            }
             reply.Account = req.Account;
             reply.Password = req.Password;
             reply.Errormsg = "";
@@ -195,7 +205,14 @@ namespace ClinicServerStub
         private void On<TReq>(ushort reqId, ushort rspId, Func<Session, TReq, IMessage> answer) where TReq : IMessage<TReq>, new()
         {
             var parser = new MessageParser<TReq>(() => new TReq());
-            mHandlers[reqId] = (session, index, body) => session.Send(rspId, index, answer(session, parser.ParseFrom(body)));
+            mHandlers[reqId] = (session, index, body) =>
+            {
+                var req = parser.ParseFrom(body);
+                var reply = answer(session, req);
+                session.Entry.Request = JsonFormatter.Default.Format(req);
+                session.Entry.Reply = JsonFormatter.Default.Format(reply);
+                session.Send(rspId, index, reply);
+            };
         }
 
         private void Accept()
@@ -262,9 +279,10 @@ namespace ClinicServerStub
                 Write("request " + cmd + ": not handled here");
                 return;
             }
+            session.Entry = new LogEntry { Time = DateTime.Now, Account = session.Account, Cmd = cmd, Address = session.Address };
             lock (RequestLog)
             {
-                RequestLog.Add(new LogEntry { Time = DateTime.Now, Account = session.Account, Cmd = cmd });
+                RequestLog.Add(session.Entry);
             }
             Write("request " + cmd + (session.Account != null ? " from " + session.Account : ""));
             handler(session, index, body);
@@ -296,11 +314,15 @@ namespace ClinicServerStub
             private readonly NetworkStream mStream;
 
             public string Account;
+            /// <summary>The log entry of the request being handled.</summary>
+            public LogEntry Entry;
+            public readonly string Address;
 
             public Session(TcpClient client)
             {
                 mClient = client;
                 mStream = client.GetStream();
+                Address = ((IPEndPoint)client.Client.RemoteEndPoint).Address.ToString();
             }
 
             public byte[] Read(int count)

@@ -145,12 +145,16 @@ namespace TMPro
 
         void Set(int input, bool notify)
         {
-            int v = Mathf.Clamp(input, 0, Math.Max(0, m_Options.Count - 1));
+            // A placeholder dropdown without options (its options are art that is not here) keeps
+            // the option index it is given.
+            int v = Placeholder ? Math.Max(0, input) : Mathf.Clamp(input, 0, Math.Max(0, m_Options.Count - 1));
             if (v == m_Value) return;
             m_Value = v;
             RefreshShownValue();
             if (notify) m_OnValueChanged?.Invoke(v);
         }
+
+        internal bool Placeholder => m_Options.Count == 0 && m_GameObject != null && m_GameObject.m_Placeholder;
 
         internal string ShownText => m_Value >= 0 && m_Value < m_Options.Count ? m_Options[m_Value]?.text ?? "" : "";
 

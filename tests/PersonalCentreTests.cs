@@ -17,34 +17,36 @@ public class PersonalCentreTests
     }
 
     [Fact]
-    public void FollowUpPanelShowsThePatientsSummaryAndTodaysVisits()
+    public void FollowUpPanelShowsThePatientsSummaryAndSetsAStatusWithARemark()
     {
         using (var clinic = new RunningClinic())
         {
-            clinic.Server.Patients.Add(new UserItemSuc
-            {
-                Userid = 1001, Peopleid = "P1", Peopletype = 1, Residuetimes = 7, Totaltimes = 10, Name = "张小明",
-                Telphone = "13900000001", Account = "R0101", Birthday = Seconds(new DateTime(2016, 5, 1)), Doctorname = "李医生", Visitstatus = 1,
-            });
-            var people = new EmptyReturn { Userid = 1001, Peopleid = "P1", Peopletype = 1 };
-            clinic.Server.Visits.Add(new ReturnVisitUpReq { People = people, Paccessstate = new Returnaccess { Accessstate = 2, Remark = "未接通", Accesscreatetime = Seconds(DateTime.Now.AddDays(-1)) } });
-            clinic.Server.Visits.Add(new ReturnVisitUpReq { People = people, Paccessstate = new Returnaccess { Accessstate = 1, Remark = "训练正常", Accesscreatetime = Seconds(DateTime.Now) } });
+            // 王小明 of the data file, followed up yesterday.
+            var people = new EmptyReturn { Userid = 1001, Peopleid = "200001", Peopletype = 1 };
+            clinic.Server.Visits.Add(new ReturnVisitUpReq { People = people, Paccessstate = new Returnaccess { Accessstate = 1, Remark = "训练正常", Accesscreatetime = Seconds(DateTime.Now.AddDays(-1)) } });
 
-            // The amblyopia patients, then the follow-up button of the row.
+            // The amblyopia patients by name, then the follow-up button of the row.
             clinic.Do("pick Up/AcountTypeDropdown 1");
-            Assert.True(RunningClinic.Shows("Down", "张小明"));
+            Assert.True(Play.Until(() => !NetWorkManager.Instance.IsRequesting));
+            clinic.Do("type Up/NameInput 王小明", "click Up/FindBt");
+            Assert.True(RunningClinic.Shows("Down", "王小明"));
             clinic.Do("click \"Down/Scroll View/Viewport/Content/item(Clone)/VisitStatueBtn\"");
             Assert.True(RunningClinic.Opens("PANEL_RETURNVISIT_VIEW"));
-
-            Assert.True(RunningClinic.Shows("ReturnVisitPanel_new(Clone)/leftBg/Name", "张小明"));
-            Assert.Contains("\"弱视\"", RunningClinic.Show("ReturnVisitPanel_new(Clone)/leftBg/AccountType"));
-            Assert.Contains("\"7/10\"", RunningClinic.Show("ReturnVisitPanel_new(Clone)/leftBg/TrainCount"));
-            Assert.Contains("\"" + Tool.GetDateStr(Seconds(DateTime.Now)) + "\"", RunningClinic.Show("ReturnVisitPanel_new(Clone)/leftBg/LastReturnVisitTime"));
+            const string panel = "ReturnVisitPanel_new(Clone)";
+            Assert.True(RunningClinic.Shows(panel + "/leftBg/Name", "王小明"));
+            Assert.Contains("\"弱视\"", RunningClinic.Show(panel + "/leftBg/AccountType"));
+            Assert.Contains("\"18/30\"", RunningClinic.Show(panel + "/leftBg/TrainCount"));
+            Assert.Contains("\"" + Tool.GetDateStr(Seconds(DateTime.Now.AddDays(-1))) + "\"", RunningClinic.Show(panel + "/leftBg/LastReturnVisitTime"));
             // The list covers today only: yesterday's visit is left out.
-            Assert.True(RunningClinic.Shows("ReturnVisitPanel_new(Clone)/rightBg", "训练正常"));
-            string rows = RunningClinic.Show("ReturnVisitPanel_new(Clone)/rightBg/Scroll View");
-            Assert.Contains("status \"已回访\"", rows);
-            Assert.DoesNotContain("未接通", rows);
+            Assert.DoesNotContain("训练正常", RunningClinic.Show(panel + "/rightBg"));
+
+            clinic.Do("click " + panel + "/leftBg/ChangeStatueBtn", "pick " + panel + "/EditVisitStatue/VisitStatueDropdown 2",
+                "type " + panel + "/EditVisitStatue/NodeInput 电话未接通", "click " + panel + "/EditVisitStatue/ConfirmBtn");
+            clinic.ConfirmTip("修改成功");
+            Assert.True(RunningClinic.Shows(panel + "/rightBg/Scroll View", "note \"电话未接通\""));
+            Assert.Contains("status \"联系不上\"", RunningClinic.Show(panel + "/rightBg/Scroll View"));
+            Assert.True(RunningClinic.Shows(panel + "/leftBg/LastReturnVisitTime", "\"" + Tool.GetDateStr(Seconds(DateTime.Now)) + "\""));
+            Assert.DoesNotContain("EditVisitStatue", RunningClinic.Show(panel));
         }
     }
 

@@ -1,5 +1,4 @@
 using IxriTro.Account;
-using Scripts_Remote_Foundation;
 using UnityEngine;
 
 namespace JalsaTia.Scripts

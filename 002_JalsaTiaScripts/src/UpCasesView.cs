@@ -3,11 +3,9 @@ using System.IO;
 using System.Threading;
 using IxriTro.Account;
 using IxriTro.Record;
-using Scripts_Common;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using VideoHelper;
 
 namespace JalsaTia.Scripts
 {

@@ -5,8 +5,8 @@ using UnityEngine.UI;
 using System.Text;
 using System.Collections.Generic;
 using System.Net;
-using QDT;
 using System.Drawing.Imaging;
+using System.Linq;
 
 namespace JalsaTia.Scripts
 {

@@ -1,5 +1,4 @@
 using IxriTro.Record;
-using Shared.Platform;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using IxriTro.Record;
 using TMPro;
-using DayReport;
-using Shared;
 using UnityEngine.UI;
 
 namespace JalsaTia.Scripts

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Google.Protobuf.Collections;
 using Newtonsoft.Json.Linq;
 using IxriTro.Record;

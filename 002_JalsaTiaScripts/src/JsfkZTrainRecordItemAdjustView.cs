@@ -1,4 +1,3 @@
-using JalsaTia.Asteroids;
 using IxriTro.Record;
 using TMPro;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using JalsaTia.Asteroids;
 using IxriTro.Record;
 using UnityEngine;
 

@@ -2,9 +2,6 @@ using System;
 using TMPro;
 using IxriTro.Record;
 using UnityEngine;
-using UnityEngine.AI;
-using IxriTro.Record.Data;
-using http = Scripts_Remote.HTTP;
 
 
 namespace JalsaTia.Scripts
@@ -204,6 +201,7 @@ namespace JalsaTia.Scripts
             Root.SetActive(false);
         }
         public void OnBack() { }
+        public bool Update() { return false; }
 
         public void OnHide() { }
         public void OnDestroy() { }

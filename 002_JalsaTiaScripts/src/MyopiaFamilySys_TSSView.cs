@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using TMPro;
 using IxriTro.Record;
 using UnityEngine;
-using UnityEngine.AI;
-using IxriTro.Record.Data;
-using http = Scripts_Remote.HTTP;
 
 
 namespace JalsaTia.Scripts
@@ -141,6 +138,7 @@ namespace JalsaTia.Scripts
             Root.SetActive(false);
         }
         public void OnBack() { }
+        public bool Update() { return false; }
 
         public void OnHide() { }
         public void OnDestroy() { }

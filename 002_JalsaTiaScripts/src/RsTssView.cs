@@ -174,6 +174,11 @@ namespace JalsaTia.Scripts
         {
         }
 
+        public bool Update()
+        {
+            return false;
+        }
+
         public void OnHide()
         {
         }

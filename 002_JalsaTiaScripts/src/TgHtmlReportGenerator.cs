@@ -4,6 +4,7 @@ using System.Net;
 using System.Text;
 using IxriTro.Record;
 using System.Collections.Generic;
+using System.Linq;
 using Google.Protobuf.Collections;
 /// <summary>
 /// 治疗报告HTML生成器

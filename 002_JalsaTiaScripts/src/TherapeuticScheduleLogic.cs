@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-using BankSimulator;
 using TMPro;
 using IxriTro.Account;
 using IxriTro.Record;

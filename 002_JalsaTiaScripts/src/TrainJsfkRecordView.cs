@@ -1,10 +1,9 @@
 using System;
-using JalsaTia.Asteroids;
 using Newtonsoft.Json.Linq;
-using Proto;
 using IxriTro.Account;
 using IxriTro.Record;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

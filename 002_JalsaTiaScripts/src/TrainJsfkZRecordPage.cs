@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using IxriTro.Account;
 using IxriTro.Record;
 using UnityEngine;
@@ -249,6 +250,11 @@ namespace JalsaTia.Scripts
 
         public void OnBack()
         {
+        }
+
+        public bool Update()
+        {
+            return false;
         }
 
         public void OnDestroy()

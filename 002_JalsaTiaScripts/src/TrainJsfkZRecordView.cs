@@ -3,6 +3,7 @@ using IxriTro.Record;
 using SpringGUI;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

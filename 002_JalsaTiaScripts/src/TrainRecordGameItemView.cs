@@ -30,7 +30,7 @@ namespace JalsaTia.Scripts
                 copyGo = (GameObject)Resources.Load("UI/UserManager/TrainRecord/Rs_Item/TrainRecordGameItem");
             }
             Root = GameObject.Instantiate(copyGo);
-            Root.transform.SetParentAndReset(Parent);
+            Root.SetParentAndReset(Parent);
             // Left-middle anchors keep the row pinned to the left edge of the parent content so
             // the row's own sizeDelta sets its size.
             Root.transform.GetComponent<RectTransform>().anchorMin = new Vector2(0, 0.5f);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using IxriTro.Account;
 using IxriTro.Record;
 using TMPro;
@@ -79,7 +80,7 @@ namespace JalsaTia.Scripts
                 copyGo = (GameObject)Resources.Load("UI/UserManager/TrainRecord/Rs_Item/TrainRecordItem");
             }
             Root = GameObject.Instantiate(copyGo);
-            Root.transform.SetParentAndReset(Parent);
+            Root.SetParentAndReset(Parent);
             Init();
             InitEvent();
             // mParam must be set before OnShow, because it is used whenever the row is opened

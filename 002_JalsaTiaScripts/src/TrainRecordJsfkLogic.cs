@@ -1,4 +1,3 @@
-using JalsaTia.Asteroids;
 using IxriTro.Account;
 using IxriTro.Record;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using IxriTro.Account;
-using IxriTro.Common;
 using IxriTro.Record;
 using System.Collections.Generic;
 

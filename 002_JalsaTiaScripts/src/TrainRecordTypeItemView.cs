@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using IxriTro.Account;
 using IxriTro.Record;
 using TMPro;
@@ -62,7 +63,7 @@ namespace JalsaTia.Scripts
                 copyGo = (GameObject)Resources.Load("UI/UserManager/TrainRecord/Rs_Item/TrainRecordTypeItem");
             }
             Root = GameObject.Instantiate(copyGo);
-            Root.transform.SetParentAndReset(Parent);
+            Root.SetParentAndReset(Parent);
             // Same left-middle anchoring as game rows, so sizeDelta written in RefreshHight sets
             // the row height directly.
             Root.transform.GetComponent<RectTransform>().anchorMin = new Vector2(0, 0.5f);

@@ -6,6 +6,7 @@ using JalsaTia.Scripts;
 using IxriTro.Account;
 using IxriTro.Record;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -159,6 +160,11 @@ namespace JalsaTia.Scripts
         public void OnBack()
         {
             
+        }
+
+        public bool Update()
+        {
+            return false;
         }
 
         public void OnDestroy()

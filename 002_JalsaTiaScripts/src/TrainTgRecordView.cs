@@ -1,6 +1,7 @@
 using IxriTro.Record;
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine.UI;
 using SpringGUI;
@@ -251,7 +252,7 @@ namespace JalsaTia.Scripts
             // Total count is converted to pages at 10 per page. For example, 25 records give 3
             // pages and 0 records give 0 pages.
             int num = Mathf.CeilToInt(count / 10f);
-            mPageSetView.SetParams(new PageSetParame().Init(num, OnPageClick, curPageNum, listV2Cout: 0, pY: 85, pubXY: 786));
+            mPageSetView.SetParams(new PageSetParame().Init(num, OnPageClick, curPageNum, x: 0, y: 85, inputX: 786));
             mPageSetView.ShowPanel(Transf);
             mIsNeedRefPageView = false;
         }

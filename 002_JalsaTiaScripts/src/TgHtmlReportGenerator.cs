@@ -139,10 +139,10 @@ namespace JalsaTia.Scripts
             <tr class='jcl'>
                 <td class='tr1-td1'><b>时间</b></td>
                 <td class='tr1-td2'><b>内容</b></td>
-                <td class='tr1-td3'><b>实际训练时长</b></td>
-                <td class='tr1-td4'><b>总训练时长</b></td>
-                <td class='tr1-td5'><b>空间频率</b></td>
-                <td class='tr1-td6'><b>闪烁频率</b></td>
+                <td class='tr1-td3'><b>空间频率</b></td>
+                <td class='tr1-td4'><b>闪烁频率</b></td>
+                <td class='tr1-td5'><b>实际训练时长</b></td>
+                <td class='tr1-td6'><b>总训练时长</b></td>
             </tr>";
 
             // 动态生成结果表格行

@@ -228,6 +228,8 @@ namespace JalsaTia.Scripts
             mIsNeedRefPageView = true;
             curPageNum = 1;
             SendTrainListReq();
+            // The exam header is filled from the people-info reply (RefreshInfo).
+            NetWorkManager.Instance.SendCmd(10071, 20071, new UserImportItem { Userid = mParam.Userid, Peopleid = mParam.Peopleid, Peopletype = mParam.Peopletype });
 
             // The charge-record button is shown only for people types 1 and 2.
             mChargeRecordButton.gameObject.SetActive(mParam.Peopletype == 1 || mParam.Peopletype == 2);

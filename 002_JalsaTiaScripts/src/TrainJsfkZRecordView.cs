@@ -373,6 +373,8 @@ namespace JalsaTia.Scripts
             mIsNeedRefPageView = true;
             curPageNum = 1;
             SendTrainListReq();
+            // The profile at the top is filled from the people-info reply (RefreshInfo).
+            NetWorkManager.Instance.SendCmd(10071, 20071, new UserImportItem { Userid = mParam.Userid, Peopleid = mParam.Peopleid, Peopletype = mParam.Peopletype });
             // The recharge button is only shown for students and parents.
             mChargeRecordButton.gameObject.SetActive(mParam.Peopletype == (int)E_USER_PEOPLE_TYPE.STUDENT || mParam.Peopletype == (int)E_USER_PEOPLE_TYPE.PARENT);
         }

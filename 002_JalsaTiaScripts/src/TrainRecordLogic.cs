@@ -34,6 +34,8 @@ namespace JalsaTia.Scripts
             // those two events are raised.
             PanelEventsCenter.sNotifier.Regist("PANEL_TRAIN_RECORD_VIEW_OPEN", OnOpen);
             PanelEventsCenter.sNotifier.Regist("PANEL_TRAIN_RECORD_VIEW_CLOSE", OnClose);
+            // The record tabs of types 1 and 2 open this panel, which handles those types.
+            PanelEventsCenter.sNotifier.Regist("PANEL_TRAIN_RECORD_RS_VIEW_OPEN", OnOpen);
         }
 
         public override void Remove()
@@ -41,6 +43,7 @@ namespace JalsaTia.Scripts
             base.Remove();
             PanelEventsCenter.sNotifier.Remove("PANEL_TRAIN_RECORD_VIEW_OPEN", OnOpen);
             PanelEventsCenter.sNotifier.Remove("PANEL_TRAIN_RECORD_VIEW_CLOSE", OnClose);
+            PanelEventsCenter.sNotifier.Remove("PANEL_TRAIN_RECORD_RS_VIEW_OPEN", OnOpen);
         }
 
         public override void InitEvent()

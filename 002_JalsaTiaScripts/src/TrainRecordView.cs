@@ -472,10 +472,9 @@ namespace JalsaTia.Scripts
         private void OnExportClick()
         {
             SourceManager.Instance.PlayButtonAudio();
-            // Exports directly when the range is shorter than one month from the start, or when
-            // there are under 10 pages. Otherwise it asks first, because Export then clips the end
-            // to start plus one month.
-            if (mStartTime.DateTime.AddMonths(1) > mEndTime.DateTime || maxPageCount < PAGE_CONTENT)
+            // Exports directly when the range is shorter than one month from the start. Otherwise
+            // it asks first, because Export then clips the end to start plus one month.
+            if (mStartTime.DateTime.AddMonths(1) > mEndTime.DateTime)
             {
                 Export();
             }
@@ -768,10 +767,10 @@ namespace JalsaTia.Scripts
         private void Export()
         {
             SourceManager.Instance.PlayButtonAudio();
-            // The end is clipped to one month after the start unless the range is shorter or there
-            // are under 10 pages. This matches the warning shown in OnExportClick.
+            // The end is clipped to one month after the start unless the range is shorter. This
+            // matches the warning shown in OnExportClick and the end date of the file name.
             DateTime endTime = mStartTime.DateTime.AddMonths(1);
-            if (endTime > mEndTime.DateTime || maxPageCount < PAGE_CONTENT)
+            if (endTime > mEndTime.DateTime)
                 endTime = mEndTime.DateTime;
             TrainRecordAllReq req = new TrainRecordAllReq()
             {
@@ -819,9 +818,8 @@ namespace JalsaTia.Scripts
 
         public void RsExport(TrainRecordAllSuc trainRecordAllSuc)
         {
-            // The file name's end date is clipped to start plus one month, without the page-count
-            // check that Export uses. With few pages and a long range, the name can show an
-            // earlier end than the data covers.
+            // The file name's end date is clipped to start plus one month, as Export clips the
+            // range it asks for.
             DateTime endTime = mStartTime.DateTime.AddMonths(1);
             if (endTime > mEndTime.DateTime)
             {

@@ -251,4 +251,259 @@ public class TrainingTests : TrainingSession
         Assert.Equal(new[] { "立体视训练" }, PlanRows().Select(r => r.Split(' ')[0]));
         Assert.Empty(mFaults);
     }
+
+    const string Records = "TrainRecordPanel(Clone)";
+
+    /// <summary>The folder the exports go to: beside the program's data folder.</summary>
+    static string ExportFolder => Path.Combine(Directory.GetParent(Application.dataPath).FullName, "灵暇家庭版训练报告");
+
+    /// <summary>Shows the records of the patient between two dates, as the operator picks them.</summary>
+    void SearchRecords(string from, string to, string title = "rightBg")
+    {
+        Do("type " + title + "/DatePickerStart/Date " + from);
+        Do("type " + title + "/DatePickerEnd/Date " + to);
+        Do("click " + title + "/FindBt");
+        Settle();
+    }
+
+    /// <summary>The days of the calendar that show a training footprint.</summary>
+    static List<string> Footprints()
+    {
+        var cells = GameObject.Find(Records + "/leftBg/dayContent").transform;
+        var days = new List<string>();
+        for (int i = 0; i < cells.childCount; i++)
+        {
+            var cell = cells.GetChild(i);
+            if (cell.GetChild(1).GetComponent<UnityEngine.UI.Image>().enabled)
+            {
+                days.Add(cell.GetChild(2).GetComponent<TMPro.TextMeshProUGUI>().text);
+            }
+        }
+        return days;
+    }
+
+    [Fact]
+    public void ClinicRecordsDrillDownFromDayToTypeToGameAndPrintTheirDays()
+    {
+        Enter();
+        OpenPlans(1);
+        Do("click " + Plans + "/TrainRecord");
+        Settle();
+        SearchRecords("2026-11-01", "2026-11-30");
+        Assert.Contains("DateText \"2026年11月\"", Show(Records + "/leftBg/Data"));
+        Assert.Equal(new[] { "3", "10", "24" }, Footprints());
+        string days = Show("TrainRsRecordPage(Clone)");
+        Assert.Equal(3, days.Split('\n').Count(l => l.Contains("TrainRecordItem(Clone)")));
+        Assert.Contains("DateText \"2026-11-24 10:05:00\"", days);
+
+        Do("click TrainRecordItem(Clone)/itemcontent/UnfoldButton");
+        Settle();
+        Do("click TrainRecordTypeItem(Clone)/ItemContent/UnfoldButton");
+        Settle();
+        string day = Show("TrainRecordItem(Clone)");
+        Assert.Contains("TypeText \"视觉刺激训练\"", day);
+        Assert.Contains("TypeText \"同时视训练\"", day);
+        Assert.Contains("GameNameText \"10:05:00\\n光栅追逐\"", day);
+        Assert.Contains("ParamText \"双眼:空间频率58*58\\n闪烁频率1次/秒\"", day);
+
+        Do("click " + Records + "/rightBg/PrintBt");
+        Settle();
+        string report = Path.Combine(Application.persistentDataPath, "report.html");
+        Assert.Equal(new[] { report }, mOpened);
+        // The HTML writes the names' characters as entities.
+        string html = System.Net.WebUtility.HtmlDecode(File.ReadAllText(report));
+        Assert.Contains("张小明", html);
+        Assert.Equal(3, CountOf(html, "class='title-row'"));
+        Assert.Contains("2026-11-03 09:00:00", html);
+        Assert.Contains("棋盘闪烁", html);
+        Assert.Empty(mFaults);
+    }
+
+    static int CountOf(string text, string part)
+    {
+        return (text.Length - text.Replace(part, "").Length) / part.Length;
+    }
+
+    [Fact]
+    public void ExportLongerThanAMonthAsksFirstAndKeepsToTheMonthAfterItsStart()
+    {
+        Enter();
+        if (Directory.Exists(ExportFolder))
+        {
+            Directory.Delete(ExportFolder, true);
+        }
+        try
+        {
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 1));
+            Settle();
+            SearchRecords("2026-11-01", "2026-11-30");
+            Do("click " + Records + "/rightBg/ExportBt");
+            Settle();
+            string file = Directory.GetFiles(ExportFolder).Single();
+            Assert.StartsWith("张小明_20261101_20261130_", Path.GetFileName(file));
+            Assert.Equal(3, CountOf(File.ReadAllText(file), "class='title-row'"));
+            File.Delete(file);
+
+            SearchRecords("2026-10-01", "2026-12-31");
+            Do("click " + Records + "/rightBg/ExportBt");
+            Assert.Equal("导出为开始时间后最多一个月以内的训练记录，是否继续导出？", mTips.Last().Content);
+            Assert.Empty(Directory.GetFiles(ExportFolder));
+            Sure();
+            file = Directory.GetFiles(ExportFolder).Single();
+            Assert.StartsWith("张小明_20261001_20261101_", Path.GetFileName(file));
+            string html = File.ReadAllText(file);
+            Assert.Contains("2026-10-20 09:30:00", html);
+            Assert.DoesNotContain("2026-11-03", html);
+            Assert.Empty(mFaults);
+        }
+        finally
+        {
+            Directory.Delete(ExportFolder, true);
+        }
+    }
+
+    [Fact]
+    public void HomeRecordsPrintFromTheListAndEachEditionExportsOnItsOwnReplyId()
+    {
+        Enter();
+        if (Directory.Exists(ExportFolder))
+        {
+            Directory.Delete(ExportFolder, true);
+        }
+        try
+        {
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 3));
+            Settle();
+            SearchRecords("2026-11-01", "2026-11-30");
+            Assert.Contains("title_text \"融合训练\"", Show("TrainJsfkRecordPage(Clone)"));
+            // The home edition prints the list it shows, without asking the server.
+            Do("click " + Records + "/rightBg/PrintBt");
+            Settle();
+            Assert.Equal(0, Requests(10651) + Requests(10671));
+            string html = System.Net.WebUtility.HtmlDecode(File.ReadAllText(mOpened.Single()));
+            Assert.Contains("王小红", html);
+            Assert.Contains("散开破裂值", html);
+            Do("click " + Records + "/rightBg/ExportBt");
+            Settle();
+            Assert.Contains("立体视锐度", File.ReadAllText(Directory.GetFiles(ExportFolder).Single()));
+            Directory.Delete(ExportFolder, true);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_CLOSE);
+
+            // The professional edition's export asks with the same request and gets its own records.
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 4));
+            Settle();
+            SearchRecords("2026-11-01", "2026-11-30");
+            Do("click " + Records + "/rightBg/ExportBt");
+            Settle();
+            Assert.Equal(2, Requests(10671));
+            html = System.Net.WebUtility.HtmlDecode(File.ReadAllText(Directory.GetFiles(ExportFolder).Single()));
+            Assert.Contains("赵小刚", html);
+            Assert.Contains("近立体视训练", html);
+            Assert.Empty(mFaults);
+        }
+        finally
+        {
+            if (Directory.Exists(ExportFolder))
+            {
+                Directory.Delete(ExportFolder, true);
+            }
+        }
+    }
+
+    [Fact]
+    public void EachKindOfRecordsOpensItsOwnPanelFromTheRecordTabs()
+    {
+        Enter();
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_TG_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 5));
+        Settle();
+        SearchRecords("2026-11-01", "2026-11-30", "Title");
+        string tg = Show("TrainRecordTgPage(Clone)");
+        Assert.Equal(3, tg.Split('\n').Count(l => l.Contains("itemcontent(Clone)")));
+        Assert.Contains("mProject \"棋盘刺激\"", tg);
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_TG_VIEW_CLOSE);
+
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_JSFK_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 3));
+        Settle();
+        SearchRecords("2026-11-01", "2026-11-30", "Title");
+        string home = Show("TrainJsfkRecordPage(Clone)");
+        Assert.Contains("mNameText \"王小红\"", home);
+        Assert.Contains("title_text \"左眼被抑制训练\"", home);
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_JSFK_VIEW_CLOSE);
+
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_JSFKZ_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 4));
+        Settle();
+        SearchRecords("2026-11-01", "2026-11-30", "Title");
+        string pro = Show("TrainJsfkZRecordPage(Clone)");
+        Assert.Contains("mNameText \"赵小刚\"", pro);
+        Assert.Equal(3, pro.Split('\n').Count(l => l.Contains("item1(Clone)")));
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_JSFKZ_VIEW_CLOSE);
+
+        // The amblyopia and binocular-vision tab opens the record panel, which handles their records.
+        int days = Requests(10251);
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_RS_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 2));
+        Settle();
+        Assert.True(UIPanelManager.IsOpen(TrainRecordView.PanelName));
+        Assert.Equal(days + 1, Requests(10251));
+        Assert.Empty(mFaults);
+    }
+
+    /// <summary>The texts of the cells of each row of the HTML's table, in order.</summary>
+    static List<string[]> TableRows(string html)
+    {
+        html = System.Net.WebUtility.HtmlDecode(html);
+        return System.Text.RegularExpressions.Regex.Matches(html, "<tr[^>]*>(.*?)</tr>", System.Text.RegularExpressions.RegexOptions.Singleline)
+            .Cast<System.Text.RegularExpressions.Match>()
+            .Select(r => System.Text.RegularExpressions.Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", System.Text.RegularExpressions.RegexOptions.Singleline)
+                .Cast<System.Text.RegularExpressions.Match>().Select(c => System.Text.RegularExpressions.Regex.Replace(c.Groups[1].Value, "<[^>]+>", "").Trim()).ToArray())
+            .ToList();
+    }
+
+    static int At(string date) => (int)Tool.GetSecondByDateTime(DateTime.Parse(date));
+
+    [Fact]
+    public void ReportGeneratorsWriteEachGivenRecordUnderItsColumn()
+    {
+        var people = new NewCheckPeople { Realname = "张小明", Sex = "0" };
+
+        var game = new TrainRecordGameList { Creattime = At("2026-11-03 09:05"), Name = "光栅追逐", TrainTime = 300, Playtime = 240, Accuracy = "0.5" };
+        var type = new TrainRecordAllType { Name = "视觉刺激训练", TrainTime = 600, Playtime = 480, Accuracy = "0.75", Tascomrates = "0.8" };
+        type.Games.Add(game);
+        var day = new TrainRecordAllDay { Creattime = At("2026-11-03 09:00"), TrainTime = 900, Playtime = 720, Accuracy = "0.7", Tascomrates = "0.6" };
+        day.Types_.Add(type);
+        var days = new TrainRecordAllSuc();
+        days.Days.Add(day);
+        var rs = TableRows(new RsHtmlReportGenerator().GenerateFullReportHtml(people, days));
+        Assert.Equal(new[] { "姓名", "张小明", "年龄", (DateTime.Today.Year - 1970).ToString(), "性别", "男" }, rs[0]);
+        Assert.Equal(new[] { "时间/项目", "训练时长", "实际时长", "正确率", "完成率" }, rs[1]);
+        Assert.Equal(new[] { "2026-11-03 09:00:00", "15:00", "12:00", "70%", "60%" }, rs[2]);
+        Assert.Equal(new[] { "视觉刺激训练", "10:00", "08:00", "75%", "80%" }, rs[3]);
+        Assert.Equal(new[] { "09:05:00", "光栅追逐", "05:00", "04:00", "50%", "" }, rs[4]);
+
+        var tg = new TrainTgRecordSuc();
+        tg.MList.Add(new TrainTgRecordList { Creattime = At("2026-11-03 09:00"), Name = "光栅刺激", Spatialfrequency = 1, Flickerfrequency = 2, Curtime = 9, Trainingtime = 15 });
+        var tgRows = TableRows(new TgHtmlReportGenerator().GenerateFullReportHtml(tg));
+        Assert.Equal(new[] { "时间", "内容", "空间频率", "闪烁频率", "实际训练时长", "总训练时长" }, tgRows[0]);
+        Assert.Equal(new[] { "2026-11-03 09:00:00", "光栅刺激", "98*98像素", "3次/秒", "9分钟", "15分钟" }, tgRows[1]);
+
+        var home = new JsfkHomeTrainInfoSuc();
+        home.MList.Add(new JsfkHomeTrainInfoList
+        {
+            MJsfkTrainInfo = new JsfkTrainInfo { Createtime = At("2026-11-03 09:00"), Traintype = 32, EyeNMT = 1, Sumtime = 600, Traintime = 540, Accuracy = "0.85", Score = 85, Starnum = 2, Suggest = "继续保持" },
+            MJsfkRhTrainInfo = new JsfkRhTrainInfo { Fusiondivide = -8, Fusionconverge = -20 },
+        });
+        var homeRows = TableRows(new JsfkHtmlReportGenerator().GenerateFullReportHtml(people, home));
+        Assert.Equal(new[] { "分开训练", "2026/11/03  09:00:00" }, homeRows[5]);
+        Assert.Equal(new[] { "方案时长/实际时长", "10/9分钟", "散开破裂值", "8△", "正确率", "85%" }, homeRows[6]);
+        Assert.Equal(new[] { "建议", "★★ 继续保持" }, homeRows[8]);
+
+        var pro = new JsfkProTrainInfoSuc();
+        pro.MList.Add(new JsfkProTrainInfoList
+        {
+            MJsfkTrainInfo = new JsfkTrainInfo { Createtime = At("2026-11-03 09:00"), Traintype = 1004, EyeNMT = 1, Sumtime = 600, Traintime = 540, Accuracy = "0.8", Score = 80 },
+            MJsfkLtsTrainInfo = new JsfkLtsTrainInfo { Stere = 200 },
+        });
+        var proRows = TableRows(new JsfkZHtmlReportGenerator().GenerateFullReportHtml(people, pro));
+        Assert.Equal("远立体视训练", proRows[1][0]);
+        Assert.Contains("200", proRows[2]);
+    }
 }

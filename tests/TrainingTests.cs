@@ -506,4 +506,26 @@ public class TrainingTests : TrainingSession
         Assert.Equal("远立体视训练", proRows[1][0]);
         Assert.Contains("200", proRows[2]);
     }
+
+    [Fact]
+    public void PerceptionPlanGetsItsGameTimesBackWhenEdited()
+    {
+        Enter();
+        var plan = new RsTrainInfoList { MTraininfo = new TrainInfo { Traintype = 23, Sumtime = 1500, EyeNMT = 2, Typename = "视知觉训练（双眼）" }, MRsSZJTrainInfo = new RsSZJTrainInfo() };
+        plan.MRsSZJTrainInfo.MszjList.Add(new RsSZJTrainInfoList { Gameid = 823101, Traintime = 600 });
+        plan.MRsSZJTrainInfo.MszjList.Add(new RsSZJTrainInfoList { Gameid = 823111, Traintime = 900 });
+        mServer.TrainingPlans["P1001"] = new ClinicServer.TrainingPlan { Rs = { plan } };
+        OpenPlans(1);
+        Assert.Equal(new[] { "视知觉训练（双眼） 25分钟 双眼" }, PlanRows());
+
+        ClickRow(0, "EditBtn");
+        Settle();
+        Assert.Equal(1, Requests(10351));
+        Do("click sjfbBt");
+        string games = Show("TrainSZJ(Clone)/Viewport/Content/sjfbGo");
+        Assert.Contains("dirTimeDp dropdown=2 \"10分钟\"", games);
+        Assert.Contains("xzTimeDp dropdown=3 \"15分钟\"", games);
+        Assert.Contains("jxTimeDp dropdown=0 \"0分钟\"", games);
+        Assert.Empty(mFaults);
+    }
 }

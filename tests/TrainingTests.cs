@@ -171,11 +171,10 @@ public class TrainingTests : TrainingSession
         return rows;
     }
 
-    /// <summary>Clicks a button of the n-th plan row, as the operator does on that row.</summary>
+    /// <summary>Clicks a button of the n-th plan row (from 0), as the operator does on that row.</summary>
     static void ClickRow(int n, string button)
     {
-        var content = GameObject.Find(Plans + "/Scroll View/Viewport/Content").transform;
-        content.GetChild(n).Find(button).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Do("click \"" + Plans + "/Scroll View/Viewport/Content/item(Clone)#" + (n + 1) + "/" + button + "\"");
     }
 
     void Sure()

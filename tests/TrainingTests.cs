@@ -15,7 +15,7 @@ using Xunit;
 
 /// <summary>
 /// The program entered as LoadDll enters it and logged in through the login panel against the
-/// server stand-in, with one patient of each kind of training in its list; the tests drive it with
+/// server stand-in, whose data file has patients of each kind of training; the tests drive it with
 /// the player's commands.
 /// </summary>
 public abstract class TrainingSession : IDisposable
@@ -51,11 +51,6 @@ public abstract class TrainingSession : IDisposable
         var data = JObject.Parse(Play.ServerData);
         edit?.Invoke(data);
         mServer = new ClinicServer(0, "doctor", "123456", data.ToString(), TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
-        mServer.Patients.Add(Patient("P1001", "张小明", 1));
-        mServer.Patients.Add(Patient("P2001", "陈小华", 2));
-        mServer.Patients.Add(Patient("P3001", "王小红", 3));
-        mServer.Patients.Add(Patient("P4001", "赵小刚", 4));
-        mServer.Patients.Add(Patient("P5001", "孙小丽", 5));
         mServer.Start();
         GameConfig.SERVER_IP = "127.0.0.1";
         GameConfig.SERVER_PORT = mServer.Port;
@@ -82,9 +77,11 @@ public abstract class TrainingSession : IDisposable
         Assert.True(Pump(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERMAIN_VIEW) && !NetWorkManager.Instance.IsRequesting));
     }
 
-    static UserItemSuc Patient(string id, string name, int type)
+    /// <summary>A patient of the data file, as the patient list gives it to the training panels.</summary>
+    protected UserItemSuc Patient(string peopleid)
     {
-        return new UserItemSuc { Userid = 1001, Peopleid = id, Name = name, Telphone = "1390000" + id.Substring(1), Account = "A" + id, Peopletype = type, Doctorname = "李医生" };
+        var details = mServer.PatientDetails[peopleid];
+        return new UserItemSuc { Userid = details.Userid, Peopleid = peopleid, Peopletype = details.Peopletype, Name = details.Realname, Telphone = details.Telphone };
     }
 
     public virtual void Dispose()
@@ -152,6 +149,9 @@ public abstract class TrainingSession : IDisposable
 
 public class TrainingTests : TrainingSession
 {
+    // Patients of the data file: amblyopia (王小明), binocular vision (孙浩), a member of the home
+    // group 周家 (周一诺), professional edition (吴桐), somatosensory (郑一).
+    const string Amblyopia = "200001", Binocular = "200003", HomeMember = "200005", Professional = "200007", Somatosensory = "200008";
     const string Plans = "TherapeuticSchedulePanel_new(Clone)";
     const string AddPanel = "AddProjectPanel(Clone)";
 
@@ -218,7 +218,7 @@ public class TrainingTests : TrainingSession
 
         Do("click " + Plans + "/IsLock/yes");
         Sure();
-        Assert.Equal(1, mServer.TrainingPlans["P1001"].Isclock);
+        Assert.Equal(1, mServer.TrainingPlans[Amblyopia].Isclock);
         Assert.Contains("yes toggle=on", Show(Plans + "/IsLock"));
 
         ClickRow(0, "DeleteBtn");
@@ -231,8 +231,11 @@ public class TrainingTests : TrainingSession
     public void HomePlansAreAddedAndDeletedEachByItsSortNumber()
     {
         Enter();
-        // A home-edition member's row (inside its group) opens the plan list with the member.
-        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_PROJECT_LIST_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 3));
+        // A home-edition member's plans open from the member's row inside its group.
+        ListPatients(3);
+        Do("click Namebt");
+        Settle();
+        Do("click TrainProjectBtn");
         Settle();
         Assert.Empty(PlanRows());
         foreach (int kind in new[] { 3, 9 })
@@ -243,7 +246,7 @@ public class TrainingTests : TrainingSession
             Settle();
         }
         Assert.Equal(new[] { "左眼被抑制训练", "立体视训练" }, PlanRows().Select(r => r.Split(' ')[0]));
-        Assert.Equal(new[] { 1, 2 }, mServer.TrainingPlans["P3001"].Home.Select(p => p.Psort));
+        Assert.Equal(new[] { 1, 2 }, mServer.TrainingPlans[HomeMember].Home.Select(p => p.Psort));
 
         ClickRow(0, "DeleteBtn");
         Sure();
@@ -311,7 +314,7 @@ public class TrainingTests : TrainingSession
         Assert.Equal(new[] { report }, mOpened);
         // The HTML writes the names' characters as entities.
         string html = System.Net.WebUtility.HtmlDecode(File.ReadAllText(report));
-        Assert.Contains("张小明", html);
+        Assert.Contains("王小明", html);
         Assert.Equal(3, CountOf(html, "class='title-row'"));
         Assert.Contains("2026-11-03 09:00:00", html);
         Assert.Contains("棋盘闪烁", html);
@@ -333,13 +336,13 @@ public class TrainingTests : TrainingSession
         }
         try
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 1));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, Patient(Amblyopia));
             Settle();
             SearchRecords("2026-11-01", "2026-11-30");
             Do("click " + Records + "/rightBg/ExportBt");
             Settle();
             string file = Directory.GetFiles(ExportFolder).Single();
-            Assert.StartsWith("张小明_20261101_20261130_", Path.GetFileName(file));
+            Assert.StartsWith("王小明_20261101_20261130_", Path.GetFileName(file));
             Assert.Equal(3, CountOf(File.ReadAllText(file), "class='title-row'"));
             File.Delete(file);
 
@@ -349,7 +352,7 @@ public class TrainingTests : TrainingSession
             Assert.Empty(Directory.GetFiles(ExportFolder));
             Sure();
             file = Directory.GetFiles(ExportFolder).Single();
-            Assert.StartsWith("张小明_20261001_20261101_", Path.GetFileName(file));
+            Assert.StartsWith("王小明_20261001_20261101_", Path.GetFileName(file));
             string html = File.ReadAllText(file);
             Assert.Contains("2026-10-20 09:30:00", html);
             Assert.DoesNotContain("2026-11-03", html);
@@ -371,7 +374,7 @@ public class TrainingTests : TrainingSession
         }
         try
         {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 3));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, Patient(HomeMember));
             Settle();
             SearchRecords("2026-11-01", "2026-11-30");
             Assert.Contains("title_text \"融合训练\"", Show("TrainJsfkRecordPage(Clone)"));
@@ -380,7 +383,7 @@ public class TrainingTests : TrainingSession
             Settle();
             Assert.Equal(0, Requests(10651) + Requests(10671));
             string html = System.Net.WebUtility.HtmlDecode(File.ReadAllText(mOpened.Single()));
-            Assert.Contains("王小红", html);
+            Assert.Contains("周一诺", html);
             Assert.Contains("散开破裂值", html);
             Do("click " + Records + "/rightBg/ExportBt");
             Settle();
@@ -389,14 +392,14 @@ public class TrainingTests : TrainingSession
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_CLOSE);
 
             // The professional edition's export asks with the same request and gets its own records.
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 4));
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_VIEW_OPEN, Patient(Professional));
             Settle();
             SearchRecords("2026-11-01", "2026-11-30");
             Do("click " + Records + "/rightBg/ExportBt");
             Settle();
             Assert.Equal(2, Requests(10671));
             html = System.Net.WebUtility.HtmlDecode(File.ReadAllText(Directory.GetFiles(ExportFolder).Single()));
-            Assert.Contains("赵小刚", html);
+            Assert.Contains("吴桐", html);
             Assert.Contains("近立体视训练", html);
             Assert.Empty(mFaults);
         }
@@ -413,7 +416,7 @@ public class TrainingTests : TrainingSession
     public void EachKindOfRecordsOpensItsOwnPanelFromTheRecordTabs()
     {
         Enter();
-        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_TG_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 5));
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_TG_VIEW_OPEN, Patient(Somatosensory));
         Settle();
         SearchRecords("2026-11-01", "2026-11-30", "Title");
         string tg = Show("TrainRecordTgPage(Clone)");
@@ -421,25 +424,25 @@ public class TrainingTests : TrainingSession
         Assert.Contains("mProject \"棋盘刺激\"", tg);
         PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_TG_VIEW_CLOSE);
 
-        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_JSFK_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 3));
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_JSFK_VIEW_OPEN, Patient(HomeMember));
         Settle();
         SearchRecords("2026-11-01", "2026-11-30", "Title");
         string home = Show("TrainJsfkRecordPage(Clone)");
-        Assert.Contains("mNameText \"王小红\"", home);
+        Assert.Contains("mNameText \"周一诺\"", home);
         Assert.Contains("title_text \"左眼被抑制训练\"", home);
         PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_JSFK_VIEW_CLOSE);
 
-        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_JSFKZ_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 4));
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_JSFKZ_VIEW_OPEN, Patient(Professional));
         Settle();
         SearchRecords("2026-11-01", "2026-11-30", "Title");
         string pro = Show("TrainJsfkZRecordPage(Clone)");
-        Assert.Contains("mNameText \"赵小刚\"", pro);
+        Assert.Contains("mNameText \"吴桐\"", pro);
         Assert.Equal(3, pro.Split('\n').Count(l => l.Contains("item1(Clone)")));
         PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_JSFKZ_VIEW_CLOSE);
 
         // The amblyopia and binocular-vision tab opens the record panel, which handles their records.
         int days = Requests(10251);
-        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_RS_VIEW_OPEN, mServer.Patients.First(p => p.Peopletype == 2));
+        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_TRAIN_RECORD_RS_VIEW_OPEN, Patient(Binocular));
         Settle();
         Assert.True(UIPanelManager.IsOpen(TrainRecordView.PanelName));
         Assert.Equal(days + 1, Requests(10251));
@@ -513,7 +516,7 @@ public class TrainingTests : TrainingSession
         var plan = new RsTrainInfoList { MTraininfo = new TrainInfo { Traintype = 23, Sumtime = 1500, EyeNMT = 2, Typename = "视知觉训练（双眼）" }, MRsSZJTrainInfo = new RsSZJTrainInfo() };
         plan.MRsSZJTrainInfo.MszjList.Add(new RsSZJTrainInfoList { Gameid = 823101, Traintime = 600 });
         plan.MRsSZJTrainInfo.MszjList.Add(new RsSZJTrainInfoList { Gameid = 823111, Traintime = 900 });
-        mServer.TrainingPlans["P1001"] = new ClinicServer.TrainingPlan { Rs = { plan } };
+        mServer.TrainingPlans[Amblyopia] = new ClinicServer.TrainingPlan { Rs = { plan } };
         OpenPlans(1);
         Assert.Equal(new[] { "视知觉训练（双眼） 25分钟 双眼" }, PlanRows());
 

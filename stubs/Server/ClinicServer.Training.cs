@@ -62,19 +62,6 @@ namespace ClinicServerStub
             On<CheckListReq>(10641, 20641, (s, req) => TrainDates(req));
             On<TrainRecordAllReq>(10651, 20651, (s, req) => RsAll(req));
             On<TrainRecordAllReq>(10661, 20661, (s, req) => TgRecords(req.Mlist));
-            // The record panels ask for the patient's info (10071), which the patients part answers;
-            // without that part, the patient of the list.
-            if (!mHandlers.ContainsKey(10071))
-            {
-                On<UserImportItem>(10071, 20071, (s, req) =>
-                {
-                    lock (Patients)
-                    {
-                        var p = Patients.FirstOrDefault(x => x.Peopleid == req.Peopleid) ?? new UserItemSuc();
-                        return new NewCheckPeople { Userid = req.Userid, Peopleid = req.Peopleid, Peopletype = req.Peopletype, Realname = p.Name, Telphone = p.Telphone, Birthday = p.Birthday };
-                    }
-                });
-            }
         }
 
         /// <summary>A request with two reply ids; the request tells which one it waits for.</summary>

@@ -228,7 +228,7 @@ public class TrainingTests : TrainingSession
     }
 
     [Fact]
-    public void HomePlansAreAddedAndDeletedEachByItsSortNumber()
+    public void HomePlansKeepTheirChosenDurationsAndAreDeletedEachByItsSortNumber()
     {
         Enter();
         // A home-edition member's plans open from the member's row inside its group.
@@ -238,19 +238,28 @@ public class TrainingTests : TrainingSession
         Do("click TrainProjectBtn");
         Settle();
         Assert.Empty(PlanRows());
-        foreach (int kind in new[] { 3, 9 })
+        foreach (var (kind, time) in new[] { (3, 2), (9, 0) })
         {
             Do("click " + Plans + "/AddProject");
             Do("pick TrainType/Dropdown " + kind);
+            Do("pick TrainTime/Dropdown " + time);
             Do("click " + AddPanel + "/bg/FixBtn/SureBtn");
             Settle();
         }
-        Assert.Equal(new[] { "左眼被抑制训练", "立体视训练" }, PlanRows().Select(r => r.Split(' ')[0]));
+        Assert.Equal(new[] { "左眼被抑制训练 10分钟 左眼被抑制", "立体视训练 3分钟 双眼" }, PlanRows());
         Assert.Equal(new[] { 1, 2 }, mServer.TrainingPlans[HomeMember].Home.Select(p => p.Psort));
+
+        ClickRow(0, "EditBtn");
+        Settle();
+        Assert.Contains("Dropdown dropdown=2 \"10分钟\"", Show("TrainTime"));
+        Do("pick TrainTime/Dropdown 3");
+        Do("click " + AddPanel + "/bg/FixBtn/SureBtn");
+        Settle();
+        Assert.Equal("左眼被抑制训练 15分钟 左眼被抑制", PlanRows()[0]);
 
         ClickRow(0, "DeleteBtn");
         Sure();
-        Assert.Equal(new[] { "立体视训练" }, PlanRows().Select(r => r.Split(' ')[0]));
+        Assert.Equal(new[] { "立体视训练 3分钟 双眼" }, PlanRows());
         Assert.Empty(mFaults);
     }
 

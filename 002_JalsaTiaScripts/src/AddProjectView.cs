@@ -72,6 +72,11 @@ namespace JalsaTia.Scripts
         /// with the dropdown value.
         /// </summary>
         int[] _trainKind_Famliy = new int[] { 11, 12, 13, 21, 22, 23, 31, 32, 33, 41 };
+        /// <summary>
+        /// Home-edition durations in minutes by time-dropdown index, as the five labels built in
+        /// InitTrain_Famliy and OnTrainKindChanged_Famliy read.
+        /// </summary>
+        int[] _trainTime_Famliy = new int[] { 3, 5, 10, 15, 20 };
         Dictionary<int, int> _trainKindIdxSysDic = new Dictionary<int, int>()
         {
             {16,0},
@@ -1276,17 +1281,9 @@ namespace JalsaTia.Scripts
                 mTrainEyeParent.SetActive(false);
                 _trainTimeDp.options = datas;
 
-                // Converts the saved seconds into a home duration index. Exactly 3 minutes gives
-                // index 0, and any other value gives minutes / 5 - 1, e.g. 600 seconds gives 10 /
-                // 5 - 1 = 1.
-                if (mParam_famliy.MTraininfo.Sumtime / 60 == 3)
-                {
-                    _trainTimeDp.value = 0;
-                }
-                else
-                {
-                    _trainTimeDp.value = mParam_famliy.MTraininfo.Sumtime / 60 / 5 - 1;
-                }
+                // Converts the saved seconds into a home duration index, e.g. 600 seconds gives
+                // index 2 ("10分钟").
+                _trainTimeDp.value = System.Array.IndexOf(_trainTime_Famliy, mParam_famliy.MTraininfo.Sumtime / 60);
 
                 switch (t)
                 {
@@ -1398,12 +1395,12 @@ namespace JalsaTia.Scripts
                 if (mParam_famliy.MTraininfo == null)
                 {
                     // A new home plan takes its type from the dropdown index and its name from the
-                    // visible caption. Sumtime is (index + 1) * 60, e.g. index 2 gives 180
+                    // visible caption. Sumtime is the chosen duration, e.g. index 2 gives 600
                     // seconds.
                     data.MTraininfo = new TrainInfo()
                     {
                         Traintype = _trainKind_Famliy[_trainKindDp.value],
-                        Sumtime = (_trainTimeDp.value + 1) * 60,
+                        Sumtime = _trainTime_Famliy[_trainTimeDp.value] * 60,
                         EyeNMT = _trainEyeDp.value,
                         Typename = _trainKindDp.captionText.text
                     };
@@ -1411,10 +1408,9 @@ namespace JalsaTia.Scripts
                 else
                 {
                     // This is the same TrainInfo object as in mParam_famliy, so the new Sumtime is
-                    // also written into the panel's parameter. Here Sumtime is (index + 1) * 300,
-                    // e.g. index 1 gives 600 seconds.
+                    // also written into the panel's parameter, e.g. index 1 gives 300 seconds.
                     data.MTraininfo = mParam_famliy.MTraininfo;
-                    data.MTraininfo.Sumtime = (_trainTimeDp.value + 1) * 60 * 5;
+                    data.MTraininfo.Sumtime = _trainTime_Famliy[_trainTimeDp.value] * 60;
                 }
                 // Only the settings view that is currently shown is sent. Hidden views from
                 // earlier kind changes are ignored.

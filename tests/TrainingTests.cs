@@ -519,6 +519,33 @@ public class TrainingTests : TrainingSession
     }
 
     [Fact]
+    public void HalfOpenPlansOfferTheGameCatalogueAndSaveTheThreeGamesPicked()
+    {
+        Enter();
+        OpenPlans(1);
+        // The two modes' toggles: with "all" off the plan is half open.
+        Do("click " + Plans + "/TrainManager/all");
+        Sure();
+        Assert.Equal(1, mServer.TrainingPlans[Amblyopia].GameType);
+        Assert.Contains("half toggle=on", Show(Plans + "/TrainManager"));
+
+        Do("click " + Plans + "/AddProject");
+        Settle();
+        string games = Show("RSSelectGame(Clone)");
+        Assert.Equal(new[] { "光栅追逐", "棋盘闪烁", "彩虹迷宫", "太空射击" }, games.Split('\n').Where(l => l.Contains("Label \"")).Select(l => l.Split('"')[1]));
+        foreach (int n in new[] { 1, 3, 4 })
+        {
+            Do("click RSSelectGame(Clone)/item(Clone)#" + n);
+        }
+        Do("click " + AddPanel + "/bg/FixBtn/SureBtn");
+        Settle();
+        Assert.Equal("添加方案成功！！", mTips.Last().Content);
+        var saved = mServer.TrainingPlans[Amblyopia].Rs.Last();
+        Assert.Equal(new[] { 101, 103, 104 }, saved.MRsSZJTrainInfo.MszjList.Select(g => g.Gameid).OrderBy(g => g));
+        Assert.Empty(mFaults);
+    }
+
+    [Fact]
     public void PerceptionPlanGetsItsGameTimesBackWhenEdited()
     {
         Enter();

@@ -1,12 +1,10 @@
 using System;
 using System.Drawing;
 using System.Text.RegularExpressions;
-using GBWeb;
 using Google.Protobuf.Collections;
 
 using IxriTro.WinCheckup;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 using Image = UnityEngine.UI.Image;
 

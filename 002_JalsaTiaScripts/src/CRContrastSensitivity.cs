@@ -136,6 +136,7 @@ public class CRContrastSensitivity : IPanel,IDisposable{
     public void OnBack(){}
     public void OnDestroy(){}
 
+    public bool Update(){ return false; }
     public void Dispose() {
     }
 }

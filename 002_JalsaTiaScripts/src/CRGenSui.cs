@@ -1,4 +1,3 @@
-using AOTScripts.Data;
 using Newtonsoft.Json;
 using IxriTro.WinCheckup;
 using System.Collections.Generic;
@@ -344,6 +343,11 @@ namespace JalsaTia.Scripts
         {
         }
 
+
+        public bool Update()
+        {
+            return false;
+        }
 
         public void Dispose()
         {

@@ -254,6 +254,11 @@ namespace JalsaTia.Scripts
         {
         }
 
+        public bool Update()
+        {
+            return false;
+        }
+
         public void Dispose()
         {
 

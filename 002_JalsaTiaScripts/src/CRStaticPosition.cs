@@ -1,6 +1,3 @@
-using CommandCenter.TcpUtil;
-using CommandCenter;
-using CSVUtil;
 using Newtonsoft.Json;
 using IxriTro;
 using IxriTro.Record;
@@ -10,8 +7,6 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using ScreenUtil;
-using Versions;
 namespace JalsaTia.Scripts
 {
     /// <summary>

@@ -1,12 +1,8 @@
-using CommandCenter.TcpUtil;
-using CommandCenter;
-using CSVUtil;
 using Newtonsoft.Json;
 using IxriTro;
 using IxriTro.Record;
 using TMPro;
 using UnityEngine;
-using ScreenUtil;
 
 namespace JalsaTia.Scripts
 {

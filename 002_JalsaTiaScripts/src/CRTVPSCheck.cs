@@ -1,18 +1,10 @@
 using System;
 using Google.Protobuf;
 using IxriTro.WinCheckup;
-using Scripts.UI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
-using SyviTo;
-using Scripts.Common.BaseData;
-using Scripts.Common.Config;
-using Scripts.Main;
-using Scripts.Top;
-using Scripts_Check;
-using Scripts_Common.DataCenter.Template;
 using UnityEngine.Scripting;
 
 namespace JalsaTia.Scripts

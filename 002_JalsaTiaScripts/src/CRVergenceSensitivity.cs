@@ -1,12 +1,9 @@
 using System;
 using IxriTro.WinCheckup;
-using Scripts.UI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Scripts_Common.UI;
-using Scripts_Control.Form;
 using UnityEngine.Scripting;
 
 namespace JalsaTia.Scripts

@@ -1,13 +1,11 @@
 using System;
 using IxriTro;
 using IxriTro.Record;
-using SQ;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;
 using UnityEngine.UI;
-using Debug = SQ.Debug;
 
 namespace JalsaTia.Scripts
 {
@@ -156,7 +154,7 @@ namespace JalsaTia.Scripts
             // deferred until the end of the frame, so the old items still count as children while
             // the new ones are added.
             if (childCount <= 3) return;
-            for (var i = 3; i < childCount; i++) Destroy(mItemRoot.transform.GetChild(i).gameObject);
+            for (var i = 3; i < childCount; i++) UnityEngine.Object.Destroy(mItemRoot.transform.GetChild(i).gameObject);
         }
 
 

@@ -3,6 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using IxriTro;
+using Account = IxriTro.Account;
+using Record = IxriTro.Record;
 
 namespace JalsaTia.Scripts
 {

@@ -3,10 +3,12 @@ using IxriTro;
 using SpringGUI;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Account = IxriTro.Account;
+using Record = IxriTro.Record;
 
 namespace JalsaTia.Scripts
 {

@@ -21,11 +21,11 @@ namespace JalsaTia.Scripts
             List<string> leftResult =contratSensitivityCheck.ContrastSensitivityLeft=="无"|| contratSensitivityCheck.ContrastSensitivityLeft.IsNullOrEmpty()|| contratSensitivityCheck.ContrastSensitivityLeft==""? null: new List<string>(contratSensitivityCheck.ContrastSensitivityLeft.Split(','));
             List<string> rightResult = contratSensitivityCheck.ContrastSensitivityRight == "无" || contratSensitivityCheck.ContrastSensitivityRight.IsNullOrEmpty() || contratSensitivityCheck.ContrastSensitivityRight == "" ? null : new List<string>(contratSensitivityCheck.ContrastSensitivityRight.Split(','));
             List<string> bothResult = contratSensitivityCheck.ContrastSensitivityBoth == "无" || contratSensitivityCheck.ContrastSensitivityBoth.IsNullOrEmpty() || contratSensitivityCheck.ContrastSensitivityBoth == "" ? null : new List<string>(contratSensitivityCheck.ContrastSensitivityBoth.Split(','));
-            string leftResultString = leftResult==null ? "" : string.Join(',', leftResult);
-            string rightResultString = rightResult==null ? "" : string.Join(',', rightResult);
+            string leftResultString = leftResult==null ? "" : string.Join(",", leftResult);
+            string rightResultString = rightResult==null ? "" : string.Join(",", rightResult);
             // Split then Join gives back the original text, so each value must already be a valid
             // JS number literal.
-            string bothResultString = bothResult == null ? "" : string.Join(',', bothResult);            // 生成图表脚本
+            string bothResultString = bothResult == null ? "" : string.Join(",", bothResult);            // 生成图表脚本
             string generalChart = $@"
         const contrastSensitivityData = {{
             labels:  ['A', 'B', 'C', 'D', 'E', 'F'],

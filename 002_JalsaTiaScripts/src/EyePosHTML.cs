@@ -45,8 +45,8 @@ namespace JalsaTia.Scripts
             // string 是 "float,float|float,float" 的格式 可能有中间有" "格式的错误
             // 利用|分割 先进行初步的格式过滤  只留下合规的
             // 再利用,分割出结果
-            return str.Split("|")
-                .Select(s1 => s1.Split(","))
+            return str.Split('|')
+                .Select(s1 => s1.Split(','))
                 .Where(parts1 => parts1.Length == 2 && float.TryParse(parts1[0], out _) &&
                                  float.TryParse(parts1[1], out _))
                 .Select(parts1 => (float.Parse(parts1[0]), float.Parse(parts1[1]))).ToList();

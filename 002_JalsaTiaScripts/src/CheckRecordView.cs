@@ -449,7 +449,8 @@ namespace JalsaTia.Scripts
                 }
             }
             HideDatePicker();
-            NetWorkManager.Instance.SendCmd(10135, 20135, req);
+            // The preview panel sends the request (10135); its reply also makes the HTML report.
+            PanelEventsCenter.sNotifier.DispatchCmd("PANEL_CHECK_RECORD_INFO_VIEW_OPEN", new CheckRecordInfoViewData(true, null, req, mYesSuggetion.isOn, isEasyMode));
 
         }
 
@@ -547,12 +548,10 @@ namespace JalsaTia.Scripts
         private void OnInfoClick(int idx, bool isEasyMode)
         {
             HideDatePicker();
-            Record.CheckIdReq cr = new Record.CheckIdReq();
             // idx comes from the row's position when it was created; it must be less than
-            // ShowData.Count, which holds because rows beyond the data are hidden.
-            cr.People = ShowData[idx].People ;
-            cr.Checkid = ShowData[idx].Checkid;
-            NetWorkManager.Instance.SendCmd(10131, 20131, cr);
+            // ShowData.Count, which holds because rows beyond the data are hidden. The record
+            // panel sends the request (10131); its reply also makes the HTML report.
+            PanelEventsCenter.sNotifier.DispatchCmd("PANEL_CHECK_RECORD_INFO_VIEW_OPEN", new CheckRecordInfoViewData(false, ShowData[idx], null, mYesSuggetion.isOn, isEasyMode));
 
         }
         /// <summary>

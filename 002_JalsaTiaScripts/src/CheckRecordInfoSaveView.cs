@@ -83,7 +83,7 @@ namespace JalsaTia.Scripts
             Logger.Log($"OnShow===================mCheckInfoParam.IsEasyMode:{mCheckInfoParam.IsEasyMode},mCheckInfoParam.IsNeedSuggestion:{mCheckInfoParam.IsNeedSuggestion}");
 
             // Pages are saved in a ReportScreenshot folder one level above the data path.
-            fileName = new System.IO.DirectoryInfo(Application.dataPath + "\\..\\") + "ReportScreenshot/";
+            fileName = new System.IO.DirectoryInfo(Application.dataPath + "/../") + "ReportScreenshot/";
 
             // SumatraPDF 路径
             sumatraPath = Path.Combine(Application.dataPath, "Plugins", "SumatraPDF.exe");

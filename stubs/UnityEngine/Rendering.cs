@@ -17,9 +17,16 @@ namespace UnityEngine
         [SerializeField] float m_NearClipPlane = 0.3f;
         [SerializeField] int m_CullingMask = -1;
 
+        // A placeholder camera stands for a prefab's camera whose render texture is art that is not
+        // here: it renders into a blank texture the size of its parent's rect.
         public RenderTexture targetTexture
         {
-            get => m_TargetTexture;
+            get
+            {
+                if (m_TargetTexture == null && gameObject.m_Placeholder && transform.parent is RectTransform rect)
+                    m_TargetTexture = new RenderTexture((int)rect.sizeDelta.x, (int)rect.sizeDelta.y);
+                return m_TargetTexture;
+            }
             set => m_TargetTexture = value;
         }
 

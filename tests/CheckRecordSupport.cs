@@ -34,6 +34,11 @@ class RecordsProgram : IDisposable
         mHttp = new HttpEndpoint(httpPort, "StreamingAssets/Configuration.scf", TextWriter.Null);
         mHttp.Start();
 
+        // What earlier tests left: their logics, panels and connection.
+        UILogicController.Instance.Dispose();
+        UIPanelManager.Dispose();
+        FoundationConfig.SetIsConnectedIn(false);
+        NetWorkManager.Instance.Dispose();
         Player.Reset();
         new GameObject("GameControl").AddComponent<GameControl>();
         Assert.True(Play.Until(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_LOGIN_VIEW), 20));
@@ -68,7 +73,7 @@ class RecordsProgram : IDisposable
             IsAnisomorphism = 1,
             MColor = new ColorVisionCheck { ColorVision = "红绿色弱", ColorSug = "建议复查色觉" },
             IsColorVisionCheck = 1,
-            MVergence = new VergenceSensitivityCheck { Result = 11, Reactiontime = "2.1,2.6", VergenceSug = "加强聚散训练" },
+            MVergence = new VergenceSensitivityCheck { Result = 11, Reactiontime = "2.1/2.6", VergenceSug = "加强聚散训练" },
             IsVergenceSensitivityCheck = 1,
             MContrat = new ContratSensitivityCheck { ContrastSensitivityLeft = "6,7,8,7,5,3", ContrastSensitivityRight = "5,6,7,6,4,2", ContrastSensitivityBoth = "无", ContrastSug = "对比敏感度偏低" },
             IsContratSensitivityCheck = 1,
@@ -110,6 +115,7 @@ class RecordsProgram : IDisposable
         LoggerTool.Close();
         UILogicController.Instance.Dispose();
         UIPanelManager.Dispose();
+        FoundationConfig.SetIsConnectedIn(false);
         NetWorkManager.Instance.Dispose();
         Player.Reset();
     }

@@ -40,12 +40,25 @@ class RecordsProgram : IDisposable
         FoundationConfig.SetIsConnectedIn(false);
         NetWorkManager.Instance.Dispose();
         Player.Reset();
-        new GameObject("GameControl").AddComponent<GameControl>();
-        Assert.True(Play.Until(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_LOGIN_VIEW), 20));
-        Do("type Account doctor");
-        Do("type Password 123456");
-        Do("click LoginBtn");
-        Assert.True(Play.Until(() => Player.Command("show Canvas").Contains("CheckRecordBtn"), 20));
+        try
+        {
+            new GameObject("GameControl").AddComponent<GameControl>();
+            Assert.True(Play.Until(() => UIPanelManager.GetFirstShowPanel() != null
+                && NetWorkManager.Instance.NetState == NETSTATE.CONNECTED && !NetWorkManager.Instance.IsRequesting, 20));
+            // An account logged in by an earlier test logs in again on connecting.
+            if (UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_LOGIN_VIEW))
+            {
+                Do("type Account doctor");
+                Do("type Password 123456");
+                Do("click LoginBtn");
+            }
+            Assert.True(Play.Until(() => Player.Command("show Canvas").Contains("CheckRecordBtn"), 20));
+        }
+        catch
+        {
+            Dispose();
+            throw;
+        }
     }
 
     /// <summary>Adds the record to the server's check records under the check id.</summary>
@@ -88,6 +101,13 @@ class RecordsProgram : IDisposable
         string output = Player.Command(command);
         Assert.True(!output.StartsWith("no ") && !output.StartsWith("not "), command + ": " + output);
         return output;
+    }
+
+    /// <summary>Opens the patient's record list and waits for its first page (today's records).</summary>
+    public void OpenRecordList()
+    {
+        Do("click CheckRecordBtn");
+        Assert.True(Play.Until(() => UIPanelManager.IsOpen("PANEL_CHECK_RECORD_VIEW") && Requests(10121) == 1 && !NetWorkManager.Instance.IsRequesting));
     }
 
     /// <summary>Requests of that id the server has handled.</summary>

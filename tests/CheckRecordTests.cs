@@ -31,8 +31,8 @@ public class CheckRecordTests
             program.Seed(2, DateTime.Today.AddHours(10)).MColor.ColorVision = "红绿色盲";
             File.Delete(RecordsProgram.ReportPath);
 
-            RecordsProgram.Do("click CheckRecordBtn");
-            Assert.True(Play.Until(() => UIPanelManager.IsOpen("PANEL_CHECK_RECORD_VIEW") && RecordsProgram.Rows().Length == 2));
+            program.OpenRecordList();
+            Assert.Equal(2, RecordsProgram.Rows().Length);
             Assert.Contains("Time \"" + DateTime.Today.AddHours(10).ToString("yyyy年MM月dd日 HH:mm:ss") + "\"", Player.Command("show Content"));
 
             // A row's detail opens the record panel, whose request (10131) also writes the report.
@@ -80,8 +80,8 @@ public class CheckRecordTests
                 Directory.Delete(folder, true);
             }
             File.Delete(pdf);
-            RecordsProgram.Do("click CheckRecordBtn");
-            Assert.True(Play.Until(() => RecordsProgram.Rows().Length == 1));
+            program.OpenRecordList();
+            Assert.Single(RecordsProgram.Rows());
             RecordsProgram.Do("click ImgMode");
             // The record's items under the panel's title, patient and amblyopia blocks.
             var items = UIPanelManager.GetPanel("PANEL_CHECK_RECORD_INFO_VIEW").GetGameObject.transform.Find("Scroll View/Viewport/Content");
@@ -149,8 +149,8 @@ public class CheckRecordTests
         using (var program = new RecordsProgram())
         {
             program.Seed(1, DateTime.Today.AddHours(9));
-            RecordsProgram.Do("click CheckRecordBtn");
-            Assert.True(Play.Until(() => RecordsProgram.Rows().Length == 1));
+            program.OpenRecordList();
+            Assert.Single(RecordsProgram.Rows());
             Assert.Contains("toggle=on", RecordsProgram.Do("show IsSuggetion/yes"));
 
             RecordsProgram.Do("pick FontSize/Dropdown 2");
@@ -186,14 +186,12 @@ public class CheckRecordTests
             program.Seed(20, day.AddDays(1));
             program.Seed(21, new DateTime(2026, 2, 28, 23, 59, 59));
             program.Seed(22, day.AddHours(9), "P200");
-            RecordsProgram.Do("click CheckRecordBtn");
-            Assert.True(Play.Until(() => UIPanelManager.IsOpen("PANEL_CHECK_RECORD_VIEW")));
+            program.OpenRecordList();
 
             RecordsProgram.Do("type CheckRecordPanel_new(Clone)/DatePickerStart/Date 2026-03-01");
             RecordsProgram.Do("type CheckRecordPanel_new(Clone)/DatePickerEnd/Date 2026-03-05");
-            int lists = program.Requests(10121);
             RecordsProgram.Do("click CheckRecordPanel_new(Clone)/FindBt");
-            Assert.True(Play.Until(() => program.Requests(10121) > lists && RecordsProgram.Rows().Length == 9));
+            Assert.True(Play.Until(() => RecordsProgram.Rows().Length == 9));
             Assert.Contains("PageText \"1/2\"", RecordsProgram.Do("show CheckRecordPanel_new(Clone)/PageSet(Clone)"));
 
             RecordsProgram.Do("click CheckRecordPanel_new(Clone)/PageSet(Clone)/NextBtn");

@@ -139,7 +139,10 @@ public class CheckRecordTests
         Assert.Contains("训练建议", report);
         Assert.Contains("每日训练20分钟", report);
         Assert.Contains("font-size: 15px", report);
-        Assert.DoesNotContain("{", report.Substring(0, report.IndexOf("<style")).Replace("{{", ""));
+        foreach (var token in new[] { "{realname}", "{sex}", "{births}", "{cTime}", "{reportTitle}", "{fontSize}", "{lineHeight}", "{loadURL}" })
+        {
+            Assert.DoesNotContain(token, report);
+        }
         Assert.DoesNotContain("随机点立体视", report);
     }
 

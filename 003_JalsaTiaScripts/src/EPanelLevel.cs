@@ -1,10 +1,17 @@
 namespace JalsaTia.Scripts
 {
     /// <summary>
-    /// Panel levels beyond those of PanelLevel, for the panels that open over a second-level one.
+    /// Panel levels named by the views that take them.
     /// </summary>
     public static class EPanelLevel
     {
+        /// <summary>
+        /// The windows opened over the personal centre (log list, log entry, copyright): a second
+        /// UI layer, so going back from one returns to the panel beneath.
+        /// </summary>
+        public const int panel_UIRoot_JinShenPingGu = PanelLevel.Second;
+
+        /// <summary>The record list, opened over the patient list.</summary>
         public const int Fourth = 4;
     }
 }

@@ -1,8 +1,14 @@
-// Stand-in for the XCharts asset (the v1/v2 API, namespace XCharts): a chart that keeps its
-// series, their data and the x axis labels, without drawing them. GetIndexAction is the customised
-// chart's hook that maps a value to its index on the axis.
+// Stand-in for the XCharts asset (the v1/v2 API, namespace XCharts): charts that hold the
+// categories of their x axis and the data of their series, without drawing lines. The bar chart
+// draws each bar as a child text "Bar<i>" (the tooltip's formatter, {b} the category, {c<n>} the
+// value of series n); a bar chart's series exist as the chart's art sets them up, a line chart's
+// are added. GetIndexAction is the customised chart's hook that maps a value to its index on the
+// axis.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -42,8 +48,20 @@ namespace XCharts
 
     public class Axis : MainComponent
     {
-        public readonly List<string> data = new List<string>();
-        public int splitNumber { get; set; }
+        public enum AxisMinMaxType
+        {
+            Default,
+            MinMax,
+            Custom,
+        }
+
+        internal readonly List<string> data = new List<string>();
+
+        public AxisMinMaxType minMaxType;
+        public float min;
+        public float max;
+        public int splitNumber;
+        public AxisLabel axisLabel = new AxisLabel();
 
         public void ClearData()
         {
@@ -55,21 +73,41 @@ namespace XCharts
     {
     }
 
+    public class AxisLabel
+    {
+        public string formatter;
+    }
+
+    public class Tooltip
+    {
+        public string formatter;
+    }
+
     public class Serie
     {
-        public readonly List<double> data = new List<double>();
+        internal readonly List<double> data = new List<double>();
+
         public string name { get; set; }
         public SerieType type { get; set; }
         public LineType lineType { get; set; }
+
+        public void ClearData()
+        {
+            data.Clear();
+        }
     }
 
     public class Series
     {
-        public readonly List<Serie> list = new List<Serie>();
+        internal readonly List<Serie> mList = new List<Serie>();
 
         public Serie GetSerie(int index)
         {
-            return index >= 0 && index < list.Count ? list[index] : null;
+            while (mList.Count <= index)
+            {
+                mList.Add(new Serie());
+            }
+            return mList[index];
         }
     }
 
@@ -77,35 +115,33 @@ namespace XCharts
     {
         public Legend legend { get; } = new Legend();
         public Series series { get; } = new Series();
+        public Tooltip tooltip { get; } = new Tooltip();
 
         public Serie AddSerie(SerieType type, string serieName = null, bool show = true)
         {
             var serie = new Serie { type = type, name = serieName };
-            series.list.Add(serie);
+            series.mList.Add(serie);
             return serie;
         }
 
-        public bool AddData(int serieIndex, double data, string dataName = null)
+        public bool AddData(int serieIndex, double value, string dataName = null)
         {
-            var serie = series.GetSerie(serieIndex);
-            if (serie == null)
-            {
-                return false;
-            }
-            serie.data.Add(data);
+            series.GetSerie(serieIndex).data.Add(value);
             return true;
         }
 
         /// <summary>Removes the series and the axis labels.</summary>
         public virtual void RemoveData()
         {
-            series.list.Clear();
+            series.mList.Clear();
         }
     }
 
     public class CoordinateChart : BaseChart
     {
         public List<XAxis> xAxes { get; } = new List<XAxis> { new XAxis(), new XAxis() };
+        public XAxis xAxis0 => xAxes[0];
+        public Axis yAxis1 { get; } = new Axis();
         public Func<float, float> GetIndexAction { get; set; }
 
         public void AddXAxisData(string category, int xAxisIndex = 0)
@@ -125,5 +161,42 @@ namespace XCharts
 
     public class LineChart : CoordinateChart
     {
+    }
+
+    public class BarChart : CoordinateChart
+    {
+        private readonly List<GameObject> mBars = new List<GameObject>();
+
+        // Draws the bars once a frame, from the data as it stands.
+        private void Update()
+        {
+            for (int i = 0; i < xAxis0.data.Count; i++)
+            {
+                if (mBars.Count <= i)
+                {
+                    var bar = new GameObject("Bar" + i);
+                    bar.transform.SetParent(transform, false);
+                    bar.AddComponent<TextMeshProUGUI>();
+                    mBars.Add(bar);
+                }
+                mBars[i].SetActive(true);
+                mBars[i].GetComponent<TextMeshProUGUI>().text = Label(i);
+            }
+            for (int i = xAxis0.data.Count; i < mBars.Count; i++)
+            {
+                mBars[i].SetActive(false);
+            }
+        }
+
+        private string Label(int index)
+        {
+            string text = string.IsNullOrEmpty(tooltip.formatter) ? "{b}: {c0}" : tooltip.formatter;
+            text = text.Replace("{b}", xAxis0.data[index]);
+            return Regex.Replace(text, @"\{c(\d+)\}", m =>
+            {
+                var data = series.GetSerie(int.Parse(m.Groups[1].Value)).data;
+                return index < data.Count ? data[index].ToString("0.##", CultureInfo.InvariantCulture) : "";
+            });
+        }
     }
 }

@@ -10,5 +10,8 @@ namespace JalsaTia.Scripts
         /// UI layer, so going back from one returns to the panel beneath.
         /// </summary>
         public const int panel_UIRoot_JinShenPingGu = PanelLevel.Second;
+
+        /// <summary>The record list, opened over the patient list.</summary>
+        public const int Fourth = 4;
     }
 }

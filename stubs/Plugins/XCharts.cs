@@ -1,6 +1,10 @@
-// Stand-in for the XCharts asset's bar chart: it holds the categories of its x axis and the data
-// of its series (the series exist as the chart's art sets them up), and draws each bar as a child
-// text "Bar<i>" (the tooltip's formatter, {b} the category, {c<n>} the value of series n).
+// Stand-in for the XCharts asset (the v1/v2 API, namespace XCharts): charts that hold the
+// categories of their x axis and the data of their series, without drawing lines. The bar chart
+// draws each bar as a child text "Bar<i>" (the tooltip's formatter, {b} the category, {c<n>} the
+// value of series n); a bar chart's series exist as the chart's art sets them up, a line chart's
+// are added. GetIndexAction is the customised chart's hook that maps a value to its index on the
+// axis.
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -10,7 +14,39 @@ using UnityEngine.EventSystems;
 
 namespace XCharts
 {
-    public class Axis
+    public enum SerieType
+    {
+        Line,
+    }
+
+    public enum LineType
+    {
+        Smooth,
+    }
+
+    public class MainComponent
+    {
+        public bool show { get; set; } = true;
+    }
+
+    public class Location
+    {
+        public enum Align
+        {
+            TopRight,
+        }
+
+        public Align align { get; set; }
+        public float top { get; set; }
+        public float right { get; set; }
+    }
+
+    public class Legend : MainComponent
+    {
+        public Location location { get; set; } = new Location();
+    }
+
+    public class Axis : MainComponent
     {
         public enum AxisMinMaxType
         {
@@ -33,6 +69,10 @@ namespace XCharts
         }
     }
 
+    public class XAxis : Axis
+    {
+    }
+
     public class AxisLabel
     {
         public string formatter;
@@ -47,6 +87,10 @@ namespace XCharts
     {
         internal readonly List<double> data = new List<double>();
 
+        public string name { get; set; }
+        public SerieType type { get; set; }
+        public LineType lineType { get; set; }
+
         public void ClearData()
         {
             data.Clear();
@@ -55,7 +99,7 @@ namespace XCharts
 
     public class Series
     {
-        private readonly List<Serie> mList = new List<Serie>();
+        internal readonly List<Serie> mList = new List<Serie>();
 
         public Serie GetSerie(int index)
         {
@@ -67,24 +111,61 @@ namespace XCharts
         }
     }
 
-    public class BarChart : UIBehaviour
+    public class BaseChart : UIBehaviour
     {
-        public Axis xAxis0 { get; } = new Axis();
-        public Axis yAxis1 { get; } = new Axis();
+        public Legend legend { get; } = new Legend();
         public Series series { get; } = new Series();
         public Tooltip tooltip { get; } = new Tooltip();
 
-        private readonly List<GameObject> mBars = new List<GameObject>();
-
-        public void AddXAxisData(string category)
+        public Serie AddSerie(SerieType type, string serieName = null, bool show = true)
         {
-            xAxis0.data.Add(category);
+            var serie = new Serie { type = type, name = serieName };
+            series.mList.Add(serie);
+            return serie;
         }
 
-        public void AddData(int serieIndex, double value)
+        public bool AddData(int serieIndex, double value, string dataName = null)
         {
             series.GetSerie(serieIndex).data.Add(value);
+            return true;
         }
+
+        /// <summary>Removes the series and the axis labels.</summary>
+        public virtual void RemoveData()
+        {
+            series.mList.Clear();
+        }
+    }
+
+    public class CoordinateChart : BaseChart
+    {
+        public List<XAxis> xAxes { get; } = new List<XAxis> { new XAxis(), new XAxis() };
+        public XAxis xAxis0 => xAxes[0];
+        public Axis yAxis1 { get; } = new Axis();
+        public Func<float, float> GetIndexAction { get; set; }
+
+        public void AddXAxisData(string category, int xAxisIndex = 0)
+        {
+            xAxes[xAxisIndex].data.Add(category);
+        }
+
+        public override void RemoveData()
+        {
+            base.RemoveData();
+            foreach (var axis in xAxes)
+            {
+                axis.ClearData();
+            }
+        }
+    }
+
+    public class LineChart : CoordinateChart
+    {
+    }
+
+    public class BarChart : CoordinateChart
+    {
+        private readonly List<GameObject> mBars = new List<GameObject>();
 
         // Draws the bars once a frame, from the data as it stands.
         private void Update()

@@ -71,6 +71,16 @@ sealed class GlassesRig : IDisposable
         return false;
     }
 
+    /// <summary>Runs frames of the engine stand-in and ticks GTimer until done() or the seconds pass.</summary>
+    public static bool Play(Func<bool> done, double seconds = 5)
+    {
+        return Pump(() =>
+        {
+            Player.Frame();
+            return done();
+        }, seconds);
+    }
+
     public void Connect()
     {
         int confirmed = Events(PanelEvents.BLUETOOTH_CONNECTED_CONFIRM_SUCC).Count();
@@ -235,5 +245,94 @@ public class BluetoothTests
             GTimer.Update(PeripheralConfig.REQUEST_TIMEOUT);
             Assert.Equal(new[] { PeripheralConfig.CODE_NOT_CONNECTED, PeripheralConfig.CODE_TIMEOUT }, results);
         }
+    }
+
+    [Fact]
+    public void TheConnectPanelScansConnectsTheChosenGlassesAndHandsBackToItsCaller()
+    {
+        using (var rig = new GlassesRig())
+        {
+            UICanvasManager.Instance.GetUICanvas();
+            UIPanelManager.Init();
+            UILogicController.Instance.Init(E_LogicSceneType.All);
+            try
+            {
+                // Given up after the confirmation: the caller gets the check as stopped.
+                var arg = new IxriTro.Check.NextCheckArgSuc { Peopleid = "P1", Checktype = SubCheckEnum.CHECK_ADJUST_LEFT };
+                object given = null;
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_BLUETOOTH_CONNECT_OPEN, new BluetoothConnectModel { CheckArg = arg, CancelCallback = r => given = r });
+                Assert.True(GlassesRig.Play(() => Player.Command("show Content").Contains("未连接")));
+                Assert.Equal("", Player.Command("click CloseButton"));
+                Assert.True(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_BLUETOOTHCONNECT_VIEW));
+                Assert.Equal("", Player.Command("click SureBtn"));
+                var stopped = (IxriTro.Check.CheckUpReq)given;
+                Assert.Equal(("P1", SubCheckEnum.CHECK_ADJUST_LEFT, 1), (stopped.Peopleid, stopped.Checktype, stopped.State));
+                Assert.False(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_BLUETOOTHCONNECT_VIEW));
+
+                int ready = 0;
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_BLUETOOTH_CONNECT_OPEN, new BluetoothConnectModel { SuccCallback = () => ready++ });
+                Assert.True(GlassesRig.Play(() => Player.Command("show Content").Contains("未连接")));
+                Assert.Contains(PlatformProxy.DeviceName, Player.Command("show Content"));
+
+                Assert.Equal("", Player.Command("click ConnectButton"));
+                Assert.True(GlassesRig.Play(() => ready == 1));
+                Assert.False(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_BLUETOOTHCONNECT_VIEW));
+                Assert.Contains("当前已经连接设备:" + PlatformProxy.DeviceName, Player.Command("show TipsControler"));
+                Assert.Equal(PlatformProxy.DeviceID, TSingleton<BluetoothDataManager>.Instance.ConnectedDeviceID);
+
+                // Opened again, the list shows the glasses connected.
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_BLUETOOTH_CONNECT_OPEN);
+                Assert.True(GlassesRig.Play(() => Player.Command("show Content").Contains("已连接")));
+                Assert.Contains("[not interactable]", Player.Command("show ConnectButton"));
+            }
+            finally
+            {
+                UILogicController.Instance.Dispose();
+                UIPanelManager.Dispose();
+            }
+        }
+    }
+}
+
+/// <summary>The glasses in a check run (J30 with J14): connected from the panel the check asks for, then answering with the remote.</summary>
+public class BluetoothCheckTests : IClassFixture<CheckRunFixture>, IDisposable
+{
+    private readonly CheckRunFixture mRun;
+
+    public BluetoothCheckTests(CheckRunFixture run)
+    {
+        mRun = run;
+        mRun.Clean();
+    }
+
+    public void Dispose()
+    {
+        mRun.Clean();
+    }
+
+    [Fact]
+    public void AnAccommodationCheckConnectsTheGlassesFromItsPanelAndTakesTheRemotesAnswer()
+    {
+        Assert.Null(TSingleton<BluetoothDataManager>.Instance.ConnectedDeviceID);
+        var args = new IxriTro.Check.PeopleCheckArg { MAdjustleft = new IxriTro.WinCheckArg.AdjustEyeCheckArg { Picsize = 5, Picsizetype = 1 } };
+        mRun.StartRun(args, SubCheckEnum.CHECK_ADJUST_LEFT);
+        Assert.True(CheckRunFixture.Run(() => Player.Command("show Content").Contains(PlatformProxy.DeviceName)));
+        Assert.Null(CheckRunFixture.CheckScreen);
+
+        CheckRunFixture.Do("click ConnectButton");
+        var glasses = mRun.Glasses.Glasses;
+        Assert.True(CheckRunFixture.Run(() => CheckRunFixture.CheckScreen is AdjustCheckView && glasses.Requests.Contains(25003)));
+        var screen = (AdjustCheckView)CheckRunFixture.CheckScreen;
+        // The first sign comes with the glasses' reply.
+        CheckRunFixture.Wait(0.2);
+        // The light on, the remote set to its default, the lens turned for the first sign.
+        Assert.True(glasses.IsLightOn);
+        Assert.Equal(new ushort[] { 25000, 25001, 25006, 25007, 25003 }, glasses.Requests.Where(p => p != 24998));
+
+        ushort[] codes = { 0, BInputConfig.STATE_KEY_DOWN, BInputConfig.STATE_KEY_UP, BInputConfig.STATE_KEY_RIGHT, BInputConfig.STATE_KEY_LEFT };
+        CheckRunFixture.Do("glasses " + codes[screen.CurESignDir]);
+        // A right answer counts and turns the lens again.
+        Assert.True(CheckRunFixture.Run(() => glasses.Requests.Count(p => p == 25003) == 2));
+        Assert.Equal(1u, CheckRunFixture.Field<uint>(screen, "mPosCorrectNum") + CheckRunFixture.Field<uint>(screen, "mNegCorrectNum"));
     }
 }

@@ -31,7 +31,6 @@ namespace JalsaTia.Scripts
         {
             if (!mHandlers.TryGetValue(protocol, out var handlers) || handlers == null)
             {
-                Logger.Log("InnerNetBridge no handler for " + protocol);
                 return;
             }
             foreach (Action<Resp> handler in handlers.GetInvocationList())

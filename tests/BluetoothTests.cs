@@ -329,10 +329,13 @@ public class BluetoothCheckTests : IClassFixture<CheckRunFixture>, IDisposable
         Assert.True(glasses.IsLightOn);
         Assert.Equal(new ushort[] { 25000, 25001, 25006, 25007, 25003 }, glasses.Requests.Where(p => p != 24998));
 
+        // The positive lens first.
+        Assert.Equal(2, screen.GlassState);
+
         ushort[] codes = { 0, BInputConfig.STATE_KEY_DOWN, BInputConfig.STATE_KEY_UP, BInputConfig.STATE_KEY_RIGHT, BInputConfig.STATE_KEY_LEFT };
         CheckRunFixture.Do("glasses " + codes[screen.CurESignDir]);
-        // A right answer counts and turns the lens again.
-        Assert.True(CheckRunFixture.Run(() => glasses.Requests.Count(p => p == 25003) == 2));
-        Assert.Equal(1u, CheckRunFixture.Field<uint>(screen, "mPosCorrectNum") + CheckRunFixture.Field<uint>(screen, "mNegCorrectNum"));
+        // A right answer counts for the positive lens and turns the negative one in.
+        Assert.True(CheckRunFixture.Run(() => glasses.Requests.Count(p => p == 25003) == 2 && screen.GlassState == 1));
+        Assert.Equal((1u, 0u), (CheckRunFixture.Field<uint>(screen, "mPosCorrectNum"), CheckRunFixture.Field<uint>(screen, "mNegCorrectNum")));
     }
 }

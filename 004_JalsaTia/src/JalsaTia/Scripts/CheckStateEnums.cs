@@ -8,10 +8,14 @@ namespace JalsaTia.Scripts
         CHECK_CONTINUOUS = SubCheckEnum.CHECK_ADJUST_BOTH,
     }
 
-    /// <summary>The lens the glasses hold before the eye (TypeBaseView.GlassState).</summary>
+    /// <summary>
+    /// The glasses' lens state (TypeBaseView.GlassState): 1 while the negative lens is before the
+    /// eye (counted as a negative answer), 2 while the positive one is, after which the negative
+    /// lens is tested.
+    /// </summary>
     public enum E_CHECK_TEST_STATE
     {
-        E_NEGGLASSSTATE = 1,
+        E_NEGGLASSSTATE = 2,
     }
 
     /// <summary>The states of a check on the glasses (TypeBaseView.OnChangeRunningState).</summary>

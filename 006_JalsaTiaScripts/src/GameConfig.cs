@@ -10,6 +10,15 @@ namespace JalsaTia.Scripts
         public static string SERVER_IP;
         public static int SERVER_PORT;
 
+        /// <summary>The app's service addresses of the version config.</summary>
+        public static AppConfiguration APPConfiguration = new AppConfiguration();
+
+        public class AppConfiguration
+        {
+            /// <summary>The payment service that makes the QR code of an online order.</summary>
+            public string PayUrl;
+        }
+
         /// <summary>The SFTP server that keeps the patients' case images.</summary>
         public static AfterSalesUrl AfterSalesUrlConfig;
         /// <summary>The local folder (ending in a separator) where case images are written and cached.</summary>

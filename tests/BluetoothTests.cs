@@ -27,6 +27,14 @@ sealed class GlassesRig : IDisposable
     public GlassesRig()
     {
         Player.Reset();
+        // A program started by an earlier test (LoadDll) leaves its link behind.
+        if (SQSingleton<Peripheral>.HasInstance())
+        {
+            Peripheral.Instance.Dispose();
+            SQSingleton<Peripheral>.CleanInstance();
+        }
+        TSingleton<PlatformProxy>.CleanInstance();
+        TSingleton<BluetoothDataManager>.CleanInstance();
         BInput.Instance.Init();
         // SocketHelper.Init adds its update handler to GTimer for good: once for all tests.
         if (!sSocketHelperReady)
@@ -323,14 +331,12 @@ public class BluetoothCheckTests : IClassFixture<CheckRunFixture>, IDisposable
         var glasses = mRun.Glasses.Glasses;
         Assert.True(CheckRunFixture.Run(() => CheckRunFixture.CheckScreen is AdjustCheckView && glasses.Requests.Contains(25003)));
         var screen = (AdjustCheckView)CheckRunFixture.CheckScreen;
-        // The first sign comes with the glasses' reply.
-        CheckRunFixture.Wait(0.2);
         // The light on, the remote set to its default, the lens turned for the first sign.
         Assert.True(glasses.IsLightOn);
         Assert.Equal(new ushort[] { 25000, 25001, 25006, 25007, 25003 }, glasses.Requests.Where(p => p != 24998));
 
-        // The positive lens first.
-        Assert.Equal(2, screen.GlassState);
+        // The positive lens first; the first sign comes with the glasses' reply.
+        Assert.True(CheckRunFixture.Run(() => screen.GlassState == 2 && TypeBaseView.IsOpenSpeech));
 
         ushort[] codes = { 0, BInputConfig.STATE_KEY_DOWN, BInputConfig.STATE_KEY_UP, BInputConfig.STATE_KEY_RIGHT, BInputConfig.STATE_KEY_LEFT };
         CheckRunFixture.Do("glasses " + codes[screen.CurESignDir]);

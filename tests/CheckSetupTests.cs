@@ -325,7 +325,7 @@ public class PolarizingTests : CheckSetupSession
 
         Assert.False(UIPanelManager.IsOpen(BoolPositivePolarizingView.PanelName));
         Assert.Equal(0, UserManager.Instance.Polarizedtype);
-        Assert.Equal(0, mServer.PolarizedTypes[1001]);
+        Assert.Equal(0, mServer.Operator.MUserpemission.Polarizedtype);
     }
 
     [Fact]
@@ -342,6 +342,6 @@ public class PolarizingTests : CheckSetupSession
         Settle();
         Assert.False(UIPanelManager.IsOpen(BoolPositivePolarizingView.PanelName));
         Assert.Equal(1, UserManager.Instance.Polarizedtype);
-        Assert.Equal(1, mServer.PolarizedTypes[1001]);
+        Assert.Equal(1, mServer.Operator.MUserpemission.Polarizedtype);
     }
 }

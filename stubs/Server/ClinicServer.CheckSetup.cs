@@ -22,8 +22,6 @@ namespace ClinicServerStub
 
         /// <summary>The check templates by operator (user id), as 10201-10231 left them.</summary>
         public readonly Dictionary<int, List<CheckTemplateEntry>> CheckTemplates = new Dictionary<int, List<CheckTemplateEntry>>();
-        /// <summary>The polarized type each operator calibrated (10501), by user id.</summary>
-        public readonly Dictionary<int, int> PolarizedTypes = new Dictionary<int, int>();
         private int mLastTemplateId;
 
         partial void RegisterCheckSetup()
@@ -38,9 +36,10 @@ namespace ClinicServerStub
             On<PeopleCheckArg>(10491, 20491, (s, req) => SetCheckArgs(req));
             On<polarizedtype>(10501, 20501, (s, req) =>
             {
-                lock (PolarizedTypes)
+                // The operator's calibration: the next login and 10481 answer with it.
+                lock (Operator)
                 {
-                    PolarizedTypes[req.Userid] = req.Mypolarizedtype;
+                    Operator.MUserpemission.Polarizedtype = req.Mypolarizedtype;
                 }
                 return new EmptyReturn { Userid = req.Userid };
             });
@@ -171,15 +170,11 @@ namespace ClinicServerStub
             {
                 reply = CheckArgsOf(req).Clone();
             }
-            reply.MPermission = Data<LoginSuc>("login").MUserpemission;
-            reply.MPermission.Userid = req.Userid;
-            lock (PolarizedTypes)
+            lock (Operator)
             {
-                if (PolarizedTypes.TryGetValue(req.Userid, out int type))
-                {
-                    reply.MPermission.Polarizedtype = type;
-                }
+                reply.MPermission = Operator.MUserpemission.Clone();
             }
+            reply.MPermission.Userid = req.Userid;
             return reply;
         }
 
@@ -207,12 +202,12 @@ namespace ClinicServerStub
 
         /// <summary>
         /// Starts a patient's check run with the chosen checks in their order; refused
-        /// (errorcode 1) when the operator has no checks left (the data file's login.overCount).
+        /// (errorcode 1) when the operator has no checks left (login.overCount of the data file).
         /// </summary>
         private EmptyReturn StartCheckRun(StartCheck req)
         {
             var reply = new EmptyReturn { Userid = req.Userid, Peopleid = req.Peopleid, Peopletype = req.Peopletype };
-            if (Data<LoginSuc>("login").OverCount <= 0)
+            if (Operator.OverCount <= 0)
             {
                 reply.Errorcode = 1;
                 reply.Errormsg = "检查次数已用完";

@@ -23,16 +23,14 @@ namespace ClinicServerStub
         private readonly Dictionary<string, List<UserItemSuc>> mHomeMembers = new Dictionary<string, List<UserItemSuc>>();
         /// <summary>Accounts of other operators: searched to import (10031) and to transfer to (10361).</summary>
         private readonly List<UserItemSuc> mOtherAccounts = new List<UserItemSuc>();
-        private LoginSuc mOperator;
         private int mNextPeopleId;
         private int mNextCaseId = 1;
 
         partial void RegisterPatients()
         {
-            mOperator = Data<LoginSuc>("login");
             foreach (var account in ((JArray)mData["accounts"]).Select(a => JsonParser.Default.Parse<UserItemSuc>(a.ToString())))
             {
-                (account.Userid == mOperator.Userid ? Patients : mOtherAccounts).Add(account);
+                (account.Userid == Operator.Userid ? Patients : mOtherAccounts).Add(account);
                 PatientDetails[account.Peopleid] = Details(account);
             }
             foreach (var group in (JObject)mData["homeMembers"])
@@ -109,7 +107,7 @@ namespace ClinicServerStub
                     Userid = req.Userid, Peopleid = details.Peopleid, Peopletype = req.Peopletype,
                     Name = req.Realname, Telphone = req.Telphone, Birthday = req.Birthday,
                     Account = req.Telphone != "" ? req.Telphone : details.Peopleid,
-                    Doctorname = mOperator.Doctorname, Createtime = Now(), Infostat = 1,
+                    Doctorname = Operator.Doctorname, Createtime = Now(), Infostat = 1,
                 });
                 AddCase(details, req.Mcaseimages);
                 return new EmptyReturn { Userid = req.Userid, Peopleid = details.Peopleid, Peopletype = req.Peopletype };
@@ -160,7 +158,7 @@ namespace ClinicServerStub
                     }
                 }
             }
-            return new EmptyReturn { Userid = mOperator.Userid };
+            return new EmptyReturn { Userid = Operator.Userid };
         }
 
         /// <summary>Other operators' accounts of the type with exactly this name and phone (and account, when given).</summary>
@@ -187,19 +185,19 @@ namespace ClinicServerStub
                     var account = mOtherAccounts.FirstOrDefault(a => a.Peopleid == item.Peopleid);
                     if (account != null)
                     {
-                        Join(account, mOperator.Doctorname);
+                        Join(account, Operator.Doctorname);
                     }
                 }
             }
-            return new EmptyReturn { Userid = mOperator.Userid };
+            return new EmptyReturn { Userid = Operator.Userid };
         }
 
         private void Join(UserItemSuc account, string doctorname)
         {
             mOtherAccounts.Remove(account);
-            account.Userid = mOperator.Userid;
+            account.Userid = Operator.Userid;
             account.Doctorname = doctorname;
-            PatientDetails[account.Peopleid].Userid = mOperator.Userid;
+            PatientDetails[account.Peopleid].Userid = Operator.Userid;
             Patients.Add(account);
         }
 

@@ -226,6 +226,7 @@ namespace JalsaTia.Scripts
                     else
                         result2 = twoJiao[0];
                     Level2End();
+                    return;
                 }
                 else
                 {
@@ -867,6 +868,7 @@ namespace JalsaTia.Scripts
                             // before any answer in stage 2.
                             result2 = twoJiao[twoLevelNum - 1];
                             Level2End();
+                            return;
                         }
                         else
                         {

@@ -11,6 +11,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using ZXing;
+using static ClinicSession;
 
 /// <summary>Recharge and purchase (J21), the old card recharge (J22) and the recharge history (J23).</summary>
 public class RechargeTests : IDisposable
@@ -31,10 +32,10 @@ public class RechargeTests : IDisposable
         // The lookup of the patient's account: the offers of the amblyopia card and its history.
         Assert.Contains("月卡\\n￥299(30次)", Show(Course + "/PlanItem"));
         Assert.Contains("续费", Show(Left + "/RechargeSign"));
-        Assert.True(Play.Until(() => Rows(History) == 2));
+        Assert.True(mProgram.Wait(() => Rows(History) == 2));
 
         Player.Command("click " + Course + "/SureButtonContent/SureButton");
-        Assert.True(Play.Until(() => QrImage()?.texture != null));
+        Assert.True(mProgram.Wait(() => QrImage()?.texture != null));
         var order = Server.Orders.Single();
         Assert.Equal(2, order.Chargetype);
         Assert.Equal("299", order.Ototalfee);
@@ -42,21 +43,21 @@ public class RechargeTests : IDisposable
         Assert.Equal("http://127.0.0.1:" + mProgram.HttpPort + "/pay/qr?externalRefNumber=" + order.Ono + "&amount=299", DecodeQr((Texture2D)QrImage().texture));
 
         // Polled every 2 s: still unpaid, no success.
-        Assert.True(Play.Until(() => mProgram.Requests(10611) >= 2, 10));
-        Assert.DoesNotContain("充值成功", mProgram.Tips);
+        Assert.True(mProgram.Wait(() => mProgram.Requests(10611) >= 2));
+        Assert.DoesNotContain("充值成功", mProgram.TipTexts);
         Assert.Equal(0, Server.Orders.Single().Ostatus);
 
         int lists = mProgram.Requests(10021), lookups = mProgram.Requests(10581);
         Assert.True(Server.MarkOrderPaid(order.Ono));
-        Assert.True(Play.Until(() => mProgram.Tips.Contains("充值成功")));
+        Assert.True(mProgram.Wait(() => mProgram.TipTexts.Contains("充值成功")));
         // The history is asked again and shows the paid order; the patient list and the lookup too.
-        Assert.True(Play.Until(() => Rows(History) == 3));
+        Assert.True(mProgram.Wait(() => Rows(History) == 3));
         Assert.Contains(order.Ono, Show(History));
-        Assert.True(Play.Until(() => mProgram.Requests(10021) > lists && mProgram.Requests(10581) > lookups));
+        Assert.True(mProgram.Wait(() => mProgram.Requests(10021) > lists && mProgram.Requests(10581) > lookups));
         Assert.DoesNotContain("RechargeMethodItem", Show(Course));
         // The polling ended.
         int polls = mProgram.Requests(10611);
-        Play.Until(() => false, 2.5);
+        mProgram.Wait(() => false, 2.5);
         Assert.Equal(polls, mProgram.Requests(10611));
     }
 
@@ -72,29 +73,29 @@ public class RechargeTests : IDisposable
         Player.Command("pick " + Left + "/MedicalPayment/RechargeTimesDropItem/TimesDropdown 5");
         Player.Command("type " + Left + "/MedicalPayment/RechargeTimesItem/InputField 10001");
         Player.Command("click " + Left + "/MedicalPayment/SureButton");
-        Assert.Equal("充值次数异常", mProgram.Tips.Last());
+        Assert.Equal("充值次数异常", mProgram.TipTexts.Last());
 
         Player.Command("pick " + Left + "/MedicalPayment/RechargeTimesDropItem/TimesDropdown 1");
         Player.Command("click " + Left + "/MedicalPayment/SureButton");
-        Assert.Equal("是否确认进行15次的充值?", mProgram.Tips.Last());
+        Assert.Equal("是否确认进行15次的充值?", mProgram.TipTexts.Last());
         Player.Command("click TipPanel(Clone)/SureBtn");
-        Assert.True(Play.Until(() => Server.Orders.Count == 1 && mProgram.Requests(10601) == 1));
-        Play.Until(() => false, 1);
+        Assert.True(mProgram.Wait(() => Server.Orders.Count == 1 && mProgram.Requests(10601) == 1));
+        mProgram.Wait(() => false, 1);
         var order = Server.Orders.Single();
         Assert.Equal(1, order.Chargetype);
         Assert.Equal(15, order.Ocardnum);
         Assert.Equal(0, order.Ostatus);
-        Assert.DoesNotContain("充值成功", mProgram.Tips);
+        Assert.DoesNotContain("充值成功", mProgram.TipTexts);
 
         // An offline recharge card: both fields are needed, then the server refuses it.
         Player.Command("click " + Left + "/LeftUpItem/ToggleGroup/MedicalPaymentToggle");
         Player.Command("click " + Left + "/LeftUpItem/ToggleGroup/OfflinePaymentToggle");
         Player.Command("type " + Left + "/OfflinePayment/RechargeCardItem/InputField KA100001");
         Player.Command("click " + Left + "/OfflinePayment/SureButton");
-        Assert.Equal("请输入充值密码！！", mProgram.Tips.Last());
+        Assert.Equal("请输入充值密码！！", mProgram.TipTexts.Last());
         Player.Command("type " + Left + "/OfflinePayment/RechargePasswordItem/InputField wrong");
         Player.Command("click " + Left + "/OfflinePayment/SureButton");
-        Assert.True(Play.Until(() => mProgram.Tips.Last() == ClinicServer.CardRefused));
+        Assert.True(mProgram.Wait(() => mProgram.TipTexts.Last() == ClinicServer.CardRefused));
         Assert.Single(Server.Orders);
     }
 
@@ -106,13 +107,13 @@ public class RechargeTests : IDisposable
         // A card of another product is not found.
         Player.Command("type " + Left + "/CardItem/InputField R0107");
         Player.Command("click " + Left + "/SearchButton");
-        Assert.True(Play.Until(() => mProgram.Tips.LastOrDefault() == "请您认真核对界面信息，确认无误后再进行后续操作！"));
+        Assert.True(mProgram.Wait(() => mProgram.TipTexts.LastOrDefault() == "请您认真核对界面信息，确认无误后再进行后续操作！"));
         Assert.DoesNotContain("PlanItem", Show(Course));
 
         // The home edition's card: its plans, then a delivery by post.
         Player.Command("pick " + Left + "/TypeItem/TypeDropdown 2");
         Player.Command("click " + Left + "/SearchButton");
-        Assert.True(Play.Until(() => Show(Course + "/PlanItem").Contains("Pro+\\n￥2599")));
+        Assert.True(mProgram.Wait(() => Show(Course + "/PlanItem").Contains("Pro+\\n￥2599")));
         Assert.Contains("购买", Show(Left + "/RechargeSign"));
 
         string address = Course + "/DeliveryItem/AddressPanel";
@@ -129,7 +130,7 @@ public class RechargeTests : IDisposable
         Player.Command("click " + Course + "/PlanItem/ToggleGroup/ItemToggle1");
         Player.Command("click " + Course + "/SureButtonContent/SureButton");
 
-        Assert.True(Play.Until(() => QrImage()?.texture != null));
+        Assert.True(mProgram.Wait(() => QrImage()?.texture != null));
         var order = Server.Orders.Single();
         Assert.Equal(4, order.Chargetype);
         Assert.Equal("灵睱家庭版Pro+版", order.Otitle);
@@ -142,16 +143,16 @@ public class RechargeTests : IDisposable
     [Fact]
     public void OldCardRechargeIsRefusedWithTheServersReason()
     {
-        mProgram.LogIn();
+        Assert.True(mProgram.LogIn());
         // Nothing in the program fires PANEL_RECHARGE_OPEN; its logic listens for it.
         PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_RECHARGE_OPEN, RechargeProgram.Patient("C0100", 1, "R0100"));
         Assert.True(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_RECHARGE_VIEW));
         Player.Command("type RechargeView(Clone)/bg/InputCardNumber KA100001");
         Player.Command("click RechargeView(Clone)/SureBtn");
-        Assert.Equal("请输入充值密码！！", mProgram.Tips.Last());
+        Assert.Equal("请输入充值密码！！", mProgram.TipTexts.Last());
         Player.Command("type RechargeView(Clone)/bg/InputPassword wrong");
         Player.Command("click RechargeView(Clone)/SureBtn");
-        Assert.True(Play.Until(() => mProgram.Tips.Last() == ClinicServer.CardRefused));
+        Assert.True(mProgram.Wait(() => mProgram.TipTexts.Last() == ClinicServer.CardRefused));
         Assert.Equal(1, mProgram.Requests(10451));
         Assert.True(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_RECHARGE_VIEW));
     }
@@ -159,7 +160,7 @@ public class RechargeTests : IDisposable
     [Fact]
     public void RechargeHistoryListsThePatientsRecordsAndItsTabsOpenTheOtherRecords()
     {
-        mProgram.LogIn();
+        Assert.True(mProgram.LogIn());
         var patient = RechargeProgram.Patient("C0100", 1, "R0100");
         var opened = new List<object>();
         Notifier.Eventhandler onCheckRecord = (ref EventArguments e) => opened.Add(e.param);
@@ -168,7 +169,7 @@ public class RechargeTests : IDisposable
         {
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_RECHARGE_RECORD_VIEW_OPEN, patient);
             string rows = "RechargeRecordPanel(Clone)/Body/Scroll View/Viewport/Content";
-            Assert.True(Play.Until(() => Rows(rows) == 2));
+            Assert.True(mProgram.Wait(() => Rows(rows) == 2));
             Assert.Contains("Number \"R2026110100\"", Show(rows));
             Assert.Contains("Time \"2026-10-02\"", Show(rows));
             Assert.DoesNotContain("NoFind", Show("RechargeRecordPanel(Clone)"));
@@ -182,8 +183,6 @@ public class RechargeTests : IDisposable
             PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_CHECK_RECORD_VIEW_OPEN, onCheckRecord);
         }
     }
-
-    static string Show(string path) => Player.Command("show \"" + path + "\"");
 
     /// <summary>The active rows right under the list at path.</summary>
     static int Rows(string path)
@@ -233,32 +232,13 @@ public class RechargeTests : IDisposable
 
 /// <summary>
 /// The program from its start (GameControl), with a clinic server stand-in and the version-config
-/// and payment endpoint of its own; the tips it shows and the requests the server got.
+/// and payment endpoint of its own, at the login panel.
 /// </summary>
-class RechargeProgram : IDisposable
+class RechargeProgram : ClinicSession
 {
-    public readonly ClinicServer Server;
-    public readonly int HttpPort = Play.FreePort();
-    public readonly List<string> Tips = new List<string>();
-    readonly HttpEndpoint mHttp;
-    readonly Notifier.Eventhandler mOnTip;
-
     public RechargeProgram()
     {
-        Server = new ClinicServer(0, "doctor", "123456", Play.ServerData, TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
-        Server.Start();
-        Directory.CreateDirectory("StreamingAssets");
-        string config = "{\"Url\":\"http://127.0.0.1:" + HttpPort + "/Configuration.scf\",\"Version\":1,"
-            + "\"Config\":{\"Apk\":{\"AppVersionCode\":\"1.0.0\"},\"Server\":{\"IP\":\"127.0.0.1\",\"Port\":" + Server.Port + "},"
-            + "\"APPConfiguration\":{\"PayUrl\":\"http://127.0.0.1:" + HttpPort + "/pay\"}}}";
-        File.WriteAllBytes("StreamingAssets/Configuration.scf", FileCryptoTool.EncryptBytes(Encoding.UTF8.GetBytes(config)));
-        mHttp = new HttpEndpoint(HttpPort, "StreamingAssets/Configuration.scf", TextWriter.Null);
-        mHttp.Start();
-        mOnTip = (ref EventArguments e) => Tips.Add((e.param as TipPanelParam)?.Content);
-        PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_TIP_OPEN, mOnTip);
-        Player.Reset();
-        new GameObject("GameControl").AddComponent<GameControl>();
-        Assert.True(Play.Until(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_LOGIN_VIEW)));
+        Start(settings: "\"APPConfiguration\":{\"PayUrl\":\"http://127.0.0.1:" + HttpPort + "/pay\"}");
     }
 
     public static UserItemSuc Patient(string peopleid, int peopletype, string account) => new UserItemSuc
@@ -267,22 +247,6 @@ class RechargeProgram : IDisposable
         Name = "充值测试" + peopleid, Telphone = "13900000" + peopleid.Substring(2), Doctorname = "李医生", Residuetimes = 6, Totaltimes = 10,
     };
 
-    public int Requests(ushort cmd)
-    {
-        lock (Server.RequestLog)
-        {
-            return Server.RequestLog.Count(r => r.Cmd == cmd);
-        }
-    }
-
-    public void LogIn()
-    {
-        Player.Command("type Account doctor");
-        Player.Command("type Password 123456");
-        Player.Command("click LoginBtn");
-        Assert.True(Play.Until(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERMAIN_VIEW) && Requests(10021) > 0 && !NetWorkManager.Instance.IsRequesting));
-    }
-
     /// <summary>Logs in, finds the patient by type and name and clicks its row's recharge button.</summary>
     public void OpenRecharge(UserItemSuc patient)
     {
@@ -290,26 +254,18 @@ class RechargeProgram : IDisposable
         {
             Server.Patients.Add(patient);
         }
-        LogIn();
+        Assert.True(LogIn());
+        // The type filter asks for the list itself: a find while that request is out would be dropped.
         Player.Command("pick AcountTypeDropdown " + patient.Peopletype);
-        Assert.True(Play.Until(() => !NetWorkManager.Instance.IsRequesting));
+        Settle();
         Player.Command("type NameInput " + patient.Name);
-        Player.Command("click FindBt");
-        Assert.True(Play.Until(() => Player.Command("show Content") is string rows && rows.Contains(patient.Name)
-            && rows.Split('\n').Count(l => l.Trim() == "item(Clone)") == 1));
-        Player.Command("click Content/item(Clone)/RechargeBtn");
+        Send("click FindBt", 10021);
+        string rows = Show("Down/Scroll View/Viewport/Content");
+        Assert.Contains(patient.Name, rows);
+        Assert.Equal(1, rows.Split('\n').Count(l => l.Trim() == "item(Clone)"));
+        Player.Command("click \"Down/Scroll View/Viewport/Content/item(Clone)/RechargeBtn\"");
         Assert.True(UIPanelManager.IsOpen(RechargeNewView.PanelName));
         // The lookup of a known account and the history that follows it.
-        Play.Until(() => !NetWorkManager.Instance.IsRequesting && (patient.Peopletype == 0 || Requests(10241) > 0));
-    }
-
-    public void Dispose()
-    {
-        PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_TIP_OPEN, mOnTip);
-        mHttp.Stop();
-        LoggerTool.Close();
-        UILogicController.Instance.Dispose();
-        NetWorkManager.Instance.Dispose();
-        Server.Stop();
+        Assert.True(Wait(() => !NetWorkManager.Instance.IsRequesting && (patient.Peopletype == 0 || Requests(10241) > 0)));
     }
 }

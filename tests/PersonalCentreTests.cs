@@ -26,11 +26,11 @@ public class PersonalCentreTests
             clinic.Server.Visits.Add(new ReturnVisitUpReq { People = people, Paccessstate = new Returnaccess { Accessstate = 1, Remark = "训练正常", Accesscreatetime = Seconds(DateTime.Now.AddDays(-1)) } });
 
             // The amblyopia patients by name, then the follow-up button of the row.
-            clinic.Do("pick Up/AcountTypeDropdown 1");
-            Assert.True(Play.Until(() => !NetWorkManager.Instance.IsRequesting));
-            clinic.Do("type Up/NameInput 王小明", "click Up/FindBt");
+            RunningClinic.Do("pick Up/AcountTypeDropdown 1");
+            Assert.True(clinic.Wait(() => !NetWorkManager.Instance.IsRequesting));
+            RunningClinic.Do("type Up/NameInput 王小明", "click Up/FindBt");
             Assert.True(RunningClinic.Shows("Down", "王小明"));
-            clinic.Do("click \"Down/Scroll View/Viewport/Content/item(Clone)/VisitStatueBtn\"");
+            RunningClinic.Do("click \"Down/Scroll View/Viewport/Content/item(Clone)/VisitStatueBtn\"");
             Assert.True(RunningClinic.Opens("PANEL_RETURNVISIT_VIEW"));
             const string panel = "ReturnVisitPanel_new(Clone)";
             Assert.True(RunningClinic.Shows(panel + "/leftBg/Name", "王小明"));
@@ -40,7 +40,7 @@ public class PersonalCentreTests
             // The list covers today only: yesterday's visit is left out.
             Assert.DoesNotContain("训练正常", RunningClinic.Show(panel + "/rightBg"));
 
-            clinic.Do("click " + panel + "/leftBg/ChangeStatueBtn", "pick " + panel + "/EditVisitStatue/VisitStatueDropdown 2",
+            RunningClinic.Do("click " + panel + "/leftBg/ChangeStatueBtn", "pick " + panel + "/EditVisitStatue/VisitStatueDropdown 2",
                 "type " + panel + "/EditVisitStatue/NodeInput 电话未接通", "click " + panel + "/EditVisitStatue/ConfirmBtn");
             clinic.ConfirmTip("修改成功");
             Assert.True(RunningClinic.Shows(panel + "/rightBg/Scroll View", "note \"电话未接通\""));
@@ -63,13 +63,13 @@ public class PersonalCentreTests
             }))))
         {
             clinic.OpenPersonalCentre();
-            clinic.Do("click leftBg/ReturnVisitData");
+            RunningClinic.Do("click leftBg/ReturnVisitData");
             Assert.True(RunningClinic.Opens("PANEL_RETURNVISIT_DATA_VIEW"));
             Assert.True(RunningClinic.Shows("Chart/BarChart", "时间：" + month.ToString("yyyy-MM") + "\\n访问次数：10\\n成功率：50%"));
             Assert.DoesNotContain("Bar1", RunningClinic.Show("Chart/BarChart"));
 
             // The last three months, this one included.
-            clinic.Do("pick MonthDp 2");
+            RunningClinic.Do("pick MonthDp 2");
             Assert.True(RunningClinic.Shows("Chart/BarChart", "Bar2"));
             string chart = RunningClinic.Show("Chart/BarChart");
             Assert.Contains(month.AddMonths(-2).ToString("yyyy-MM"), chart);
@@ -86,7 +86,7 @@ public class PersonalCentreTests
             clinic.OpenPersonalCentre();
             Assert.Contains("剩余检查次数：100", RunningClinic.Show("leftBg/RestCheckCountTx"));
 
-            clinic.Do("click leftBg/ExitButton");
+            RunningClinic.Do("click leftBg/ExitButton");
             clinic.ConfirmTip("是否确定退出应用？");
             Assert.True(RunningClinic.Opens(UI_PANEL_NAME.PANEL_LOGIN_VIEW));
             Assert.False(UIPanelManager.IsOpen("PANEL_PERSONMIAN_VIEW"));
@@ -103,17 +103,17 @@ public class PersonalCentreTests
         using (var clinic = new RunningClinic())
         {
             clinic.OpenPersonalCentre();
-            clinic.Do("click leftBg/Name/EditButton");
+            RunningClinic.Do("click leftBg/Name/EditButton");
             Assert.True(RunningClinic.Opens("PANEL_CHANGEDATA_VIEW"));
             Assert.Contains("input=\"李医生\"", RunningClinic.Show("Name/InputField"));
             Assert.Contains("dropdown=1", RunningClinic.Show("Sex/Dropdown"));
 
-            clinic.Do("type Name/InputField", "click SureButton");
+            RunningClinic.Do("type Name/InputField", "click SureButton");
             clinic.ConfirmTip("姓名不能为空！");
 
-            clinic.Do("type Name/InputField 王医生", "pick Sex/Dropdown 0", "type Birth/DatePicker/Date 1985-06-15", "click SureButton");
+            RunningClinic.Do("type Name/InputField 王医生", "pick Sex/Dropdown 0", "type Birth/DatePicker/Date 1985-06-15", "click SureButton");
             clinic.ConfirmTip("账户资料修改成功!!");
-            Assert.True(Play.Until(() => !UIPanelManager.IsOpen("PANEL_CHANGEDATA_VIEW")));
+            Assert.True(clinic.Wait(() => !UIPanelManager.IsOpen("PANEL_CHANGEDATA_VIEW")));
             Assert.Contains("\"王医生\"", RunningClinic.Show("leftBg/Name"));
             Assert.Contains("\"男\"", RunningClinic.Show("leftBg/Sex"));
             Assert.Equal("王医生", clinic.Server.Operator.RealName);
@@ -128,22 +128,23 @@ public class PersonalCentreTests
         using (var clinic = new RunningClinic())
         {
             clinic.OpenPersonalCentre();
-            clinic.Do("click leftBg/PhoneButton");
+            RunningClinic.Do("click leftBg/PhoneButton");
             Assert.True(RunningClinic.Opens("PANEL_PCHANGEPHONE_VIEW"));
-            clinic.Do("type FirstStep/OldPhone/InputField 13800000001", "click FirstStep/GetCodeButton");
+            RunningClinic.Do("type FirstStep/OldPhone/InputField 13800000001", "click FirstStep/GetCodeButton");
             clinic.ConfirmTip("请输入正确的手机号码");
 
-            clinic.Do("type FirstStep/OldPhone/InputField 13800000000", "click FirstStep/GetCodeButton");
-            Assert.True(Play.Until(() => clinic.ServerLog.Contains("your code is")));
+            RunningClinic.Do("type FirstStep/OldPhone/InputField 13800000000", "click FirstStep/GetCodeButton");
+            // The code is texted, and the program keeps it from the reply.
+            Assert.True(clinic.Wait(() => clinic.ServerLog.Contains("your code is") && !NetWorkManager.Instance.IsRequesting));
             string code = Regex.Match(clinic.ServerLog, @"your code is (\d+)").Groups[1].Value;
             string wrong = code == "000000" ? "111111" : "000000";
-            clinic.Do("type FirstStep/Code/InputField " + wrong, "click FirstStep/NextStepButton");
+            RunningClinic.Do("type FirstStep/Code/InputField " + wrong, "click FirstStep/NextStepButton");
             clinic.ConfirmTip("请输入正确的验证码");
             Assert.False(UIPanelManager.IsOpen("PANEL_PCHANGENEWPHONE_VIEW"));
 
-            clinic.Do("type FirstStep/Code/InputField " + code, "click FirstStep/NextStepButton");
+            RunningClinic.Do("type FirstStep/Code/InputField " + code, "click FirstStep/NextStepButton");
             Assert.True(RunningClinic.Opens("PANEL_PCHANGENEWPHONE_VIEW"));
-            clinic.Do("type NewPhone/InputField 13912345678", "click SureButton");
+            RunningClinic.Do("type NewPhone/InputField 13912345678", "click SureButton");
             clinic.ConfirmTip("修改成功！！");
             Assert.Equal("13912345678", UserManager.Instance.Telphone);
             Assert.Equal("13912345678", clinic.Server.Operator.Telphone);
@@ -156,12 +157,12 @@ public class PersonalCentreTests
         using (var clinic = new RunningClinic())
         {
             clinic.OpenPersonalCentre();
-            clinic.Do("click leftBg/PasswordButton");
+            RunningClinic.Do("click leftBg/PasswordButton");
             Assert.True(RunningClinic.Opens("PANEL_PCHANGEPASSWORD_VIEW"));
 
             void Change(string old, string password, string tip)
             {
-                clinic.Do("type OldPassword/InputField " + old, "type NewPassword/InputField " + password,
+                RunningClinic.Do("type OldPassword/InputField " + old, "type NewPassword/InputField " + password,
                     "type ConfirmPassword/InputField " + password, "click Bg/SureButton");
                 clinic.ConfirmTip(tip);
             }
@@ -173,13 +174,13 @@ public class PersonalCentreTests
             Assert.DoesNotContain(clinic.Logged(), e => e.Cmd == 10161);
 
             Change("123456", "clinic2026", "密码修改成功！");
-            Assert.True(Play.Until(() => !UIPanelManager.IsOpen("PANEL_PCHANGEPASSWORD_VIEW")));
+            Assert.True(clinic.Wait(() => !UIPanelManager.IsOpen("PANEL_PCHANGEPASSWORD_VIEW")));
 
             // The server refuses a change with a wrong old password (errorcode 2).
             NetWorkManager.Instance.SendCmd(10161, 20161, new UserInfo { Userid = 1001, Oldpassword = "123456", Password = "other2026" });
             clinic.ConfirmTip("原密码错误，请重新输入。");
 
-            clinic.Do("click leftBg/ExitButton");
+            RunningClinic.Do("click leftBg/ExitButton");
             clinic.ConfirmTip("是否确定退出应用？");
             Assert.True(RunningClinic.Opens(UI_PANEL_NAME.PANEL_LOGIN_VIEW));
             Assert.False(clinic.LogIn("123456"));
@@ -197,10 +198,10 @@ public class PersonalCentreTests
             // More logged requests: the totals asked for again.
             for (int i = 0; i < 4; i++)
             {
-                clinic.Do("click rightUpBg/FindBt");
-                Assert.True(Play.Until(() => !NetWorkManager.Instance.IsRequesting));
+                RunningClinic.Do("click rightUpBg/FindBt");
+                Assert.True(clinic.Wait(() => !NetWorkManager.Instance.IsRequesting));
             }
-            clinic.Do("click leftBg/CheckLogger");
+            RunningClinic.Do("click leftBg/CheckLogger");
             Assert.True(RunningClinic.Opens("PANEL_CHECKLOGGER_VIEW"));
             const string list = "CheckLoggerPanel_new(Clone)/Scroll View";
             const string pager = "CheckLoggerPanel_new(Clone)/PageSet(Clone)/PageText";
@@ -216,7 +217,7 @@ public class PersonalCentreTests
             Assert.Equal(log.FindLastIndex(e => e.Cmd != 10000) + 1, int.Parse(Regex.Match(first, "id \"(\\d+)\"").Groups[1].Value));
 
             // The second page holds the oldest, the login among them.
-            clinic.Do("click CheckLoggerPanel_new(Clone)/PageSet(Clone)/NextBtn");
+            RunningClinic.Do("click CheckLoggerPanel_new(Clone)/PageSet(Clone)/NextBtn");
             Assert.True(RunningClinic.Shows(pager, "2/2"));
             Assert.True(RunningClinic.Shows(list, "systemMode \"登录\""));
             string second = RunningClinic.Show(list);
@@ -225,7 +226,7 @@ public class PersonalCentreTests
             // One entry: the request as it came.
             int id = int.Parse(Regex.Match(second, "id \"(\\d+)\"").Groups[1].Value);
             string mode = Regex.Match(second, "systemMode \"([^\"]*)\"").Groups[1].Value;
-            clinic.Do("click \"" + list + "/Viewport/Content/item(Clone)/checkBt\"");
+            RunningClinic.Do("click \"" + list + "/Viewport/Content/item(Clone)/checkBt\"");
             Assert.True(RunningClinic.Opens("PANEL_LOGGERDETAIL_VIEW"));
             Assert.True(RunningClinic.Shows("LoggerDetailPanel_new(Clone)/id", "\"" + id + "\""));
             Assert.Contains("\"" + mode + "\"", RunningClinic.Show("LoggerDetailPanel_new(Clone)/Model"));
@@ -233,10 +234,10 @@ public class PersonalCentreTests
             Assert.Contains(request.Replace("\"", "\\\""), RunningClinic.Show("LoggerDetailPanel_new(Clone)/RequestContent"));
 
             // Days with no requests: an empty list.
-            clinic.Do("click Back");
-            Assert.True(Play.Until(() => !UIPanelManager.IsOpen("PANEL_LOGGERDETAIL_VIEW")));
+            RunningClinic.Do("click Back");
+            Assert.True(clinic.Wait(() => !UIPanelManager.IsOpen("PANEL_LOGGERDETAIL_VIEW")));
             string day = DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd");
-            clinic.Do("type CheckLoggerPanel_new(Clone)/DatePickerStart/Date " + day, "type CheckLoggerPanel_new(Clone)/DatePickerEnd/Date " + day,
+            RunningClinic.Do("type CheckLoggerPanel_new(Clone)/DatePickerStart/Date " + day, "type CheckLoggerPanel_new(Clone)/DatePickerEnd/Date " + day,
                 "click CheckLoggerPanel_new(Clone)/FindBt");
             Assert.True(RunningClinic.Shows("CheckLoggerPanel_new(Clone)/PageSet(Clone)/PageText", "1/0"));
             Assert.DoesNotContain("item(Clone)", RunningClinic.Show("CheckLoggerPanel_new(Clone)/Scroll View"));
@@ -249,17 +250,17 @@ public class PersonalCentreTests
         using (var clinic = new RunningClinic())
         {
             clinic.OpenPersonalCentre();
-            clinic.Do("click leftBg/InstructionButton");
+            RunningClinic.Do("click leftBg/InstructionButton");
             Assert.True(RunningClinic.Opens("PANEL_INSTRUCTION_VIEW"));
             Assert.Contains("产品说明", RunningClinic.Show("CurPosition"));
-            clinic.Do("click Back");
-            Assert.True(Play.Until(() => !UIPanelManager.IsOpen("PANEL_INSTRUCTION_VIEW")));
+            RunningClinic.Do("click Back");
+            Assert.True(clinic.Wait(() => !UIPanelManager.IsOpen("PANEL_INSTRUCTION_VIEW")));
 
-            clinic.Do("click leftBg/CopyrightButton");
+            RunningClinic.Do("click leftBg/CopyrightButton");
             Assert.True(RunningClinic.Opens("PANEL_COPYRIGHT_VIEW"));
             Assert.Contains("版权声明", RunningClinic.Show("CurPosition"));
-            clinic.Do("click Back");
-            Assert.True(Play.Until(() => !UIPanelManager.IsOpen("PANEL_COPYRIGHT_VIEW")));
+            RunningClinic.Do("click Back");
+            Assert.True(clinic.Wait(() => !UIPanelManager.IsOpen("PANEL_COPYRIGHT_VIEW")));
             Assert.True(UIPanelManager.IsOpen("PANEL_PERSONMIAN_VIEW"));
         }
     }

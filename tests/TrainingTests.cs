@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using ClinicServerStub;
-using GlobalFunction;
 using IxriTro.Account;
 using IxriTro.Record;
 using JalsaTia.Scripts;
@@ -18,19 +15,15 @@ using Xunit;
 /// server stand-in, whose data file has patients of each kind of training; the tests drive it with
 /// the player's commands.
 /// </summary>
-public abstract class TrainingSession : IDisposable
+public abstract class TrainingSession : ClinicSession
 {
-    protected ClinicServer mServer;
-    protected readonly List<TipPanelParam> mTips = new List<TipPanelParam>();
     /// <summary>Exceptions the program logged (handlers of events, replies and timers catch them).</summary>
     protected readonly List<string> mFaults = new List<string>();
     protected readonly List<string> mOpened = new List<string>();
-    private readonly Notifier.Eventhandler mOnTip;
     private readonly Application.LogCallback mOnLog;
 
     protected TrainingSession()
     {
-        mOnTip = (ref EventArguments e) => mTips.Add(e.param as TipPanelParam);
         mOnLog = (text, stack, type) =>
         {
             if (type == LogType.Exception || type == LogType.Error && text.Contains("Exception"))
@@ -45,105 +38,33 @@ public abstract class TrainingSession : IDisposable
     }
 
     /// <summary>Starts the server with the data file (changed by edit), enters the program and logs in.</summary>
-    protected void Enter(Action<JObject> edit = null)
+    protected new void Enter(Action<JObject> edit = null)
     {
-        Player.Reset();
-        var data = JObject.Parse(Play.ServerData);
-        edit?.Invoke(data);
-        mServer = new ClinicServer(0, "doctor", "123456", data.ToString(), TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
-        mServer.Start();
-        GameConfig.SERVER_IP = "127.0.0.1";
-        GameConfig.SERVER_PORT = mServer.Port;
-        GameConfig.SetAPKVersion("1.0.0");
-        PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_TIP_OPEN, mOnTip);
         Application.logMessageReceivedThreaded += mOnLog;
-
-        UICanvasManager.Instance.GetUICanvas();
-        UIPanelManager.Init();
-        UILogicController.Instance.Init(E_LogicSceneType.All);
-        ClientProxy.Instance.Init();
-        NetWorkManager.Instance.Dispose();
-        NetWorkManager.Instance.LoginServer();
-        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOGIN_VIEW_OPEN);
-        Assert.True(Pump(() => NetWorkManager.Instance.NetState == NETSTATE.CONNECTED && !NetWorkManager.Instance.IsRequesting));
-        Pump(() => false, 0.2);
-        // An account logged in by an earlier test logs in again on connecting.
-        if (UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_LOGIN_VIEW))
-        {
-            Do("type Account doctor");
-            Do("type Password 123456");
-            Do("click LoginBtn");
-        }
-        Assert.True(Pump(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERMAIN_VIEW) && !NetWorkManager.Instance.IsRequesting));
+        base.Enter(edit);
+        Assert.True(LogIn());
     }
 
     /// <summary>A patient of the data file, as the patient list gives it to the training panels.</summary>
     protected UserItemSuc Patient(string peopleid)
     {
-        var details = mServer.PatientDetails[peopleid];
+        var details = Server.PatientDetails[peopleid];
         return new UserItemSuc { Userid = details.Userid, Peopleid = peopleid, Peopletype = details.Peopletype, Name = details.Realname, Telphone = details.Telphone };
     }
 
-    public virtual void Dispose()
+    public override void Dispose()
     {
-        PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_TIP_OPEN, mOnTip);
         Application.logMessageReceivedThreaded -= mOnLog;
-        UILogicController.Instance.Dispose();
-        UIPanelManager.Dispose();
-        FoundationConfig.SetIsConnectedIn(false);
-        NetWorkManager.Instance.Dispose();
-        mServer?.Stop();
+        base.Dispose();
     }
 
     /// <summary>Shows the patients of a people type in the list, as the type filter does.</summary>
     protected void ListPatients(int type)
     {
+        // The pick asks for the list itself: a find while that request is out would be dropped.
         Do("pick Up/AcountTypeDropdown " + type);
-        Do("click FindBt");
         Settle();
-    }
-
-    /// <summary>Runs frames and ticks GTimer (what GameControl does each frame) until done() or the seconds pass.</summary>
-    protected static bool Pump(Func<bool> done, double seconds = 10)
-    {
-        var clock = Stopwatch.StartNew();
-        while (clock.Elapsed.TotalSeconds < seconds)
-        {
-            Player.Frame();
-            GTimer.Update(0.02f);
-            if (done())
-            {
-                return true;
-            }
-            Thread.Sleep(5);
-        }
-        return false;
-    }
-
-    /// <summary>Runs a player command that must print nothing (no missing object, nothing inactive).</summary>
-    protected static void Do(string command)
-    {
-        Assert.Equal("", Player.Command(command));
-    }
-
-    protected static string Show(string path)
-    {
-        return Player.Command("show " + path);
-    }
-
-    /// <summary>Waits until the server has answered every request sent so far.</summary>
-    protected void Settle()
-    {
-        Assert.True(Pump(() => !NetWorkManager.Instance.IsRequesting));
-        Pump(() => false, 0.2);
-    }
-
-    protected int Requests(ushort cmd)
-    {
-        lock (mServer.RequestLog)
-        {
-            return mServer.RequestLog.Count(r => r.Cmd == cmd);
-        }
+        Send("click FindBt", 10021);
     }
 }
 
@@ -204,7 +125,7 @@ public class TrainingTests : TrainingSession
         Do("pick TrainEye/Dropdown 1");
         Do("click " + AddPanel + "/bg/FixBtn/SureBtn");
         Settle();
-        Assert.Equal("添加方案成功！！", mTips.Last().Content);
+        Assert.Equal("添加方案成功！！", Tips.Last().Content);
         Assert.Equal(new[] { "视觉刺激训练 10分钟 双眼", "同时视训练 15分钟 左眼", "视觉精细训练 5分钟 右眼" }, PlanRows());
 
         ClickRow(2, "EditBtn");
@@ -213,12 +134,12 @@ public class TrainingTests : TrainingSession
         Do("pick TrainTime/Dropdown 19");
         Do("click " + AddPanel + "/bg/FixBtn/SureBtn");
         Settle();
-        Assert.Equal("修改方案成功！！", mTips.Last().Content);
+        Assert.Equal("修改方案成功！！", Tips.Last().Content);
         Assert.Equal("视觉精细训练 20分钟 右眼", PlanRows()[2]);
 
         Do("click " + Plans + "/IsLock/yes");
         Sure();
-        Assert.Equal(1, mServer.TrainingPlans[Amblyopia].Isclock);
+        Assert.Equal(1, Server.TrainingPlans[Amblyopia].Isclock);
         Assert.Contains("yes toggle=on", Show(Plans + "/IsLock"));
 
         ClickRow(0, "DeleteBtn");
@@ -247,7 +168,7 @@ public class TrainingTests : TrainingSession
             Settle();
         }
         Assert.Equal(new[] { "左眼被抑制训练 10分钟 左眼被抑制", "立体视训练 3分钟 双眼" }, PlanRows());
-        Assert.Equal(new[] { 1, 2 }, mServer.TrainingPlans[HomeMember].Home.Select(p => p.Psort));
+        Assert.Equal(new[] { 1, 2 }, Server.TrainingPlans[HomeMember].Home.Select(p => p.Psort));
 
         ClickRow(0, "EditBtn");
         Settle();
@@ -357,7 +278,7 @@ public class TrainingTests : TrainingSession
 
             SearchRecords("2026-10-01", "2026-12-31");
             Do("click " + Records + "/rightBg/ExportBt");
-            Assert.Equal("导出为开始时间后最多一个月以内的训练记录，是否继续导出？", mTips.Last().Content);
+            Assert.Equal("导出为开始时间后最多一个月以内的训练记录，是否继续导出？", Tips.Last().Content);
             Assert.Empty(Directory.GetFiles(ExportFolder));
             Sure();
             file = Directory.GetFiles(ExportFolder).Single();
@@ -526,7 +447,7 @@ public class TrainingTests : TrainingSession
         // The two modes' toggles: with "all" off the plan is half open.
         Do("click " + Plans + "/TrainManager/all");
         Sure();
-        Assert.Equal(1, mServer.TrainingPlans[Amblyopia].GameType);
+        Assert.Equal(1, Server.TrainingPlans[Amblyopia].GameType);
         Assert.Contains("half toggle=on", Show(Plans + "/TrainManager"));
 
         Do("click " + Plans + "/AddProject");
@@ -539,8 +460,8 @@ public class TrainingTests : TrainingSession
         }
         Do("click " + AddPanel + "/bg/FixBtn/SureBtn");
         Settle();
-        Assert.Equal("添加方案成功！！", mTips.Last().Content);
-        var saved = mServer.TrainingPlans[Amblyopia].Rs.Last();
+        Assert.Equal("添加方案成功！！", Tips.Last().Content);
+        var saved = Server.TrainingPlans[Amblyopia].Rs.Last();
         Assert.Equal(new[] { 101, 103, 104 }, saved.MRsSZJTrainInfo.MszjList.Select(g => g.Gameid).OrderBy(g => g));
         Assert.Empty(mFaults);
     }
@@ -552,7 +473,7 @@ public class TrainingTests : TrainingSession
         var plan = new RsTrainInfoList { MTraininfo = new TrainInfo { Traintype = 23, Sumtime = 1500, EyeNMT = 2, Typename = "视知觉训练（双眼）" }, MRsSZJTrainInfo = new RsSZJTrainInfo() };
         plan.MRsSZJTrainInfo.MszjList.Add(new RsSZJTrainInfoList { Gameid = 823101, Traintime = 600 });
         plan.MRsSZJTrainInfo.MszjList.Add(new RsSZJTrainInfoList { Gameid = 823111, Traintime = 900 });
-        mServer.TrainingPlans[Amblyopia] = new ClinicServer.TrainingPlan { Rs = { plan } };
+        Server.TrainingPlans[Amblyopia] = new ClinicServer.TrainingPlan { Rs = { plan } };
         OpenPlans(1);
         Assert.Equal(new[] { "视知觉训练（双眼） 25分钟 双眼" }, PlanRows());
 

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
-using System.Text;
 using System.Text.RegularExpressions;
 using ClinicServerStub;
 using IxriTro.Account;
@@ -70,25 +69,13 @@ public class SftpServer : IDisposable
 /// create form go to BaseDataPath and the real SFTP server (stubs/Sftp/sftpd.sh), then to the server
 /// stand-in (10421); the case list and the case viewer fetch them back by SFTP when not cached.
 /// </summary>
-public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
+public class CaseImageTests : ClinicSession, IClassFixture<SftpServer>
 {
-    private readonly ClinicServer mServer;
-    private readonly HttpEndpoint mHttp;
     private readonly string mImages;
 
     public CaseImageTests(SftpServer sftp)
     {
-        Player.Reset();
-        mServer = new ClinicServer(0, "doctor", "123456", Play.ServerData, TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
-        mServer.Start();
-        int httpPort = Play.FreePort();
-        Directory.CreateDirectory("StreamingAssets");
-        string config = "{\"Url\":\"http://127.0.0.1:" + httpPort + "/Configuration.scf\",\"Version\":1,\"Config\":{\"Apk\":{\"AppVersionCode\":\"1.0.0\"},"
-            + "\"Server\":{\"IP\":\"127.0.0.1\",\"Port\":" + mServer.Port + "},"
-            + "\"AfterSales\":{\"IP\":\"127.0.0.1\",\"Port\":" + SftpServer.Port + ",\"User\":\"jalsatia\",\"Password\":\"jalsatia\",\"RootPath\":\"cases/\"}}}";
-        File.WriteAllBytes("StreamingAssets/Configuration.scf", FileCryptoTool.EncryptBytes(Encoding.UTF8.GetBytes(config)));
-        mHttp = new HttpEndpoint(httpPort, "StreamingAssets/Configuration.scf", TextWriter.Null);
-        mHttp.Start();
+        Start(settings: AfterSales(SftpServer.Port));
 
         // The images that the user picks: a photo larger than a thumbnail and a small scan.
         mImages = Path.Combine(Path.GetTempPath(), "case-images-" + Guid.NewGuid().ToString("N"));
@@ -96,64 +83,17 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
         File.WriteAllBytes(Path.Combine(mImages, "eye.jpg"), new Texture2D(1600, 1200).EncodeToJPG());
         File.WriteAllBytes(Path.Combine(mImages, "scan.png"), new Texture2D(200, 100).EncodeToPNG());
 
-        new GameObject("GameControl").AddComponent<GameControl>();
-        Assert.True(Play.Until(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_LOGIN_VIEW) || UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERMAIN_VIEW)));
-        Assert.True(Play.Until(() => NetWorkManager.Instance.NetState == NETSTATE.CONNECTED));
-        Player.Command("type Account doctor");
-        Player.Command("type Password 123456");
-        Player.Command("click LoginBtn");
-        Assert.True(Play.Until(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERMAIN_VIEW) && Requests(10021) > 0 && !NetWorkManager.Instance.IsRequesting));
-        Play.Until(() => false, 0.3);
+        Assert.True(LogIn());
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        mHttp.Stop();
-        LoggerTool.Close();
-        UILogicController.Instance.Dispose();
-        UIPanelManager.Dispose();
-        FoundationConfig.SetIsConnectedIn(false);
-        NetWorkManager.Instance.Dispose();
-        mServer.Stop();
+        base.Dispose();
         Directory.Delete(mImages, true);
         foreach (var file in Directory.GetFiles(Application.persistentDataPath, "1001_*"))
         {
             File.Delete(file);
         }
-    }
-
-    int Requests(ushort cmd)
-    {
-        lock (mServer.RequestLog)
-        {
-            return mServer.RequestLog.Count(r => r.Cmd == cmd);
-        }
-    }
-
-    static void Do(string command)
-    {
-        Assert.Equal("", Player.Command(command));
-    }
-
-    static string Show(string path)
-    {
-        return Player.Command("show " + path);
-    }
-
-    void Send(string command, ushort cmd)
-    {
-        int before = Requests(cmd);
-        Do(command);
-        Assert.True(Play.Until(() => Requests(cmd) > before && !NetWorkManager.Instance.IsRequesting));
-        Play.Until(() => false, 0.1);
-    }
-
-    static string ConfirmTip()
-    {
-        Assert.True(Play.Until(() => Show("TopCanvas").Contains("SureBtn")));
-        string tip = Show("TipPanel(Clone)/Content");
-        Do("click TipPanel(Clone)/SureBtn");
-        return tip;
     }
 
     string Image(string name) => Path.Combine(mImages, name);
@@ -163,11 +103,11 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
     /// <summary>A patient of the operator, listed and with an open profile.</summary>
     UserItemSuc OpenProfile(string name)
     {
-        var patient = new UserItemSuc { Userid = 1001, Peopleid = (600000 + mServer.Patients.Count).ToString(), Name = name, Telphone = "13900000001", Account = "13900000001", Doctorname = "李医生" };
-        lock (mServer.Patients)
+        var patient = new UserItemSuc { Userid = 1001, Peopleid = (600000 + Server.Patients.Count).ToString(), Name = name, Telphone = "13900000001", Account = "13900000001", Doctorname = "李医生" };
+        lock (Server.Patients)
         {
-            mServer.Patients.Add(patient);
-            mServer.PatientDetails[patient.Peopleid] = new NewCheckPeople { Userid = 1001, Peopleid = patient.Peopleid, Realname = name, Telphone = patient.Telphone };
+            Server.Patients.Add(patient);
+            Server.PatientDetails[patient.Peopleid] = new NewCheckPeople { Userid = 1001, Peopleid = patient.Peopleid, Realname = name, Telphone = patient.Telphone };
         }
         Send("click FindBt", 10021);
         Send("click PersonalInformationBtn", 10431);
@@ -179,8 +119,8 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
     {
         Do("click UpCasesPanel_new(Clone)/AddBtn " + string.Join(" ", images.Select(i => "\"" + i + "\"")));
         Do("click UpButton");
-        Assert.True(Play.Until(() => Show("UpCasesPanel_new(Clone)").Contains("UpState"), 20));
-        Play.Until(() => !NetWorkManager.Instance.IsRequesting);
+        Assert.True(Wait(() => Show("UpCasesPanel_new(Clone)").Contains("UpState"), 30));
+        Assert.True(Wait(() => !NetWorkManager.Instance.IsRequesting));
         return Show("UpState/text");
     }
 
@@ -211,7 +151,7 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
         Do("click UploadPicBtn");
         Assert.Equal("text \"上传成功!\"\n", Upload(Image("eye.jpg"), Image("scan.png")));
 
-        var record = Assert.Single(mServer.Cases);
+        var record = Assert.Single(Server.Cases);
         Assert.Equal(patient.Peopleid, record.People.Peopleid);
         Assert.Equal(2, record.Mcaseimages.Count);
         var eye = record.Mcaseimages[0];
@@ -233,7 +173,7 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
         Assert.Equal((200, 100), (thumbnail.width, thumbnail.height));
 
         // The profile's case list has the new case.
-        Assert.True(Play.Until(() => Show("UserInformationPanel_new(Clone)/rightBg").Contains("id \"1\"")));
+        Assert.True(Wait(() => Show("UserInformationPanel_new(Clone)/rightBg").Contains("id \"1\"")));
     }
 
     [Fact]
@@ -242,7 +182,7 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
         var patient = OpenProfile("病历乙");
         Do("click UploadPicBtn");
         Upload(Image("eye.jpg"), Image("scan.png"));
-        var images = Assert.Single(mServer.Cases).Mcaseimages;
+        var images = Assert.Single(Server.Cases).Mcaseimages;
         Do("click Back");
         foreach (var image in images)
         {
@@ -253,8 +193,8 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
         // The case list of the record tabs (10431), as the record panels open it.
         int lists = Requests(10431);
         PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_CASES_RECORD_VIEW_OPEN, patient);
-        Assert.True(Play.Until(() => Requests(10431) > lists && !NetWorkManager.Instance.IsRequesting));
-        Play.Until(() => false, 0.1);
+        Assert.True(Wait(() => Requests(10431) > lists && !NetWorkManager.Instance.IsRequesting));
+        Wait(() => false, 0.1);
         string list = Show("CasesRecordPanel(Clone)");
         Assert.Contains("Number \"1\"", list);
         // A check-system patient has neither training nor recharge records.
@@ -282,7 +222,7 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
         var patient = OpenProfile("病历丙");
         Do("click UploadPicBtn");
         Upload(Image("eye.jpg"), Image("scan.png"));
-        var images = Assert.Single(mServer.Cases).Mcaseimages;
+        var images = Assert.Single(Server.Cases).Mcaseimages;
         Do("click Back");
         // A cached thumbnail is shown as it is (here one of another size), an unreadable one is fetched again.
         File.WriteAllBytes(Local(images[0].Thumbnail), new Texture2D(64, 64).EncodeToJPG());
@@ -295,7 +235,7 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
         // An image gone from the SFTP server leaves the tile blank.
         File.Delete(Local(images[0].Content));
         var gone = new caseimages { Thumbnail = "1001_gone_t.jpg", Content = "1001_gone.jpg" };
-        mServer.Cases[0].Mcaseimages.Add(gone);
+        Server.Cases[0].Mcaseimages.Add(gone);
         Do("click Back");
         Send("click checkBtn", 10441);
         Assert.Equal(new[] { "64x64", "200x100", "" }, Tiles());
@@ -309,13 +249,13 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
         Do("click UploadPicBtn");
         Upload(Image("eye.jpg"));
         Do("click Back");
-        Assert.True(Play.Until(() => Show("UserInformationPanel_new(Clone)/rightBg").Contains("addBtn")));
+        Assert.True(Wait(() => Show("UserInformationPanel_new(Clone)/rightBg").Contains("addBtn")));
 
         // The upload panel takes no new upload for 5 seconds after one.
-        Play.Until(() => false, 5);
+        Wait(() => false, 5);
         Do("click addBtn");
         Assert.Equal("text \"上传成功!\"\n", Upload(Image("scan.png")));
-        var record = Assert.Single(mServer.Cases);
+        var record = Assert.Single(Server.Cases);
         Assert.Equal(2, record.Mcaseimages.Count);
         Assert.EndsWith(".png", record.Mcaseimages[1].Content);
     }
@@ -350,7 +290,7 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
         Do("click UploadPicBtn");
         Assert.Equal("text \"上传失败,请重新上传！\"\n", Upload(Image("eye.jpg")));
         Assert.Equal(0, Requests(10421));
-        Assert.Empty(mServer.Cases);
+        Assert.Empty(Server.Cases);
     }
 
     [Fact]
@@ -363,8 +303,8 @@ public class CaseImageTests : IDisposable, IClassFixture<SftpServer>
         Send("click SaveButton", 10061);
         Assert.Equal("Content \"添加检查账号成功!!\"\n", ConfirmTip());
 
-        var person = mServer.PatientDetails.Values.Single(p => p.Realname == "病历庚");
-        var image = Assert.Single(Assert.Single(mServer.Cases, c => c.People.Peopleid == person.Peopleid).Mcaseimages);
+        var person = Server.PatientDetails.Values.Single(p => p.Realname == "病历庚");
+        var image = Assert.Single(Assert.Single(Server.Cases, c => c.People.Peopleid == person.Peopleid).Mcaseimages);
         Assert.Equal(File.ReadAllBytes(Image("eye.jpg")), Remote(image.Content));
         Assert.NotNull(Remote(image.Thumbnail));
     }

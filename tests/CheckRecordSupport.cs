@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using ClinicServerStub;
 using IxriTro.Account;
 using IxriTro.Record;
@@ -15,44 +14,21 @@ using Xunit;
 /// holds one patient with check records (seeded as the check runs write them), logged in, at the
 /// patient list.
 /// </summary>
-class RecordsProgram : IDisposable
+class RecordsProgram : ClinicSession
 {
     public const string PeopleId = "P100";
-    public readonly ClinicServer Server;
-    private readonly HttpEndpoint mHttp;
 
     public RecordsProgram()
     {
-        int httpPort = Play.FreePort();
-        Server = new ClinicServer(0, "doctor", "123456", Play.ServerData, TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
-        Server.Start();
-        Server.Patients.Add(new UserItemSuc { Userid = 1001, Peopleid = PeopleId, Peopletype = 0, Name = "张三" });
-        Directory.CreateDirectory("StreamingAssets");
-        string config = "{\"Url\":\"http://127.0.0.1:" + httpPort + "/Configuration.scf\",\"Version\":1,"
-            + "\"Config\":{\"Apk\":{\"AppVersionCode\":\"1.0.0\"},\"Server\":{\"IP\":\"127.0.0.1\",\"Port\":" + Server.Port + "}}}";
-        File.WriteAllBytes("StreamingAssets/Configuration.scf", FileCryptoTool.EncryptBytes(Encoding.UTF8.GetBytes(config)));
-        mHttp = new HttpEndpoint(httpPort, "StreamingAssets/Configuration.scf", TextWriter.Null);
-        mHttp.Start();
-
-        // What earlier tests left: their logics, panels and connection.
-        UILogicController.Instance.Dispose();
-        UIPanelManager.Dispose();
-        FoundationConfig.SetIsConnectedIn(false);
-        NetWorkManager.Instance.Dispose();
-        Player.Reset();
         try
         {
-            new GameObject("GameControl").AddComponent<GameControl>();
-            Assert.True(Play.Until(() => UIPanelManager.GetFirstShowPanel() != null
-                && NetWorkManager.Instance.NetState == NETSTATE.CONNECTED && !NetWorkManager.Instance.IsRequesting, 20));
-            // An account logged in by an earlier test logs in again on connecting.
-            if (UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_LOGIN_VIEW))
+            Start();
+            lock (Server.Patients)
             {
-                Do("type Account doctor");
-                Do("type Password 123456");
-                Do("click LoginBtn");
+                Server.Patients.Add(new UserItemSuc { Userid = 1001, Peopleid = PeopleId, Peopletype = 0, Name = "张三" });
             }
-            Assert.True(Play.Until(() => Player.Command("show Canvas").Contains("CheckRecordBtn"), 20));
+            Assert.True(LogIn());
+            Assert.Contains("CheckRecordBtn", Player.Command("show Canvas"));
         }
         catch
         {
@@ -107,16 +83,7 @@ class RecordsProgram : IDisposable
     public void OpenRecordList()
     {
         Do("click CheckRecordBtn");
-        Assert.True(Play.Until(() => UIPanelManager.IsOpen("PANEL_CHECK_RECORD_VIEW") && Requests(10121) == 1 && !NetWorkManager.Instance.IsRequesting));
-    }
-
-    /// <summary>Requests of that id the server has handled.</summary>
-    public int Requests(ushort cmd)
-    {
-        lock (Server.RequestLog)
-        {
-            return Server.RequestLog.Count(r => r.Cmd == cmd);
-        }
+        Assert.True(Wait(() => UIPanelManager.IsOpen("PANEL_CHECK_RECORD_VIEW") && Requests(10121) == 1 && !NetWorkManager.Instance.IsRequesting));
     }
 
     /// <summary>The record list's rows that show (the record view's Scroll View/Viewport/Content).</summary>
@@ -127,16 +94,4 @@ class RecordsProgram : IDisposable
     }
 
     public static string ReportPath => Path.Combine(Application.persistentDataPath, "report.html");
-
-    public void Dispose()
-    {
-        mHttp.Stop();
-        Server.Stop();
-        LoggerTool.Close();
-        UILogicController.Instance.Dispose();
-        UIPanelManager.Dispose();
-        FoundationConfig.SetIsConnectedIn(false);
-        NetWorkManager.Instance.Dispose();
-        Player.Reset();
-    }
 }

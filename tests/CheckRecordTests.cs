@@ -37,7 +37,7 @@ public class CheckRecordTests
 
             // A row's detail opens the record panel, whose request (10131) also writes the report.
             RecordsProgram.Do("click EasyMode");
-            Assert.True(Play.Until(() => File.Exists(RecordsProgram.ReportPath)));
+            Assert.True(program.Wait(() => File.Exists(RecordsProgram.ReportPath)));
             Assert.True(UIPanelManager.IsOpen("PANEL_CHECK_RECORD_INFO_VIEW"));
             Assert.Equal(1, program.Requests(10131));
             string report = Report();
@@ -55,7 +55,7 @@ public class CheckRecordTests
             SelectTag(rows[0], "不等像检查");
             SelectTag(rows[1], "色觉检查");
             RecordsProgram.Do("click ImgPreviewBt");
-            Assert.True(Play.Until(() => File.Exists(RecordsProgram.ReportPath)));
+            Assert.True(program.Wait(() => File.Exists(RecordsProgram.ReportPath)));
             Assert.Equal(1, program.Requests(10135));
             Assert.True(UIPanelManager.IsOpen("PANEL_CHECK_RECORD_INFO_VIEW"));
             report = Report();
@@ -85,21 +85,21 @@ public class CheckRecordTests
             RecordsProgram.Do("click ImgMode");
             // The record's items under the panel's title, patient and amblyopia blocks.
             var items = UIPanelManager.GetPanel("PANEL_CHECK_RECORD_INFO_VIEW").GetGameObject.transform.Find("Scroll View/Viewport/Content");
-            Assert.True(Play.Until(() => items.childCount > 3));
+            Assert.True(program.Wait(() => items.childCount > 3));
 
             RecordsProgram.Do("click SaveBtn");
-            Assert.True(Play.Until(() => Player.Command("show").Contains("检查记录已经保存到地址"), 30));
+            Assert.True(program.Wait(() => Player.Command("show").Contains("检查记录已经保存到地址"), 30));
             var pages = Directory.GetFiles(folder, "Check_Record_*.png");
             Assert.Single(pages);
             var page = new Texture2D(1, 1);
             Assert.True(page.LoadImage(File.ReadAllBytes(pages[0])));
             Assert.Equal(2480, page.width);
             Assert.Equal(3508, page.height);
-            Assert.True(Play.Until(() => !UIPanelManager.IsOpen("PANEL_CHECK_RECORD_INFO_SAVE_VIEW")));
+            Assert.True(program.Wait(() => !UIPanelManager.IsOpen("PANEL_CHECK_RECORD_INFO_SAVE_VIEW")));
             RecordsProgram.Do("click SureBtn");
 
             RecordsProgram.Do("click PrintBtn");
-            Assert.True(Play.Until(() => File.Exists(pdf) && !UIPanelManager.IsOpen("PANEL_CHECK_RECORD_INFO_SAVE_VIEW"), 30));
+            Assert.True(program.Wait(() => File.Exists(pdf) && !UIPanelManager.IsOpen("PANEL_CHECK_RECORD_INFO_SAVE_VIEW"), 30));
             Assert.Equal(2, Directory.GetFiles(folder, "Check_Record_*.png").Length);
             Assert.Equal(1, new PdfReader(pdf).NumberOfPages);
         }
@@ -162,7 +162,7 @@ public class CheckRecordTests
             Assert.Equal(0, PlayerPrefs.GetInt("CheckRecordView_ShowSuggest", 1));
             File.Delete(RecordsProgram.ReportPath);
             RecordsProgram.Do("click EasyMode");
-            Assert.True(Play.Until(() => File.Exists(RecordsProgram.ReportPath)));
+            Assert.True(program.Wait(() => File.Exists(RecordsProgram.ReportPath)));
             string report = Report();
             Assert.Contains("font-size: 12px", report);
             Assert.DoesNotContain("训练建议", report);
@@ -194,11 +194,11 @@ public class CheckRecordTests
             RecordsProgram.Do("type CheckRecordPanel_new(Clone)/DatePickerStart/Date 2026-03-01");
             RecordsProgram.Do("type CheckRecordPanel_new(Clone)/DatePickerEnd/Date 2026-03-05");
             RecordsProgram.Do("click CheckRecordPanel_new(Clone)/FindBt");
-            Assert.True(Play.Until(() => RecordsProgram.Rows().Length == 9));
+            Assert.True(program.Wait(() => RecordsProgram.Rows().Length == 9));
             Assert.Contains("PageText \"1/2\"", RecordsProgram.Do("show CheckRecordPanel_new(Clone)/PageSet(Clone)"));
 
             RecordsProgram.Do("click CheckRecordPanel_new(Clone)/PageSet(Clone)/NextBtn");
-            Assert.True(Play.Until(() => RecordsProgram.Rows().Length == 1));
+            Assert.True(program.Wait(() => RecordsProgram.Rows().Length == 1));
             string last = RecordsProgram.Do("show Content");
             Assert.Contains("Number \"10\"", last);
             Assert.Contains("2026年03月05日 23:59:59", last);
@@ -208,7 +208,7 @@ public class CheckRecordTests
             RecordsProgram.Do("type CheckRecordPanel_new(Clone)/DatePickerStart/Date 2026-04-01");
             RecordsProgram.Do("type CheckRecordPanel_new(Clone)/DatePickerEnd/Date 2026-04-30");
             RecordsProgram.Do("click CheckRecordPanel_new(Clone)/FindBt");
-            Assert.True(Play.Until(() => RecordsProgram.Rows().Length == 0));
+            Assert.True(program.Wait(() => RecordsProgram.Rows().Length == 0));
             Assert.Contains("NoFind", RecordsProgram.Do("show CheckRecordPanel_new(Clone)"));
         }
     }

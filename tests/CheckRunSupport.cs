@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using ClinicServerStub;
 using GlobalFunction;
 using IxriTro.Account;
@@ -39,8 +36,7 @@ public class CheckRunFixture : IDisposable
     public CheckRunFixture()
     {
         Glasses = new GlassesRig();
-        Server = new ClinicServer(0, "doctor", "123456", Play.ServerData, TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
-        Server.Start();
+        Server = Play.StartServer();
         GameConfig.SERVER_IP = "127.0.0.1";
         GameConfig.SERVER_PORT = Server.Port;
         GameConfig.SetAPKVersion("1.0.0");
@@ -78,20 +74,7 @@ public class CheckRunFixture : IDisposable
     }
 
     /// <summary>Runs the player's frames until done() or the seconds pass.</summary>
-    public static bool Run(Func<bool> done, double seconds = 10)
-    {
-        var clock = Stopwatch.StartNew();
-        while (clock.Elapsed.TotalSeconds < seconds)
-        {
-            Player.Frame();
-            if (done())
-            {
-                return true;
-            }
-            Thread.Sleep(5);
-        }
-        return false;
-    }
+    public static bool Run(Func<bool> done, double seconds = 10) => Play.Until(done, seconds);
 
     /// <summary>Runs frames for the seconds.</summary>
     public static void Wait(double seconds)

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using ClinicServerStub;
-using GlobalFunction;
 using IxriTro.Account;
 using JalsaTia.Scripts;
 using Newtonsoft.Json.Linq;
@@ -16,107 +12,34 @@ using Xunit;
 /// The program entered as LoadDll enters it, logged in through the login panel against the server
 /// stand-in, with one patient in the list; the test drives it with the player's commands.
 /// </summary>
-public abstract class CheckSetupSession : IDisposable
+public abstract class CheckSetupSession : ClinicSession
 {
     public const string PeopleId = "P1001";
-    protected ClinicServer mServer;
-    protected readonly List<TipPanelParam> mTips = new List<TipPanelParam>();
     protected readonly List<string> mEvents = new List<string>();
-    private readonly Notifier.Eventhandler mOnTip;
     private readonly Notifier.Eventhandler mOnBegin;
 
     protected CheckSetupSession()
     {
-        mOnTip = (ref EventArguments e) => mTips.Add(e.param as TipPanelParam);
         mOnBegin = (ref EventArguments e) => mEvents.Add(VREvent.TCP_BEGIN_CHECK_ARG + ":" + (e.param as EmptyReturn)?.Peopleid);
     }
 
     /// <summary>Starts the server with the data file (changed by edit), enters the program and logs in.</summary>
-    protected void Enter(Action<JObject> edit = null)
+    protected new void Enter(Action<JObject> edit = null)
     {
-        Player.Reset();
-        var data = JObject.Parse(Play.ServerData);
-        edit?.Invoke(data);
-        mServer = new ClinicServer(0, "doctor", "123456", data.ToString(), TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
-        mServer.Patients.Add(new UserItemSuc { Peopleid = PeopleId, Name = "张小明", Telphone = "13900000001", Account = "R0100", Peopletype = 0 });
-        mServer.Start();
-        GameConfig.SERVER_IP = "127.0.0.1";
-        GameConfig.SERVER_PORT = mServer.Port;
-        GameConfig.SetAPKVersion("1.0.0");
-        PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_TIP_OPEN, mOnTip);
+        base.Enter(edit);
+        lock (Server.Patients)
+        {
+            Server.Patients.Add(new UserItemSuc { Peopleid = PeopleId, Name = "张小明", Telphone = "13900000001", Account = "R0100", Peopletype = 0 });
+        }
         VREvent.sPipe.Regist(VREvent.TCP_BEGIN_CHECK_ARG, mOnBegin);
-
-        UICanvasManager.Instance.GetUICanvas();
-        UIPanelManager.Init();
-        UILogicController.Instance.Init(E_LogicSceneType.All);
-        ClientProxy.Instance.Init();
-        NetWorkManager.Instance.Dispose();
-        NetWorkManager.Instance.LoginServer();
-        PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOGIN_VIEW_OPEN);
-        Assert.True(Pump(() => NetWorkManager.Instance.NetState == NETSTATE.CONNECTED && !NetWorkManager.Instance.IsRequesting));
-        Pump(() => false, 0.2);
-        // An account logged in by an earlier test logs in again on connecting.
-        if (UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_LOGIN_VIEW))
-        {
-            Do("type Account doctor");
-            Do("type Password 123456");
-            Do("click LoginBtn");
-        }
-        Assert.True(Pump(() => Show("Canvas").Contains("张小明")));
+        Assert.True(LogIn());
+        Assert.Contains("张小明", Show("Canvas"));
     }
 
-    public virtual void Dispose()
+    public override void Dispose()
     {
-        PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_TIP_OPEN, mOnTip);
         VREvent.sPipe.Remove(VREvent.TCP_BEGIN_CHECK_ARG, mOnBegin);
-        UILogicController.Instance.Dispose();
-        UIPanelManager.Dispose();
-        FoundationConfig.SetIsConnectedIn(false);
-        NetWorkManager.Instance.Dispose();
-        mServer?.Stop();
-    }
-
-    /// <summary>Runs frames and ticks GTimer (what GameControl does each frame) until done() or the seconds pass.</summary>
-    protected static bool Pump(Func<bool> done, double seconds = 10)
-    {
-        var clock = Stopwatch.StartNew();
-        while (clock.Elapsed.TotalSeconds < seconds)
-        {
-            Player.Frame();
-            GTimer.Update(0.02f);
-            if (done())
-            {
-                return true;
-            }
-            Thread.Sleep(5);
-        }
-        return false;
-    }
-
-    /// <summary>Runs a player command that must print nothing (no missing object, nothing inactive).</summary>
-    protected static void Do(string command)
-    {
-        Assert.Equal("", Player.Command(command));
-    }
-
-    protected static string Show(string path)
-    {
-        return Player.Command("show " + path);
-    }
-
-    /// <summary>Waits until the server has answered every request sent so far.</summary>
-    protected void Settle()
-    {
-        Assert.True(Pump(() => !NetWorkManager.Instance.IsRequesting));
-        Pump(() => false, 0.2);
-    }
-
-    protected int Requests(ushort cmd)
-    {
-        lock (mServer.RequestLog)
-        {
-            return mServer.RequestLog.Count(r => r.Cmd == cmd);
-        }
+        base.Dispose();
     }
 }
 
@@ -131,7 +54,7 @@ public class CheckSetupTests : CheckSetupSession
     void OpenCheckSetup()
     {
         Do("click StartCheckBtn");
-        Assert.True(Pump(() => UIPanelManager.IsOpen(CheckManagerView.PanelName)));
+        Assert.True(Wait(() => UIPanelManager.IsOpen(CheckManagerView.PanelName)));
         Settle();
     }
 
@@ -140,23 +63,23 @@ public class CheckSetupTests : CheckSetupSession
         Do("click " + Panel + "/SaveBtn");
         Do("type " + Panel + "/AddModelView/bg/Input " + name);
         Do("click " + Panel + "/AddModelView/SureBtn");
-        Assert.True(Pump(() => Show(Panel + "/SelectModel").Contains("\"" + name + "\"")));
+        Assert.True(Wait(() => Show(Panel + "/SelectModel").Contains("\"" + name + "\"")));
         Settle();
     }
 
     List<string> ServerTemplateNames()
     {
-        lock (mServer.CheckTemplates)
+        lock (Server.CheckTemplates)
         {
-            return mServer.CheckTemplates[Operator].OrderBy(t => t.Sort).Select(t => t.Name).ToList();
+            return Server.CheckTemplates[Operator].OrderBy(t => t.Sort).Select(t => t.Name).ToList();
         }
     }
 
     List<int> CheckRun()
     {
-        lock (mServer.CheckRuns)
+        lock (Server.CheckRuns)
         {
-            return mServer.CheckRuns.TryGetValue(PeopleId, out var run) ? run.Select(i => i.Checktype).ToList() : null;
+            return Server.CheckRuns.TryGetValue(PeopleId, out var run) ? run.Select(i => i.Checktype).ToList() : null;
         }
     }
 
@@ -170,17 +93,17 @@ public class CheckSetupTests : CheckSetupSession
         Do("click " + Item + "#2");
         Do("click " + Item + "#4");
         SaveNewTemplate("常规三项");
-        Assert.Equal("创建成功！！", mTips.Last().Content);
-        var saved = mServer.CheckTemplates[Operator].Single();
+        Assert.Equal("创建成功！！", Tips.Last().Content);
+        var saved = Server.CheckTemplates[Operator].Single();
         Assert.Equal(new[] { 1, 2, 4 }, saved.Items.Where(i => i.IsSelected == 1).Select(i => i.Checktype));
 
         Do("click " + Tab + "#1");
-        Assert.True(Pump(() => Show(Item + "#4").Contains("toggle=on")));
+        Assert.True(Wait(() => Show(Item + "#4").Contains("toggle=on")));
         // The first check dropped on the fourth: they change places.
         Do("drag " + Item + "#1 0 -300");
         Assert.Contains("随机点立体视检查", Show(Item + "#1"));
         Do("click " + Panel + "/StartCheckBtn");
-        Assert.True(Pump(() => mEvents.Count > 0));
+        Assert.True(Wait(() => mEvents.Count > 0));
 
         Assert.Equal(new[] { 4, 2, 1 }, CheckRun());
         Assert.Equal(VREvent.TCP_BEGIN_CHECK_ARG + ":" + PeopleId, mEvents.Single());
@@ -209,9 +132,9 @@ public class CheckSetupTests : CheckSetupSession
         Do("click " + Tab + "#1");
         Settle();
         Do("click " + Panel + "/DeleteBtn");
-        Assert.Equal("确定要删除\"甲\"模板吗？", mTips.Last().Content);
+        Assert.Equal("确定要删除\"甲\"模板吗？", Tips.Last().Content);
         Do("click TipPanel(Clone)/SureBtn");
-        Assert.True(Pump(() => !Show(Panel + "/SelectModel").Contains("甲")));
+        Assert.True(Wait(() => !Show(Panel + "/SelectModel").Contains("甲")));
         Assert.Equal(new[] { "乙" }, ServerTemplateNames());
         Assert.Contains("乙", Show(Tab + "#1"));
     }
@@ -229,7 +152,7 @@ public class CheckSetupTests : CheckSetupSession
         var template = new ClinicServer.CheckTemplateEntry { Id = 900, Name = "旧模板", Sort = 1 };
         template.Items.Add(new IxriTro.Check.StartCheckItem { Checktype = 5, IsSelected = 1, Sort = 0 });
         template.Items.Add(new IxriTro.Check.StartCheckItem { Checktype = 1, IsSelected = 1, Sort = 1 });
-        mServer.CheckTemplates[Operator] = new List<ClinicServer.CheckTemplateEntry> { template };
+        Server.CheckTemplates[Operator] = new List<ClinicServer.CheckTemplateEntry> { template };
         OpenCheckSetup();
 
         string items = Show("\"" + Panel + "/Scroll View/Viewport/Content\"");
@@ -241,7 +164,7 @@ public class CheckSetupTests : CheckSetupSession
         Settle();
         Assert.Equal(1, Show("\"" + Panel + "/Scroll View/Viewport/Content\"").Split('\n').Count(l => l.Contains("toggle=on")));
         Do("click " + Panel + "/StartCheckBtn");
-        Assert.True(Pump(() => mEvents.Count > 0));
+        Assert.True(Wait(() => mEvents.Count > 0));
         Assert.Equal(new[] { 1 }, CheckRun());
     }
 
@@ -251,18 +174,18 @@ public class CheckSetupTests : CheckSetupSession
         Enter();
         OpenCheckSetup();
         // A new patient has the data file's arguments.
-        Assert.Equal("2", mServer.CheckArgs[PeopleId].MWorth.Worthdistance);
+        Assert.Equal("2", Server.CheckArgs[PeopleId].MWorth.Worthdistance);
 
         // Fusion: manual mode.
         Do("click " + Item + "#3/Setting");
-        Assert.True(Pump(() => UIPanelManager.IsOpen(CheckSettingView.PanelName)));
+        Assert.True(Wait(() => UIPanelManager.IsOpen(CheckSettingView.PanelName)));
         Assert.Contains("dropdown=0 \"自动\"", Show("CheckSetting(Clone)/Blend/ModelSelect"));
         Do("pick CheckSetting(Clone)/Blend/ModelSelect 1");
         Do("click CheckSetting(Clone)/SureButton");
-        Assert.True(Pump(() => !UIPanelManager.IsOpen(CheckSettingView.PanelName)));
+        Assert.True(Wait(() => !UIPanelManager.IsOpen(CheckSettingView.PanelName)));
         Settle();
 
-        var args = mServer.CheckArgs[PeopleId];
+        var args = Server.CheckArgs[PeopleId];
         Assert.Equal(1, args.MBlendDetection.Mode);
         Assert.Equal("2", args.MBlendDetection.Fusiondistance);
         Assert.Equal("2", args.MWorth.Worthdistance);
@@ -270,7 +193,7 @@ public class CheckSetupTests : CheckSetupSession
 
         // Opened again, the setting shows what was saved.
         Do("click " + Item + "#3/Setting");
-        Assert.True(Pump(() => UIPanelManager.IsOpen(CheckSettingView.PanelName)));
+        Assert.True(Wait(() => UIPanelManager.IsOpen(CheckSettingView.PanelName)));
         Assert.Contains("dropdown=1 \"手动\"", Show("CheckSetting(Clone)/Blend/ModelSelect"));
     }
 
@@ -280,15 +203,15 @@ public class CheckSetupTests : CheckSetupSession
         Enter(d => d["login"]["overCount"] = 0);
         OpenCheckSetup();
         Do("click " + Panel + "/StartCheckBtn");
-        Assert.Equal("请先选择检查项！", mTips.Last().Content);
+        Assert.Equal("请先选择检查项！", Tips.Last().Content);
         Assert.Equal(0, Requests(10091));
 
         Do("click " + Item + "#1");
-        Pump(() => false, 1.1);
+        Wait(() => false, 1.1);
         Do("click " + Panel + "/StartCheckBtn");
         Settle();
         Assert.Equal(1, Requests(10091));
-        Assert.Equal("您的检查次数已用完，请联系客服以增加次数。", mTips.Last().Content);
+        Assert.Equal("您的检查次数已用完，请联系客服以增加次数。", Tips.Last().Content);
         Assert.Empty(mEvents);
         Assert.Null(CheckRun());
     }
@@ -301,7 +224,7 @@ public class PolarizingTests : CheckSetupSession
     void OpenCalibration()
     {
         Do("click StartCheckBtn");
-        Assert.True(Pump(() => UIPanelManager.IsOpen(CheckManagerView.PanelName)));
+        Assert.True(Wait(() => UIPanelManager.IsOpen(CheckManagerView.PanelName)));
         Settle();
         Do("click CheckManagerPanel_new(Clone)/PolarizingBtn");
         Assert.True(UIPanelManager.IsOpen(BoolPositivePolarizingView.PanelName));
@@ -325,7 +248,7 @@ public class PolarizingTests : CheckSetupSession
 
         Assert.False(UIPanelManager.IsOpen(BoolPositivePolarizingView.PanelName));
         Assert.Equal(0, UserManager.Instance.Polarizedtype);
-        Assert.Equal(0, mServer.PolarizedTypes[1001]);
+        Assert.Equal(0, Server.PolarizedTypes[1001]);
     }
 
     [Fact]
@@ -334,7 +257,7 @@ public class PolarizingTests : CheckSetupSession
         Enter();
         OpenCalibration();
         Answer("LLRR");
-        Assert.Equal("您的偏振校准无效，请重新校准。", mTips.Last().Content);
+        Assert.Equal("您的偏振校准无效，请重新校准。", Tips.Last().Content);
         Assert.True(UIPanelManager.IsOpen(BoolPositivePolarizingView.PanelName));
         Assert.Equal(0, Requests(10501));
 
@@ -342,6 +265,6 @@ public class PolarizingTests : CheckSetupSession
         Settle();
         Assert.False(UIPanelManager.IsOpen(BoolPositivePolarizingView.PanelName));
         Assert.Equal(1, UserManager.Instance.Polarizedtype);
-        Assert.Equal(1, mServer.PolarizedTypes[1001]);
+        Assert.Equal(1, Server.PolarizedTypes[1001]);
     }
 }

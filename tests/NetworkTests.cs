@@ -21,8 +21,7 @@ public class NetworkTests : IDisposable
 
     public NetworkTests()
     {
-        mServer = new ClinicServer(0, "doctor", "123456", Play.ServerData, TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
-        mServer.Start();
+        mServer = Play.StartServer();
         GameConfig.SERVER_IP = "127.0.0.1";
         GameConfig.SERVER_PORT = mServer.Port;
         GameConfig.SetAPKVersion("1.0.0");
@@ -62,13 +61,7 @@ public class NetworkTests : IDisposable
         return false;
     }
 
-    int Requests(ushort cmd)
-    {
-        lock (mServer.RequestLog)
-        {
-            return mServer.RequestLog.Count(r => r.Cmd == cmd);
-        }
-    }
+    int Requests(ushort cmd) => mServer.Requests(cmd);
 
     /// <summary>Sends LoginReq as AutoReconnect builds it and waits for the end of the login.</summary>
     bool Login(string password)

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Text;
 using ClinicServerStub;
 using IxriTro.Account;
 using JalsaTia.Scripts;
@@ -12,81 +10,12 @@ using Xunit;
 /// The patient jobs (J5-J9) as the program runs them: the program starts against the server
 /// stand-in, the operator logs in and works on the patient list with the player's commands.
 /// </summary>
-public class PatientTests : IDisposable
+public class PatientTests : ClinicSession
 {
-    private readonly ClinicServer mServer;
-    private readonly HttpEndpoint mHttp;
-
     public PatientTests()
     {
-        Player.Reset();
-        mServer = new ClinicServer(0, "doctor", "123456", Play.ServerData, TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
-        mServer.Start();
-        int httpPort = Play.FreePort();
-        Directory.CreateDirectory("StreamingAssets");
-        string config = "{\"Url\":\"http://127.0.0.1:" + httpPort + "/Configuration.scf\",\"Version\":1,\"Config\":{\"Apk\":{\"AppVersionCode\":\"1.0.0\"},"
-            + "\"Server\":{\"IP\":\"127.0.0.1\",\"Port\":" + mServer.Port + "},"
-            + "\"AfterSales\":{\"IP\":\"127.0.0.1\",\"Port\":" + Play.FreePort() + ",\"User\":\"jalsatia\",\"Password\":\"jalsatia\",\"RootPath\":\"cases/\"}}}";
-        File.WriteAllBytes("StreamingAssets/Configuration.scf", FileCryptoTool.EncryptBytes(Encoding.UTF8.GetBytes(config)));
-        mHttp = new HttpEndpoint(httpPort, "StreamingAssets/Configuration.scf", TextWriter.Null);
-        mHttp.Start();
-
-        new GameObject("GameControl").AddComponent<GameControl>();
-        // An operator logged in by an earlier test logs in again on connecting, without the panel.
-        Assert.True(Play.Until(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_LOGIN_VIEW) || UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERMAIN_VIEW)), Show(""));
-        Assert.True(Play.Until(() => NetWorkManager.Instance.NetState == NETSTATE.CONNECTED));
-        Player.Command("type Account doctor");
-        Player.Command("type Password 123456");
-        Player.Command("click LoginBtn");
-        Assert.True(Play.Until(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERMAIN_VIEW) && Requests(10021) > 0 && !NetWorkManager.Instance.IsRequesting), Show("") + string.Join(",", mServer.RequestLog.Select(r => r.Cmd)));
-        Play.Until(() => false, 0.3);
-    }
-
-    public void Dispose()
-    {
-        mHttp.Stop();
-        LoggerTool.Close();
-        UILogicController.Instance.Dispose();
-        UIPanelManager.Dispose();
-        FoundationConfig.SetIsConnectedIn(false);
-        NetWorkManager.Instance.Dispose();
-        mServer.Stop();
-    }
-
-    int Requests(ushort cmd)
-    {
-        lock (mServer.RequestLog)
-        {
-            return mServer.RequestLog.Count(r => r.Cmd == cmd);
-        }
-    }
-
-    static void Do(string command)
-    {
-        Assert.Equal("", Player.Command(command));
-    }
-
-    static string Show(string path)
-    {
-        return Player.Command("show " + path);
-    }
-
-    /// <summary>Runs a command that sends a request and waits until its reply has been handled.</summary>
-    void Send(string command, ushort cmd)
-    {
-        int before = Requests(cmd);
-        Do(command);
-        Assert.True(Play.Until(() => Requests(cmd) > before && !NetWorkManager.Instance.IsRequesting));
-        Play.Until(() => false, 0.1);
-    }
-
-    /// <summary>Confirms the tip on top and returns its text.</summary>
-    static string ConfirmTip()
-    {
-        Assert.True(Play.Until(() => Show("TopCanvas").Contains("SureBtn")));
-        string tip = Show("TipPanel(Clone)/Content");
-        Do("click TipPanel(Clone)/SureBtn");
-        return tip;
+        Start(settings: AfterSales(Play.FreePort()));
+        Assert.True(LogIn(), Show(""));
     }
 
     static string Rows => Show("UserMainPanel_new(Clone)/Down");
@@ -94,11 +23,11 @@ public class PatientTests : IDisposable
     /// <summary>A check-system patient of the operator, as one that the program created.</summary>
     UserItemSuc Seed(string name, string phone)
     {
-        var patient = new UserItemSuc { Userid = 1001, Peopleid = (500000 + mServer.Patients.Count).ToString(), Name = name, Telphone = phone, Account = phone, Doctorname = "李医生" };
-        lock (mServer.Patients)
+        var patient = new UserItemSuc { Userid = 1001, Peopleid = (500000 + Server.Patients.Count).ToString(), Name = name, Telphone = phone, Account = phone, Doctorname = "李医生" };
+        lock (Server.Patients)
         {
-            mServer.Patients.Add(patient);
-            mServer.PatientDetails[patient.Peopleid] = new NewCheckPeople { Userid = 1001, Peopleid = patient.Peopleid, Realname = name, Telphone = phone };
+            Server.Patients.Add(patient);
+            Server.PatientDetails[patient.Peopleid] = new NewCheckPeople { Userid = 1001, Peopleid = patient.Peopleid, Realname = name, Telphone = phone };
         }
         return patient;
     }
@@ -170,9 +99,9 @@ public class PatientTests : IDisposable
         Do("type EditVisitStatue/NodeInput 电话无人接听");
         int lists = Requests(10021);
         Send("click EditVisitStatue/ConfirmBtn", 10561);
-        Assert.True(Play.Until(() => Requests(10021) > lists && !NetWorkManager.Instance.IsRequesting));
+        Assert.True(Wait(() => Requests(10021) > lists && !NetWorkManager.Instance.IsRequesting));
 
-        var visit = Assert.Single(mServer.Visits);
+        var visit = Assert.Single(Server.Visits);
         Assert.Equal("200001", visit.People.Peopleid);
         Assert.Equal(2, visit.Paccessstate.Accessstate);
         Assert.Equal("电话无人接听", visit.Paccessstate.Remark);
@@ -189,17 +118,17 @@ public class PatientTests : IDisposable
         Do("type R_Eye_DS/InputField -1.5");
         Send("click SaveButton", 10061);
         Assert.Equal("Content \"添加检查账号成功!!\"\n", ConfirmTip());
-        Assert.True(Play.Until(() => Rows.Contains("张三")));
+        Assert.True(Wait(() => Rows.Contains("张三")));
         Assert.False(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERADDPARAME_VIEW));
-        var created = mServer.PatientDetails.Values.Single(p => p.Realname == "张三");
+        var created = Server.PatientDetails.Values.Single(p => p.Realname == "张三");
         Assert.Equal("-1.50", created.Rds);
-        Assert.Equal("13812345678", mServer.Patients.Single(p => p.Name == "张三").Account);
+        Assert.Equal("13812345678", Server.Patients.Single(p => p.Name == "张三").Account);
 
         // The same name and phone again: refused, and the form stays open.
         CreateWithForm("张三", "13812345678");
         Assert.Contains("系统中已存在相同姓名和相同电话号码的用户记录", ConfirmTip());
         Assert.True(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERADDPARAME_VIEW));
-        Assert.Single(mServer.Patients, p => p.Name == "张三");
+        Assert.Single(Server.Patients, p => p.Name == "张三");
         Do("click Back");
 
         Send("click PersonalInformationBtn", 10071);
@@ -208,22 +137,22 @@ public class PatientTests : IDisposable
         Do("type UserInformation/Phone/InputField 13812340000");
         Send("click SaveButton", 10081);
         Assert.Equal("Content \"修改用户信息成功!!\"\n", ConfirmTip());
-        Assert.True(Play.Until(() => Show("UserInformationPanel_new(Clone)/leftBg/phone").Contains("13812340000")));
-        Assert.Equal("13812340000", mServer.PatientDetails[created.Peopleid].Telphone);
-        Assert.Equal("-1.50", mServer.PatientDetails[created.Peopleid].Rds);
+        Assert.True(Wait(() => Show("UserInformationPanel_new(Clone)/leftBg/phone").Contains("13812340000")));
+        Assert.Equal("13812340000", Server.PatientDetails[created.Peopleid].Telphone);
+        Assert.Equal("-1.50", Server.PatientDetails[created.Peopleid].Rds);
     }
 
     [Fact]
     public void ProfileDeletesACaseRecordThenThePatientAndTheListRefreshes()
     {
         var patient = Seed("王五", "13600000001");
-        var person = mServer.PatientDetails[patient.Peopleid];
-        mServer.AddCase(person, new[] { new caseimages { Thumbnail = "a_t.jpg", Content = "a.jpg" } });
-        mServer.AddCase(person, new[] { new caseimages { Thumbnail = "b_t.jpg", Content = "b.jpg" } });
+        var person = Server.PatientDetails[patient.Peopleid];
+        Server.AddCase(person, new[] { new caseimages { Thumbnail = "a_t.jpg", Content = "a.jpg" } });
+        Server.AddCase(person, new[] { new caseimages { Thumbnail = "b_t.jpg", Content = "b.jpg" } });
         Send("click FindBt", 10021);
 
         Send("click PersonalInformationBtn", 10431);
-        Play.Until(() => Show("UserInformationPanel_new(Clone)/leftBg/Name").Contains("王五"));
+        Wait(() => Show("UserInformationPanel_new(Clone)/leftBg/Name").Contains("王五"));
         string cases = Show("UserInformationPanel_new(Clone)/rightBg");
         Assert.Contains("id \"1\"", cases);
         Assert.Contains("id \"2\"", cases);
@@ -231,19 +160,19 @@ public class PatientTests : IDisposable
         Do("click deleteBtn");
         Send("click TipPanel(Clone)/SureBtn", 10445);
         Assert.Equal("Content \"删除病历成功!!\"\n", ConfirmTip());
-        Assert.True(Play.Until(() => !Show("UserInformationPanel_new(Clone)/rightBg").Contains("id \"2\"")));
+        Assert.True(Wait(() => !Show("UserInformationPanel_new(Clone)/rightBg").Contains("id \"2\"")));
         // The newest case was first in the list and is gone; the other is left.
-        Assert.Equal("a.jpg", Assert.Single(mServer.Cases).Mcaseimages[0].Content);
+        Assert.Equal("a.jpg", Assert.Single(Server.Cases).Mcaseimages[0].Content);
 
         Do("click DeleteBtn");
         Send("click TipPanel(Clone)/SureBtn", 10051);
         int lists = Requests(10021);
         Assert.Equal("Content \"删除账号成功!!\"\n", ConfirmTip());
-        Assert.True(Play.Until(() => Requests(10021) > lists && !NetWorkManager.Instance.IsRequesting));
+        Assert.True(Wait(() => Requests(10021) > lists && !NetWorkManager.Instance.IsRequesting));
         Assert.False(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_USERINFORMATION_VIEW));
         Assert.DoesNotContain("王五", Rows);
-        Assert.Empty(mServer.Cases);
-        Assert.False(mServer.PatientDetails.ContainsKey(patient.Peopleid));
+        Assert.Empty(Server.Cases);
+        Assert.False(Server.PatientDetails.ContainsKey(patient.Peopleid));
     }
 
     [Fact]
@@ -261,10 +190,10 @@ public class PatientTests : IDisposable
         Send("click Bg/ImportButton", 10041);
         int lists = Requests(10021);
         Assert.Equal("Content \"导入账号成功!!\"\n", ConfirmTip());
-        Assert.True(Play.Until(() => Requests(10021) > lists && !NetWorkManager.Instance.IsRequesting));
+        Assert.True(Wait(() => Requests(10021) > lists && !NetWorkManager.Instance.IsRequesting));
         Assert.False(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_IMPORT_USER_VIEW));
         Assert.Contains("陈静", Rows);
-        Assert.Equal("李医生", mServer.Patients.Single(p => p.Name == "陈静").Doctorname);
+        Assert.Equal("李医生", Server.Patients.Single(p => p.Name == "陈静").Doctorname);
     }
 
     [Fact]
@@ -280,8 +209,8 @@ public class PatientTests : IDisposable
 
         Do("click Tg");
         Do("click MoveUserPanel_new(Clone)/ConfirmButton");
-        Assert.True(Play.Until(() => Requests(10371) == 1 && !NetWorkManager.Instance.IsRequesting));
-        Play.Until(() => false, 0.1);
+        Assert.True(Wait(() => Requests(10371) == 1 && !NetWorkManager.Instance.IsRequesting));
+        Wait(() => false, 0.1);
         Assert.False(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_MOVE_USER_VIEW));
         string second = Show("SecondMoveUserPanel_new(Clone)");
         // The account's training plans and the doctors.
@@ -293,8 +222,8 @@ public class PatientTests : IDisposable
         Do("click NewToggle");
         Send("click SecondMoveUserPanel_new(Clone)/ConfirmButton", 10391);
         Assert.Equal("Content \"迁移成功\"\n", ConfirmTip());
-        Assert.True(Play.Until(() => !UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_SECOND_MOVE_USER_VIEW)));
-        Assert.DoesNotContain(mServer.Patients, p => p.Name == "张三");
-        Assert.Equal("王医生", mServer.Patients.Single(p => p.Name == "林晓").Doctorname);
+        Assert.True(Wait(() => !UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_SECOND_MOVE_USER_VIEW)));
+        Assert.DoesNotContain(Server.Patients, p => p.Name == "张三");
+        Assert.Equal("王医生", Server.Patients.Single(p => p.Name == "林晓").Doctorname);
     }
 }

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Text;
 using ClinicServerStub;
 using JalsaTia.Scripts;
 using UnityEngine;
@@ -12,10 +11,7 @@ public class StartTests
     {
         int httpPort = Play.FreePort();
         // The installed config, encrypted as VersionCtr reads it, pointing at this test's ports.
-        Directory.CreateDirectory("StreamingAssets");
-        string config = "{\"Url\":\"http://127.0.0.1:" + httpPort + "/Configuration.scf\",\"Version\":1,"
-            + "\"Config\":{\"Apk\":{\"AppVersionCode\":\"1.0.0\"},\"Server\":{\"IP\":\"127.0.0.1\",\"Port\":" + Play.FreePort() + "}}}";
-        File.WriteAllBytes("StreamingAssets/Configuration.scf", FileCryptoTool.EncryptBytes(Encoding.UTF8.GetBytes(config)));
+        Play.WriteConfig(httpPort, Play.FreePort());
 
         Player.Reset();
         var http = new HttpEndpoint(httpPort, "StreamingAssets/Configuration.scf", TextWriter.Null);

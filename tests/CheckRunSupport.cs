@@ -37,9 +37,6 @@ public class CheckRunFixture : IDisposable
     {
         Glasses = new GlassesRig();
         Server = Play.StartServer();
-        GameConfig.SERVER_IP = "127.0.0.1";
-        GameConfig.SERVER_PORT = Server.Port;
-        GameConfig.SetAPKVersion("1.0.0");
         new GameObject("TimerTicker").AddComponent<TimerTicker>();
         new GameObject("Canvas").AddComponent<Canvas>();
         UICanvasManager.Instance.GetUICanvas();
@@ -48,17 +45,8 @@ public class CheckRunFixture : IDisposable
         SubCheck.Instance.Init();
         mOnTip = (ref EventArguments e) => Tips.Add(e.param as TipPanelParam);
         PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_TIP_OPEN, mOnTip);
-        ClientProxy.Instance.Init();
-        NetWorkManager.Instance.Dispose();
-        NetWorkManager.Instance.LoginServer();
-        Assert.True(Run(() => NetWorkManager.Instance.NetState == NETSTATE.CONNECTED));
-        Assert.True(Run(() => !NetWorkManager.Instance.IsRequesting));
-        bool complete = false;
-        Notifier.Eventhandler onComplete = (ref EventArguments e) => complete = true;
-        VREvent.sPipe.Regist(VREvent.TCP_LOGIN_COMPLETE, onComplete);
-        NetWorkManager.Instance.SendCmd(10001, 20002, new LoginReq { Account = "doctor", Password = "123456", DeviceInf = GameTool.GetDeviceInfo(), Versionstr = "1.0.0" });
-        Assert.True(Run(() => complete));
-        VREvent.sPipe.Remove(VREvent.TCP_LOGIN_COMPLETE, onComplete);
+        Play.Connect(Server, done => Run(done));
+        Assert.True(Play.SendLogin("123456", done => Run(done)));
         Assert.True(Run(() => !NetWorkManager.Instance.IsRequesting));
     }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using ClinicServerStub;
@@ -22,19 +21,10 @@ public class NetworkTests : IDisposable
     public NetworkTests()
     {
         mServer = Play.StartServer();
-        GameConfig.SERVER_IP = "127.0.0.1";
-        GameConfig.SERVER_PORT = mServer.Port;
-        GameConfig.SetAPKVersion("1.0.0");
-        mOnTip
- = (ref EventArguments e) => mTips.Add(e.param as TipPanelParam);
+        mOnTip = (ref EventArguments e) => mTips.Add(e.param as TipPanelParam);
         mOnEvent = (ref EventArguments e) => mEvents.Add(e.param == null ? "" : e.param.ToString());
         PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_TIP_OPEN, mOnTip);
-        ClientProxy.Instance.Init();
-        NetWorkManager.Instance.Dispose();
-        NetWorkManager.Instance.LoginServer();
-        Assert.True(Pump(() => NetWorkManager.Instance.NetState == NETSTATE.CONNECTED));
-        // An account logged in by an earlier test logs in again on connecting; let that finish.
-        Assert.True(Pump(() => !NetWorkManager.Instance.IsRequesting));
+        Play.Connect(mServer, done => Pump(done));
     }
 
     public void Dispose()
@@ -63,24 +53,7 @@ public class NetworkTests : IDisposable
 
     int Requests(ushort cmd) => mServer.Requests(cmd);
 
-    /// <summary>Sends LoginReq as AutoReconnect builds it and waits for the end of the login.</summary>
-    bool Login(string password)
-    {
-        bool complete = false;
-        Notifier.Eventhandler onComplete = (ref EventArguments e) => complete = true;
-        VREvent.sPipe.Regist(VREvent.TCP_LOGIN_COMPLETE, onComplete);
-        int tips = mTips.Count;
-        NetWorkManager.Instance.SendCmd(10001, 20002, new LoginReq
-        {
-            Account = "doctor",
-            Password = password,
-            DeviceInf = GameTool.GetDeviceInfo(),
-            Versionstr = "1.0.0",
-        });
-        Pump(() => complete || mTips.Count > tips);
-        VREvent.sPipe.Remove(VREvent.TCP_LOGIN_COMPLETE, onComplete);
-        return complete;
-    }
+    bool Login(string password) => Play.SendLogin(password, done => Pump(done));
 
     [Fact]
     public void LoginIsRefusedWithTheServersMessageThenAccepted()

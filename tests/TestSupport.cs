@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading;
 using ClinicServerStub;
 using GlobalFunction;
+using IxriTro.Account;
 using JalsaTia.Scripts;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -74,6 +75,46 @@ static class Play
         {
             return server.RequestLog.Count(r => r.Cmd == cmd);
         }
+    }
+
+    /// <summary>
+    /// Points the program's link at the server, as LoadDll does from the config, and connects it;
+    /// wait runs the caller's frames or ticks.
+    /// </summary>
+    public static void Connect(ClinicServer server, Func<Func<bool>, bool> wait)
+    {
+        GameConfig.SERVER_IP = "127.0.0.1";
+        GameConfig.SERVER_PORT = server.Port;
+        GameConfig.SetAPKVersion("1.0.0");
+        ClientProxy.Instance.Init();
+        NetWorkManager.Instance.Dispose();
+        NetWorkManager.Instance.LoginServer();
+        // An operator logged in by an earlier test logs in again on connecting: that is let finish.
+        Assert.True(wait(() => NetWorkManager.Instance.NetState == NETSTATE.CONNECTED && !NetWorkManager.Instance.IsRequesting));
+    }
+
+    /// <summary>
+    /// Sends LoginReq as AutoReconnect builds it, without the login panel, and waits (wait runs the
+    /// caller's frames or ticks) for the end of the login or a tip that refuses it; true once logged in.
+    /// </summary>
+    public static bool SendLogin(string password, Func<Func<bool>, bool> wait)
+    {
+        bool complete = false, tip = false;
+        Notifier.Eventhandler onComplete = (ref EventArguments e) => complete = true;
+        Notifier.Eventhandler onTip = (ref EventArguments e) => tip = true;
+        VREvent.sPipe.Regist(VREvent.TCP_LOGIN_COMPLETE, onComplete);
+        PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_TIP_OPEN, onTip);
+        try
+        {
+            NetWorkManager.Instance.SendCmd(10001, 20002, new LoginReq { Account = "doctor", Password = password, DeviceInf = GameTool.GetDeviceInfo(), Versionstr = "1.0.0" });
+            wait(() => complete || tip);
+        }
+        finally
+        {
+            VREvent.sPipe.Remove(VREvent.TCP_LOGIN_COMPLETE, onComplete);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_TIP_OPEN, onTip);
+        }
+        return complete;
     }
 
     /// <summary>
@@ -147,14 +188,10 @@ public class ClinicSession : IDisposable
     {
         mPumped = true;
         Serve(data);
-        GameConfig.SERVER_IP = "127.0.0.1";
-        GameConfig.SERVER_PORT = Server.Port;
-        GameConfig.SetAPKVersion("1.0.0");
         UICanvasManager.Instance.GetUICanvas();
         UIPanelManager.Init();
         UILogicController.Instance.Init(E_LogicSceneType.All);
-        ClientProxy.Instance.Init();
-        NetWorkManager.Instance.LoginServer();
+        Play.Connect(Server, done => Wait(done));
         PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOGIN_VIEW_OPEN);
         AtLogin();
     }

@@ -11,21 +11,17 @@ using Xunit;
 /// <summary>The reading check's recording (WAV files) and its speech evaluation against the server stand-in's ISE endpoint.</summary>
 public class ReadingAbilityTests : IDisposable
 {
-    private readonly IseEndpoint mIse;
-    private readonly string mUrl = ISEConfig.URL;
+    private readonly IseService mIse;
 
     public ReadingAbilityTests()
     {
         Player.Reset();
-        mIse = new IseEndpoint(0, ISEConfig.APIKey, ISEConfig.APISecret, TextWriter.Null);
-        mIse.Start();
-        ISEConfig.URL = "ws://127.0.0.1:" + mIse.Port + "/v2/open-ise";
+        mIse = new IseService();
     }
 
     public void Dispose()
     {
-        mIse.Stop();
-        ISEConfig.URL = mUrl;
+        mIse.Dispose();
         Player.Reset();
     }
 
@@ -93,7 +89,7 @@ public class ReadingAbilityTests : IDisposable
     public void EvaluationRefusedByTheServiceReachesTheErrorCallback()
     {
         // A signature the service does not accept: the upgrade is refused.
-        mIse.Stop();
+        mIse.Endpoint.Stop();
         var other = new IseEndpoint(0, ISEConfig.APIKey, "another secret", TextWriter.Null);
         other.Start();
         try
@@ -133,24 +129,20 @@ public class ReadingAbilityTests : IDisposable
 public class ReadingCheckTests : IClassFixture<CheckRunFixture>, IDisposable
 {
     private readonly CheckRunFixture mRun;
-    private readonly IseEndpoint mIse;
-    private readonly string mUrl = ISEConfig.URL;
+    private readonly IseService mIse;
 
     public ReadingCheckTests(CheckRunFixture run)
     {
         mRun = run;
         mRun.Clean();
-        mIse = new IseEndpoint(0, ISEConfig.APIKey, ISEConfig.APISecret, TextWriter.Null);
-        mIse.Start();
-        ISEConfig.URL = "ws://127.0.0.1:" + mIse.Port + "/v2/open-ise";
+        mIse = new IseService();
     }
 
     public void Dispose()
     {
         mRun.Clean();
         Player.SetMicrophone(null);
-        mIse.Stop();
-        ISEConfig.URL = mUrl;
+        mIse.Dispose();
     }
 
     [Fact]

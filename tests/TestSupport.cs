@@ -329,3 +329,22 @@ public class ClinicSession : IDisposable
         Player.Reset();
     }
 }
+
+/// <summary>The speech evaluation's stand-in (IseEndpoint) on a free port, with ISEConfig.URL pointing at it until Dispose.</summary>
+sealed class IseService : IDisposable
+{
+    public readonly IseEndpoint Endpoint = new IseEndpoint(0, ISEConfig.APIKey, ISEConfig.APISecret, TextWriter.Null);
+    private readonly string mUrl = ISEConfig.URL;
+
+    public IseService()
+    {
+        Endpoint.Start();
+        ISEConfig.URL = "ws://127.0.0.1:" + Endpoint.Port + "/v2/open-ise";
+    }
+
+    public void Dispose()
+    {
+        Endpoint.Stop();
+        ISEConfig.URL = mUrl;
+    }
+}

@@ -119,7 +119,8 @@ public class CaseImageTests : ClinicSession, IClassFixture<SftpServer>
     {
         Do("click UpCasesPanel_new(Clone)/AddBtn " + string.Join(" ", images.Select(i => "\"" + i + "\"")));
         Do("click UpButton");
-        Assert.True(Wait(() => Show("UpCasesPanel_new(Clone)").Contains("UpState"), 30));
+        // The transfer's own connect gives up after SSH.NET's 30 s.
+        Assert.True(Wait(() => Show("UpCasesPanel_new(Clone)").Contains("UpState"), 60));
         Assert.True(Wait(() => !NetWorkManager.Instance.IsRequesting));
         return Show("UpState/text");
     }

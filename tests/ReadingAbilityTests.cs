@@ -168,16 +168,18 @@ public class ReadingCheckTests : IClassFixture<CheckRunFixture>, IDisposable
 
         var record = mRun.Record(r => r.IsReadingAbilityCheck == 1, 30).MReading;
         string text = ReadingAbility.READ_TEXT[int.Parse(record.ReadingContent)];
-        int scored = text.Count(c => !char.IsPunctuation(c) && !char.IsSymbol(c));
-        Assert.Equal(text.Length, record.TotalWordCount);
+        // The check counts the characters of the text but not its blanks (one text has one).
+        int words = text.Count(c => c != ' ');
+        int scored = text.Count(c => c != ' ' && !char.IsPunctuation(c) && !char.IsSymbol(c));
+        Assert.Equal(words, record.TotalWordCount);
         Assert.Equal(scored - 12, record.MisreadingCount);
-        Assert.Equal(100 - (int)Math.Round((scored - 12) * 100f / text.Length), record.AccuracyPercent);
+        Assert.Equal(100 - (int)Math.Round((scored - 12) * 100f / words), record.AccuracyPercent);
         Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "AC", record.VoiceNumber)));
         // Fixations where the gaze rested (the last one is still open), one forward saccade of two
         // cells, and the three characters looked at.
         Assert.Equal(3, Newtonsoft.Json.JsonConvert.DeserializeObject<int[]>(record.FixationTime).Length);
         Assert.Equal("[2]", record.SaccadeDistance);
-        Assert.Equal(text.Length - 3, record.SaccadeCount);
+        Assert.Equal(words - 3, record.SaccadeCount);
         Assert.Equal(0, record.RegressionCount);
     }
 

@@ -45,9 +45,9 @@ public class CheckRunFixture : IDisposable
         SubCheck.Instance.Init();
         mOnTip = (ref EventArguments e) => Tips.Add(e.param as TipPanelParam);
         PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_TIP_OPEN, mOnTip);
-        Play.Connect(Server, done => Run(done));
-        Assert.True(Play.SendLogin("123456", done => Run(done)));
-        Assert.True(Run(() => !NetWorkManager.Instance.IsRequesting));
+        Play.Connect(Server, done => Run(done, 30));
+        Assert.True(Play.SendLogin("123456", done => Run(done, 30)));
+        Assert.True(Run(() => !NetWorkManager.Instance.IsRequesting, 30));
     }
 
     public void Dispose()

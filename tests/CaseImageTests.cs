@@ -119,8 +119,9 @@ public class CaseImageTests : ClinicSession, IClassFixture<SftpServer>
     {
         Do("click UpCasesPanel_new(Clone)/AddBtn " + string.Join(" ", images.Select(i => "\"" + i + "\"")));
         Do("click UpButton");
-        // The transfer's own connect gives up after SSH.NET's 30 s.
-        Assert.True(Wait(() => Show("UpCasesPanel_new(Clone)").Contains("UpState"), 60));
+        // The transfer's own connect gives up after SSH.NET's 30 s. A failed transfer shows the
+        // state from the transfer's thread, its text last: the result is there once the text is.
+        Assert.True(Wait(() => Show("UpCasesPanel_new(Clone)").Contains("UpState") && !Show("UpState/text").Contains("\"\""), 60));
         Assert.True(Wait(() => !NetWorkManager.Instance.IsRequesting));
         return Show("UpState/text");
     }

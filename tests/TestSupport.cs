@@ -1,10 +1,12 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using ClinicServerStub;
@@ -78,6 +80,17 @@ static class Play
     }
 
     /// <summary>
+    /// Drops the requests that the link keeps to send again after the next login: an earlier
+    /// test's, left unanswered or answered before the thread that sent them recorded them (the
+    /// upload threads send too), which the next login would send to this test's server.
+    /// </summary>
+    public static void ForgetRequests()
+    {
+        var kept = typeof(NetWorkManager).GetField("mDictReqBufferInfo", BindingFlags.NonPublic | BindingFlags.Instance);
+        ((IDictionary)kept.GetValue(NetWorkManager.Instance)).Clear();
+    }
+
+    /// <summary>
     /// Points the program's link at the server, as LoadDll does from the config, and connects it;
     /// wait runs the caller's frames or ticks.
     /// </summary>
@@ -88,6 +101,7 @@ static class Play
         GameConfig.SetAPKVersion("1.0.0");
         ClientProxy.Instance.Init();
         NetWorkManager.Instance.Dispose();
+        ForgetRequests();
         NetWorkManager.Instance.LoginServer();
         // An operator logged in by an earlier test logs in again on connecting: that is let finish.
         Assert.True(wait(() => NetWorkManager.Instance.NetState == NETSTATE.CONNECTED && !NetWorkManager.Instance.IsRequesting));
@@ -166,6 +180,7 @@ public class ClinicSession : IDisposable
         UIPanelManager.Dispose();
         FoundationConfig.SetIsConnectedIn(false);
         NetWorkManager.Instance.Dispose();
+        Play.ForgetRequests();
         SQSingleton<UserManager>.CleanInstance();
         Player.Reset();
         Server = Play.StartServer(data, mServerLog);

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using ClinicServerStub;
 using GlobalFunction;
 using IxriTro.Account;
@@ -39,11 +36,7 @@ public class CheckRunFixture : IDisposable
     public CheckRunFixture()
     {
         Glasses = new GlassesRig();
-        Server = new ClinicServer(0, "doctor", "123456", Play.ServerData, TextWriter.Null) { HeartbeatDelay = TimeSpan.FromSeconds(0.5) };
-        Server.Start();
-        GameConfig.SERVER_IP = "127.0.0.1";
-        GameConfig.SERVER_PORT = Server.Port;
-        GameConfig.SetAPKVersion("1.0.0");
+        Server = Play.StartServer();
         new GameObject("TimerTicker").AddComponent<TimerTicker>();
         new GameObject("Canvas").AddComponent<Canvas>();
         UICanvasManager.Instance.GetUICanvas();
@@ -52,18 +45,9 @@ public class CheckRunFixture : IDisposable
         SubCheck.Instance.Init();
         mOnTip = (ref EventArguments e) => Tips.Add(e.param as TipPanelParam);
         PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_TIP_OPEN, mOnTip);
-        ClientProxy.Instance.Init();
-        NetWorkManager.Instance.Dispose();
-        NetWorkManager.Instance.LoginServer();
-        Assert.True(Run(() => NetWorkManager.Instance.NetState == NETSTATE.CONNECTED));
-        Assert.True(Run(() => !NetWorkManager.Instance.IsRequesting));
-        bool complete = false;
-        Notifier.Eventhandler onComplete = (ref EventArguments e) => complete = true;
-        VREvent.sPipe.Regist(VREvent.TCP_LOGIN_COMPLETE, onComplete);
-        NetWorkManager.Instance.SendCmd(10001, 20002, new LoginReq { Account = "doctor", Password = "123456", DeviceInf = GameTool.GetDeviceInfo(), Versionstr = "1.0.0" });
-        Assert.True(Run(() => complete));
-        VREvent.sPipe.Remove(VREvent.TCP_LOGIN_COMPLETE, onComplete);
-        Assert.True(Run(() => !NetWorkManager.Instance.IsRequesting));
+        Play.Connect(Server, done => Run(done, 30));
+        Assert.True(Play.SendLogin("123456", done => Run(done, 30)));
+        Assert.True(Run(() => !NetWorkManager.Instance.IsRequesting, 30));
     }
 
     public void Dispose()
@@ -78,20 +62,7 @@ public class CheckRunFixture : IDisposable
     }
 
     /// <summary>Runs the player's frames until done() or the seconds pass.</summary>
-    public static bool Run(Func<bool> done, double seconds = 10)
-    {
-        var clock = Stopwatch.StartNew();
-        while (clock.Elapsed.TotalSeconds < seconds)
-        {
-            Player.Frame();
-            if (done())
-            {
-                return true;
-            }
-            Thread.Sleep(5);
-        }
-        return false;
-    }
+    public static bool Run(Func<bool> done, double seconds = 10) => Play.Until(done, seconds);
 
     /// <summary>Runs frames for the seconds.</summary>
     public static void Wait(double seconds)

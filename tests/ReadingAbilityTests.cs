@@ -11,21 +11,17 @@ using Xunit;
 /// <summary>The reading check's recording (WAV files) and its speech evaluation against the server stand-in's ISE endpoint.</summary>
 public class ReadingAbilityTests : IDisposable
 {
-    private readonly IseEndpoint mIse;
-    private readonly string mUrl = ISEConfig.URL;
+    private readonly IseService mIse;
 
     public ReadingAbilityTests()
     {
         Player.Reset();
-        mIse = new IseEndpoint(0, ISEConfig.APIKey, ISEConfig.APISecret, TextWriter.Null);
-        mIse.Start();
-        ISEConfig.URL = "ws://127.0.0.1:" + mIse.Port + "/v2/open-ise";
+        mIse = new IseService();
     }
 
     public void Dispose()
     {
-        mIse.Stop();
-        ISEConfig.URL = mUrl;
+        mIse.Dispose();
         Player.Reset();
     }
 
@@ -93,7 +89,7 @@ public class ReadingAbilityTests : IDisposable
     public void EvaluationRefusedByTheServiceReachesTheErrorCallback()
     {
         // A signature the service does not accept: the upgrade is refused.
-        mIse.Stop();
+        mIse.Endpoint.Stop();
         var other = new IseEndpoint(0, ISEConfig.APIKey, "another secret", TextWriter.Null);
         other.Start();
         try
@@ -133,24 +129,20 @@ public class ReadingAbilityTests : IDisposable
 public class ReadingCheckTests : IClassFixture<CheckRunFixture>, IDisposable
 {
     private readonly CheckRunFixture mRun;
-    private readonly IseEndpoint mIse;
-    private readonly string mUrl = ISEConfig.URL;
+    private readonly IseService mIse;
 
     public ReadingCheckTests(CheckRunFixture run)
     {
         mRun = run;
         mRun.Clean();
-        mIse = new IseEndpoint(0, ISEConfig.APIKey, ISEConfig.APISecret, TextWriter.Null);
-        mIse.Start();
-        ISEConfig.URL = "ws://127.0.0.1:" + mIse.Port + "/v2/open-ise";
+        mIse = new IseService();
     }
 
     public void Dispose()
     {
         mRun.Clean();
         Player.SetMicrophone(null);
-        mIse.Stop();
-        ISEConfig.URL = mUrl;
+        mIse.Dispose();
     }
 
     [Fact]
@@ -176,16 +168,18 @@ public class ReadingCheckTests : IClassFixture<CheckRunFixture>, IDisposable
 
         var record = mRun.Record(r => r.IsReadingAbilityCheck == 1, 30).MReading;
         string text = ReadingAbility.READ_TEXT[int.Parse(record.ReadingContent)];
-        int scored = text.Count(c => !char.IsPunctuation(c) && !char.IsSymbol(c));
-        Assert.Equal(text.Length, record.TotalWordCount);
+        // The check counts the characters of the text but not its blanks (one text has one).
+        int words = text.Count(c => c != ' ');
+        int scored = text.Count(c => c != ' ' && !char.IsPunctuation(c) && !char.IsSymbol(c));
+        Assert.Equal(words, record.TotalWordCount);
         Assert.Equal(scored - 12, record.MisreadingCount);
-        Assert.Equal(100 - (int)Math.Round((scored - 12) * 100f / text.Length), record.AccuracyPercent);
+        Assert.Equal(100 - (int)Math.Round((scored - 12) * 100f / words), record.AccuracyPercent);
         Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "AC", record.VoiceNumber)));
         // Fixations where the gaze rested (the last one is still open), one forward saccade of two
         // cells, and the three characters looked at.
         Assert.Equal(3, Newtonsoft.Json.JsonConvert.DeserializeObject<int[]>(record.FixationTime).Length);
         Assert.Equal("[2]", record.SaccadeDistance);
-        Assert.Equal(text.Length - 3, record.SaccadeCount);
+        Assert.Equal(words - 3, record.SaccadeCount);
         Assert.Equal(0, record.RegressionCount);
     }
 

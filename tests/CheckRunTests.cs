@@ -81,6 +81,42 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
     }
 
     [Fact]
+    public void TitmusCirclesCountTheirOwnMissesAfterTheAnimalsEndedOnTheirSecondMiss()
+    {
+        var screen = mRun.Open<TitmusCheckView>(new PeopleCheckArg { MTitmus = new CheckArgTitmusExamination { Titmus = "14" } }, SubCheckEnum.CHECK_TITMUS);
+        Click(screen, "Level1/down");
+        // The animals: two wrong picks end them.
+        for (int i = 0; i < 2; i++)
+        {
+            int wrong = (Field<int>(screen, "ranNum") + 1) % 5;
+            while (Field<int>(screen, "moveNum") != wrong)
+            {
+                Do("key RightArrow");
+                Wait(0.05);
+            }
+            Do("key UpArrow");
+            Wait(0.05);
+        }
+        Assert.True(Run(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_CHECK_HELP_VIEW)));
+        Do("click CheckHelpPanel(Clone)/CloseButton");
+        // The circles: a miss, two right (the first repeats the round), then two misses.
+        string[] dirs = { null, "left", "right", "up", "down" };
+        Click(screen, "Level3/dir/" + dirs[Field<int>(screen, "threeRanNum") % 4 + 1]);
+        Assert.Same(screen, CheckScreen);
+        for (int i = 0; i < 2; i++)
+        {
+            Click(screen, "Level3/dir/" + dirs[Field<int>(screen, "threeRanNum")]);
+        }
+        for (int i = 0; i < 2; i++)
+        {
+            Click(screen, "Level3/dir/" + dirs[Field<int>(screen, "threeRanNum") % 4 + 1]);
+        }
+
+        var record = mRun.Record(r => r.IsTitmusCheck == 1);
+        Assert.Equal("800\"", record.MTitmusCheck.Circle);
+    }
+
+    [Fact]
     public void StereopsisLevelsUpAfterTwoRightAnswersAndEndsAtTheFirstWrongOne()
     {
         var screen = mRun.Open<BVFTrainSystem_StereopsisDetection>(new PeopleCheckArg { MStereopsis = new StereopsisDetectionArg { Steredistance = "2", Picsize = 3 } }, SubCheckEnum.CHECK_MULTI);

@@ -128,7 +128,7 @@ namespace ClinicServerStub
                         {
                             People = new EmptyReturn { Userid = req.Userid, Peopleid = req.Peopleid, Peopletype = req.Peopletype },
                             Peopleinfo = PatientInfo(req.Peopleid),
-                            Createtime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                            Createtime = Now(),
                         };
                         current = new KeyValuePair<List<StartCheckItem>, int>(run, checkId);
                         mRunRecords[req.Peopleid] = current;

@@ -205,6 +205,10 @@ public class BluetoothTests
             Assert.Equal(new[] { (0, (ushort)15002), (0, (ushort)15003), (0, (ushort)15006), (0, (ushort)15007) }, results);
             Assert.Equal(2, ((IntValue)rig.Events(PanelEvents.B_UPDATE_GLASSSTATE).Last()).value);
             Assert.True(rig.Glasses.IsLightOn);
+            // The positive lens is in place as the glasses reported: asked for it again, whatever lens the caller names, the wheel stays.
+            Peripheral.Instance.CallGlassRotation(4, 5, glasses, (code, cmd) => results.Add((code, cmd)));
+            Assert.True(GlassesRig.Pump(() => results.Count == 5));
+            Assert.Equal(2, ((IntValue)rig.Events(PanelEvents.B_UPDATE_GLASSSTATE).Last()).value);
 
             // An answer key reaches its handler; a key the screens don't take does not.
             var keys = new List<ushort>();

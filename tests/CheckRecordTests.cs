@@ -157,7 +157,7 @@ public class CheckRecordTests
             Assert.Contains("toggle=on", RecordsProgram.Do("show IsSuggetion/yes"));
 
             RecordsProgram.Do("pick FontSize/Dropdown 2");
-            RecordsProgram.Do("click IsSuggetion/yes");
+            RecordsProgram.Do("click IsSuggetion/no");
             Assert.Equal(12, PlayerPrefs.GetInt("CheckRecordView_FontSize", 0));
             Assert.Equal(0, PlayerPrefs.GetInt("CheckRecordView_ShowSuggest", 1));
             File.Delete(RecordsProgram.ReportPath);

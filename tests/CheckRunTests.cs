@@ -1,7 +1,9 @@
 using System.Linq;
+using Google.Protobuf;
 using IxriTro.Check;
 using IxriTro.WinCheckArg;
 using JalsaTia.Scripts;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 using static CheckRunFixture;
@@ -181,6 +183,30 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
         Assert.Equal("", record.MBlendDetection.SeparateBlur);
         Assert.Equal("", record.MBlendDetection.ConvergeRestore);
         Assert.Equal(10, record.MBlendDetection.Fusionrate);
+    }
+
+    [Fact]
+    public void FusionWithANewPatientsDefaultArgumentsGivesEachMarkItsPrismDioptres()
+    {
+        // The data file's arguments, which the server keeps for a new patient: the default eye
+        // position (1), no horizontal deviation known, blur and restore marked too.
+        var args = JsonParser.Default.Parse<PeopleCheckArg>(JObject.Parse(Play.ServerData)["checkArgs"].ToString());
+        var screen = mRun.Open<BVFTrainSystem_BlendDetection>(args, SubCheckEnum.CHECK_BLEND);
+        // Separation, then convergence: blur and break while the images move, restore once they stop.
+        for (int i = 0; i < 2; i++)
+        {
+            Click(screen, "btns/pauseBtn");
+            Wait(1.5);
+            Click(screen, "btns/markBtn");
+            Wait(1);
+            Click(screen, "btns/markBtn");
+            Wait(2.5);
+            Click(screen, "btns/markBtn");
+        }
+
+        var fusion = mRun.Record(r => r.IsBlendDetection == 1).MBlendDetection;
+        Assert.All(new[] { fusion.SeparateBlur, fusion.SeparateBreak, fusion.SeparateRestore }, v => Assert.Matches(@"^-[1-9]\d*\.00Δ$", v));
+        Assert.All(new[] { fusion.ConvergeBlur, fusion.ConvergeBreak, fusion.ConvergeRestore }, v => Assert.Matches(@"^[1-9]\d*\.00Δ$", v));
     }
 
     [Fact]

@@ -110,6 +110,34 @@ public class CheckSetupTests : CheckSetupSession
     }
 
     [Fact]
+    public void ATemplatePickedAgainAfterADragIsSavedShowsItsChecksInTheOrderTheRunTakes()
+    {
+        Enter();
+        OpenCheckSetup();
+        Do("click " + Item + "#5");
+        SaveNewTemplate("信噪比");
+        foreach (int n in new[] { 1, 2, 3, 4 })
+        {
+            Do("click " + Item + "#" + n);
+        }
+        SaveNewTemplate("常规三项");
+        Do("click " + Tab + "#2");
+        Settle();
+        // Worth 4-dot dropped on random-dot stereo and saved; the template picked again after the other one.
+        Do("drag " + Item + "#1 0 -300");
+        Do("click " + Panel + "/SaveBtn");
+        Settle();
+        Do("click " + Tab + "#1");
+        Settle();
+        Do("click " + Tab + "#2");
+        Settle();
+        Assert.Equal(new[] { "随机点立体视检查", "眼位检查", "融合检查", "worth4点检查" }, new[] { 1, 2, 3, 4 }.Select(n => Show(Item + "#" + n).Split('"')[1]));
+        Do("click " + Panel + "/StartCheckBtn");
+        Assert.True(Wait(() => mEvents.Count > 0));
+        Assert.Equal(new[] { 4, 2, 3, 1 }, CheckRun());
+    }
+
+    [Fact]
     public void TemplatesKeepTheOrderTheyAreDraggedToAndGoWhenDeleted()
     {
         Enter();

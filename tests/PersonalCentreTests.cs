@@ -175,6 +175,10 @@ public class PersonalCentreTests
 
             Change("123456", "clinic2026", "密码修改成功！");
             Assert.True(clinic.Wait(() => !UIPanelManager.IsOpen("PANEL_PCHANGEPASSWORD_VIEW")));
+            // The server's profile (20171) after the change: a second change in the session takes the new password as the old one.
+            RunningClinic.Do("click leftBg/PasswordButton");
+            Assert.True(RunningClinic.Opens("PANEL_PCHANGEPASSWORD_VIEW"));
+            Change("clinic2026", "clinic2027", "密码修改成功！");
 
             // The server refuses a change with a wrong old password (errorcode 2).
             NetWorkManager.Instance.SendCmd(10161, 20161, new UserInfo { Userid = 1001, Oldpassword = "123456", Password = "other2026" });
@@ -185,7 +189,7 @@ public class PersonalCentreTests
             Assert.True(RunningClinic.Opens(UI_PANEL_NAME.PANEL_LOGIN_VIEW));
             Assert.False(clinic.LogIn("123456"));
             clinic.ConfirmTip("账号或密码错误");
-            Assert.True(clinic.LogIn("clinic2026"));
+            Assert.True(clinic.LogIn("clinic2027"));
         }
     }
 

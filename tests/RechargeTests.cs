@@ -34,6 +34,9 @@ public class RechargeTests : IDisposable
         Assert.Contains("续费", Show(Left + "/RechargeSign"));
         Assert.True(mProgram.Wait(() => Rows(History) == 2));
 
+        // The plans are one choice: the last offered (VIP) is on until the month card is picked.
+        Assert.Contains("ItemToggle3 toggle=on", Show(Course + "/PlanItem"));
+        Player.Command("click " + Course + "/PlanItem/ToggleGroup/ItemToggle1");
         Player.Command("click " + Course + "/SureButtonContent/SureButton");
         Assert.True(mProgram.Wait(() => QrImage()?.texture != null));
         var order = Server.Orders.Single();
@@ -133,7 +136,7 @@ public class RechargeTests : IDisposable
         Assert.True(mProgram.Wait(() => QrImage()?.texture != null));
         var order = Server.Orders.Single();
         Assert.Equal(4, order.Chargetype);
-        Assert.Equal("灵睱家庭版Pro+版", order.Otitle);
+        Assert.Equal("灵睱家庭版Pro版", order.Otitle);
         Assert.Equal("C0107", order.Rechargeuserid);
         Assert.Equal(new[] { "广东省", "深圳市", "南山区", "深南大道1号", "充值测试C0900" },
             new[] { order.Province, order.City, order.District, order.Address, order.Receiver });
@@ -158,30 +161,23 @@ public class RechargeTests : IDisposable
     }
 
     [Fact]
-    public void RechargeHistoryListsThePatientsRecordsAndItsTabsOpenTheOtherRecords()
+    public void RechargeHistoryOpensFromTheCheckRecordsTabListsThePatientsRecordsAndItsTabGoesBack()
     {
-        Assert.True(mProgram.LogIn());
-        var patient = RechargeProgram.Patient("C0100", 1, "R0100");
-        var opened = new List<object>();
-        Notifier.Eventhandler onCheckRecord = (ref EventArguments e) => opened.Add(e.param);
-        PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_CHECK_RECORD_VIEW_OPEN, onCheckRecord);
-        try
-        {
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_RECHARGE_RECORD_VIEW_OPEN, patient);
-            string rows = "RechargeRecordPanel(Clone)/Body/Scroll View/Viewport/Content";
-            Assert.True(mProgram.Wait(() => Rows(rows) == 2));
-            Assert.Contains("Number \"R2026110100\"", Show(rows));
-            Assert.Contains("Time \"2026-10-02\"", Show(rows));
-            Assert.DoesNotContain("NoFind", Show("RechargeRecordPanel(Clone)"));
+        mProgram.FindPatient(RechargeProgram.Patient("C0100", 1, "R0100"));
+        Player.Command("click \"Down/Scroll View/Viewport/Content/item(Clone)/CheckRecordBtn\"");
+        Assert.True(mProgram.Wait(() => UIPanelManager.IsOpen(CheckRecordView.PanelName) && !NetWorkManager.Instance.IsRequesting));
 
-            Player.Command("click RechargeRecordPanel(Clone)/Body/grid/check_Bt");
-            Assert.Same(patient, opened.Single());
-            Assert.False(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_RECHARGE_RECORD_VIEW));
-        }
-        finally
-        {
-            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_CHECK_RECORD_VIEW_OPEN, onCheckRecord);
-        }
+        Player.Command("click CheckRecordPanel_new(Clone)/Body/grid/charge_Bt");
+        string rows = "RechargeRecordPanel(Clone)/Body/Scroll View/Viewport/Content";
+        Assert.True(mProgram.Wait(() => Rows(rows) == 2));
+        Assert.Contains("Number \"R2026110100\"", Show(rows));
+        Assert.Contains("Time \"2026-10-02\"", Show(rows));
+        Assert.DoesNotContain("NoFind", Show("RechargeRecordPanel(Clone)"));
+        Assert.False(UIPanelManager.IsOpen(CheckRecordView.PanelName));
+
+        Player.Command("click RechargeRecordPanel(Clone)/Body/grid/check_Bt");
+        Assert.True(UIPanelManager.IsOpen(CheckRecordView.PanelName));
+        Assert.False(UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_RECHARGE_RECORD_VIEW));
     }
 
     /// <summary>The active rows right under the list at path.</summary>
@@ -247,8 +243,8 @@ class RechargeProgram : ClinicSession
         Name = "充值测试" + peopleid, Telphone = "13900000" + peopleid.Substring(2), Doctorname = "李医生", Residuetimes = 6, Totaltimes = 10,
     };
 
-    /// <summary>Logs in, finds the patient by type and name and clicks its row's recharge button.</summary>
-    public void OpenRecharge(UserItemSuc patient)
+    /// <summary>Logs in and finds the patient by type and name: its row is the list's only one.</summary>
+    public void FindPatient(UserItemSuc patient)
     {
         lock (Server.Patients)
         {
@@ -263,6 +259,12 @@ class RechargeProgram : ClinicSession
         string rows = Show("Down/Scroll View/Viewport/Content");
         Assert.Contains(patient.Name, rows);
         Assert.Equal(1, rows.Split('\n').Count(l => l.Trim() == "item(Clone)"));
+    }
+
+    /// <summary>Logs in, finds the patient and clicks its row's recharge button.</summary>
+    public void OpenRecharge(UserItemSuc patient)
+    {
+        FindPatient(patient);
         Player.Command("click \"Down/Scroll View/Viewport/Content/item(Clone)/RechargeBtn\"");
         Assert.True(UIPanelManager.IsOpen(RechargeNewView.PanelName));
         // The lookup of a known account and the history that follows it.

@@ -141,6 +141,11 @@ public class TrainingTests : TrainingSession
         Sure();
         Assert.Equal(1, Server.TrainingPlans[Amblyopia].Isclock);
         Assert.Contains("yes toggle=on", Show(Plans + "/IsLock"));
+        // The pair is one choice: unlocking turns the lock off, and the plan is sent unlocked.
+        Do("click " + Plans + "/IsLock/no");
+        Sure();
+        Assert.Equal(0, Server.TrainingPlans[Amblyopia].Isclock);
+        Assert.Contains("yes toggle=off", Show(Plans + "/IsLock"));
 
         ClickRow(0, "DeleteBtn");
         Sure();
@@ -444,11 +449,12 @@ public class TrainingTests : TrainingSession
     {
         Enter();
         OpenPlans(1);
-        // The two modes' toggles: with "all" off the plan is half open.
-        Do("click " + Plans + "/TrainManager/all");
+        // The two modes are one choice: half open turns all open off.
+        Do("click " + Plans + "/TrainManager/half");
         Sure();
         Assert.Equal(1, Server.TrainingPlans[Amblyopia].GameType);
         Assert.Contains("half toggle=on", Show(Plans + "/TrainManager"));
+        Assert.Contains("all toggle=off", Show(Plans + "/TrainManager"));
 
         Do("click " + Plans + "/AddProject");
         Settle();

@@ -727,6 +727,9 @@ namespace JalsaTia.Scripts
             var changeIndex = endItem.GetCheckItem().Sort;
             endCheckItem.Sort = tempindex;
             startCheckItem.Sort = changeIndex;
+            // The two views have changed places, so the lists follow the slots that RefreshView fills.
+            mCheckItemList.Sort((a, b) => { return a.Sort - b.Sort; });
+            mCheckItemViewList.Sort((a, b) => { return a.GetCheckItem().Sort - b.GetCheckItem().Sort; });
 
         }
 

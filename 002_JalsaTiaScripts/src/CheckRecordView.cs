@@ -29,6 +29,9 @@ namespace JalsaTia.Scripts
 
         private Button SearchButton;
         private Button ImgPreviewButton;
+        private Button TrainRecordButton;
+        private Button mChargeRecordButton;
+        private Button CasesButton;
         private PageSetView mPageSetView;
         private GameObject mCellRoot;
         private DatePicker mStartTime;
@@ -81,6 +84,9 @@ namespace JalsaTia.Scripts
             mNoFindIcon = GameObjectTool.FindChildObj(Root, "NoFind");
             SearchButton = GameObjectTool.GetChildUIScript<Button>(Root, "FindBt");
             ImgPreviewButton = GameObjectTool.GetChildUIScript<Button>(Root, "ImgPreviewBt");
+            TrainRecordButton = GameObjectTool.GetChildUIScript<Button>(Root, "Body/grid/train_Bt");
+            mChargeRecordButton = GameObjectTool.GetChildUIScript<Button>(Root, "Body/grid/charge_Bt");
+            CasesButton = GameObjectTool.GetChildUIScript<Button>(Root, "Body/grid/cases_Bt");
             mCellRoot = GameObjectTool.FindChildObj(Root, "Scroll View/Viewport/Content");
             mStartTime = GameObjectTool.GetChildUIScript<DatePicker>(Root, "DatePickerStart");
             mEndTime = GameObjectTool.GetChildUIScript<DatePicker>(Root, "DatePickerEnd");
@@ -108,6 +114,9 @@ namespace JalsaTia.Scripts
         {
             base.InitEvent();
             SearchButton.onClick.AddListener(OnSearchClick);
+            TrainRecordButton.onClick.AddListener(OnTrainRecordClick);
+            mChargeRecordButton.onClick.AddListener(OnChargeRecordClick);
+            CasesButton.onClick.AddListener(OnCasesClick);
 
             ImgPreviewButton.onClick.AddListener(() => { OnPreviewClick(false); });
             mFontSizeDropdown.onValueChanged.AddListener(OnFontSizeChanged);

@@ -23,6 +23,8 @@ namespace JalsaTia.Scripts
         /// <summary>Callbacks waiting for a reply, oldest first, by the request's protocol id.</summary>
         private readonly Dictionary<ushort, List<PendingRequest>> mPending = new Dictionary<ushort, List<PendingRequest>>();
         private TimeoutInfo mHeartTimer;
+        /// <summary>The lens before the eyes as the glasses last reported it (0 before any report).</summary>
+        private int mGlassState;
 
         private static BluetoothDataManager Data => TSingleton<BluetoothDataManager>.Instance;
 
@@ -78,14 +80,15 @@ namespace JalsaTia.Scripts
         }
 
         /// <summary>
-        /// Turns the lens wheel from the lens curGlass to the lens nextGlass. The wheel holds the
-        /// lenses in the order of glasses (left, down, right, up); it turns forward by as many
-        /// places as lie between the two, starting from the first place of curGlass (the first
-        /// place when curGlass is not on the wheel).
+        /// Turns the lens wheel to the lens nextGlass. The wheel holds the lenses in the order of
+        /// glasses (left, down, right, up); it turns forward by as many places as lie between the
+        /// lens that the glasses last reported (glass state 1 the first lens, 2 the second) and
+        /// nextGlass, by none when that lens is in place. Before any report it turns from curGlass
+        /// (the first place when curGlass is not on the wheel).
         /// </summary>
         public void CallGlassRotation(uint curGlass, uint nextGlass, List<uint> glasses, Action<int, ushort> callback)
         {
-            int from = Math.Max(glasses.IndexOf(curGlass), 0);
+            int from = mGlassState > 0 && mGlassState <= glasses.Count ? mGlassState - 1 : Math.Max(glasses.IndexOf(curGlass), 0);
             int round = 0;
             while (round < glasses.Count && glasses[(from + round) % glasses.Count] != nextGlass)
             {
@@ -268,6 +271,7 @@ namespace JalsaTia.Scripts
 
         private void UpdateGlassState(ushort glassState)
         {
+            mGlassState = glassState;
             PanelEventsCenter.sNotifier.DispatchCmdInt(PanelEvents.B_UPDATE_GLASSSTATE, glassState);
         }
     }

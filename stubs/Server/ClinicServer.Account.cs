@@ -1,7 +1,8 @@
 // The clinic server stand-in's account part: the operator's own profile, phone and password
 // (10011, 10141, 10151, 10161), the operation log answered from the request log (10511, 10521),
 // a patient's follow-up summary and visits (10541, 10551) and the clinic's follow-up statistics
-// of the data file (10571). The phone check's text message is written to the server's log.
+// of the data file (10571). The phone check's text message is written to the server's log. Each
+// accepted change of the profile is followed by the stored profile as the server's own 20171.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -53,15 +54,27 @@ namespace ClinicServerStub
         partial void RegisterAccount()
         {
             mVisitStatistics = ((JArray)mData["visitStatistics"]).Select(o => JsonParser.Default.Parse<AccessRecordList>(o.ToString())).ToList();
-            On<UserInfoUp>(10011, 20011, (s, req) => ChangeProfile(req));
+            On<UserInfoUp>(10011, 20011, (s, req) => SendUserInfo(s, ChangeProfile(req)));
             On<Telphone>(10141, 20141, (s, req) => SendPhoneCode(req));
-            On<Telphone>(10151, 20151, (s, req) => ChangePhone(req));
-            On<UserInfo>(10161, 20161, (s, req) => ChangePassword(req));
+            On<Telphone>(10151, 20151, (s, req) => SendUserInfo(s, ChangePhone(req)));
+            On<UserInfo>(10161, 20161, (s, req) => { var reply = ChangePassword(req); return reply.Errorcode != 0 ? reply : SendUserInfo(s, reply); });
             On<CheckListReq>(10511, 20511, (s, req) => ListLog(req));
             On<CheckIdReq>(10521, 20521, (s, req) => LogItem(req.Checkid));
             On<ReturnVisitSys>(10541, 20541, (s, req) => VisitSummary(req));
             On<ReturnVisitListReq>(10551, 20551, (s, req) => ListVisits(req));
             On<AccessRecordListReq>(10571, 20571, (s, req) => VisitStatistics(req));
+        }
+
+        /// <summary>Sends the operator's stored profile (20171, the server's message, which the program never asks for) before the reply.</summary>
+        private IMessage SendUserInfo(Session session, IMessage reply)
+        {
+            UserInfo info;
+            lock (Operator)
+            {
+                info = new UserInfo { Userid = Operator.Userid, Account = mAccount, Password = mPassword, RealName = Operator.RealName, Telphone = Operator.Telphone, Sex = Operator.Sex, Birthday = Operator.Birthday };
+            }
+            session.Send(20171, 0, info);
+            return reply;
         }
 
         private UserInfoUp ChangeProfile(UserInfoUp req)

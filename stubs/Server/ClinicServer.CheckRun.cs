@@ -87,6 +87,11 @@ namespace ClinicServerStub
             reply.Sort = item.Sort;
             reply.Time = CheckSeconds;
             reply.MBlendDetection = args.MBlendDetection;
+            // The fusion check starts from the patient's horizontal eye position; this server knows none.
+            if (reply.MBlendDetection != null && reply.MBlendDetection.Horizontaleyepos == "")
+            {
+                reply.MBlendDetection.Horizontaleyepos = "0";
+            }
             reply.MContrat = args.MContrat;
             reply.MWorth = args.MWorth;
             reply.MEyepo = args.MEyepo;

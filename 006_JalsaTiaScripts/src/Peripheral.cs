@@ -88,7 +88,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         public void CallGlassRotation(uint curGlass, uint nextGlass, List<uint> glasses, Action<int, ushort> callback)
         {
-            int from = mGlassState > 0 && mGlassState <= glasses.Count ? mGlassState - 1 : Math.Max(glasses.IndexOf(curGlass), 0);
+            int from = mGlassState > 0 ? mGlassState - 1 : Math.Max(glasses.IndexOf(curGlass), 0);
             int round = 0;
             while (round < glasses.Count && glasses[(from + round) % glasses.Count] != nextGlass)
             {

@@ -47,6 +47,19 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
         Assert.Equal(1, record.MSimultaneous.Simultaneous3);
     }
 
+    /// <summary>Moves the Titmus frame with the right key to the animal that many places after the floating one (0: the right answer) and picks it with the up key.</summary>
+    static void PickAnimal(TitmusCheckView screen, int offset)
+    {
+        int target = (Field<int>(screen, "ranNum") + offset) % 5;
+        while (Field<int>(screen, "moveNum") != target)
+        {
+            Do("key RightArrow");
+            Wait(0.05);
+        }
+        Do("key UpArrow");
+        Wait(0.05);
+    }
+
     [Fact]
     public void TitmusGradesTheFlyTheAnimalsAndTheCirclesUntilTheSecondMiss()
     {
@@ -56,14 +69,7 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
         // The animals: the frame moves with the left and right keys, the up key picks.
         for (int i = 0; i < 3; i++)
         {
-            int target = Field<int>(screen, "ranNum");
-            while (Field<int>(screen, "moveNum") != target)
-            {
-                Do("key RightArrow");
-                Wait(0.05);
-            }
-            Do("key UpArrow");
-            Wait(0.05);
+            PickAnimal(screen, 0);
         }
         // The help of the circles opens; closing it goes back to the check.
         Assert.True(Run(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_CHECK_HELP_VIEW)));
@@ -90,14 +96,7 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
         // The animals: two wrong picks end them.
         for (int i = 0; i < 2; i++)
         {
-            int wrong = (Field<int>(screen, "ranNum") + 1) % 5;
-            while (Field<int>(screen, "moveNum") != wrong)
-            {
-                Do("key RightArrow");
-                Wait(0.05);
-            }
-            Do("key UpArrow");
-            Wait(0.05);
+            PickAnimal(screen, 1);
         }
         Assert.True(Run(() => UIPanelManager.IsOpen(UI_PANEL_NAME.PANEL_CHECK_HELP_VIEW)));
         Do("click CheckHelpPanel(Clone)/CloseButton");

@@ -13,7 +13,7 @@ namespace JalsaTia.Scripts
 
         /// <summary>
         /// Returns a fixed bar chart with one scatter point per examined eye, placed at bottom =
-        /// 4.6 + 1.4 × Examperiod percent; for example 10 cpm gives 18.6% and 50 cpm gives 74.6%.
+        /// 10 + 1.4 × Examperiod percent; for example 10 cpm gives 24% and 50 cpm gives 80%.
         /// </summary>
         public string GeneralChart(CheckIdSuc mCurData)
         {
@@ -64,14 +64,14 @@ namespace JalsaTia.Scripts
                 string color = mCurData.MRightEye.Examperiod >= 11 ? "green" : "red";
                 // The left offset is 3.75% past the bar's left edge so the 6px point sits over the
                 // bar; the bars start at 25%, 50% and 75%.
-                adjustGraph += $"<div class='adjustpoint' style='width: 6px;height:6px;left: 28.75%; background-color: {color}; bottom: {4.6 + 1.4 * mCurData.MRightEye.Examperiod}%;'></div>";
+                adjustGraph += $"<div class='adjustpoint' style='width: 6px;height:6px;left: 28.75%; background-color: {color}; bottom: {10 + 1.4 * mCurData.MRightEye.Examperiod}%;'></div>";
             }
 
             if (mCurData.IsLeftEye == 1 &&
                 mCurData.MLeftEye != null)
             {
                 string color = mCurData.MLeftEye.Examperiod >= 11 ? "green" : "red";
-                adjustGraph += $"<div class='adjustpoint' style='width: 6px;height:6px;left: 53.75%;background-color: {color}; bottom: {4.6 + 1.4 * mCurData.MLeftEye.Examperiod}%;'></div>";
+                adjustGraph += $"<div class='adjustpoint' style='width: 6px;height:6px;left: 53.75%;background-color: {color}; bottom: {10 + 1.4 * mCurData.MLeftEye.Examperiod}%;'></div>";
             }
 
             if (mCurData.IsBothEye == 1 &&
@@ -80,7 +80,7 @@ namespace JalsaTia.Scripts
                 // Both eyes together pass at 8 cpm rather than 11, matching the ≥8cpm reference
                 // text in the OU row.
                 string color = mCurData.MBothEye.Examperiod >= 8 ? "green" : "red";
-                adjustGraph += $"<div class='adjustpoint' style='width: 6px;height:6px;left: 78.75%;background-color: {color}; bottom: {4.6 + 1.4 * mCurData.MBothEye.Examperiod}%;'></div>";
+                adjustGraph += $"<div class='adjustpoint' style='width: 6px;height:6px;left: 78.75%;background-color: {color}; bottom: {10 + 1.4 * mCurData.MBothEye.Examperiod}%;'></div>";
             }
 
             // The legend is appended after the points and closes the container div that was opened

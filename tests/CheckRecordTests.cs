@@ -147,6 +147,20 @@ public class CheckRecordTests
     }
 
     [Fact]
+    public void ReportSectionsPlaceTheAdjustPointsOnTheAxisAndCloseAFusionCellOnce()
+    {
+        // The axis and the reference bars put n cpm at 10% + 1.4% × n: 11 cpm, the bars' lower edge, at 25.4%.
+        var adjust = new CheckIdSuc { IsRightEye = 1, MRightEye = new IxriTro.WinCheckup.AdjustEyeCheck { Examperiod = 11 } };
+        Assert.Contains("bottom: 25.4%;", new AdjustHTML(true, false).GeneralChart(adjust));
+
+        // A near BI reading whose break was not reached: blur and recovery share the one cell.
+        var blend = new IxriTro.WinCheckup.BlendDetection { SeparateBlur = "-10Δ", SeparateBreak = "", SeparateRestore = "-8Δ", ConvergeBlur = "12Δ", ConvergeBreak = "20Δ", ConvergeRestore = "10Δ" };
+        string rows = new BlendHTML(true, false).GeneralHTML(0, blend);
+        Assert.Contains("<span class='text-black'>-/</span><span class='text-black'>-8.00Δ</span></td>", rows);
+        Assert.Equal(rows.Split(new[] { "<td" }, StringSplitOptions.None).Length, rows.Split(new[] { "</td>" }, StringSplitOptions.None).Length);
+    }
+
+    [Fact]
     public void FontSizeAndSuggestionChoicesAreKeptAndShapeTheNextReport()
     {
         using (var program = new RecordsProgram())

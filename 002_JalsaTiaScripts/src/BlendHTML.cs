@@ -101,11 +101,10 @@ namespace JalsaTia.Scripts
                         }
 
                     }
-                    // The break and recovery branches each close the cell themselves, since only
-                    // the last segment writes </td> when it has a value.
+                    // Only the recovery segment closes the cell, since it is the last segment.
                     if (blend.SeparateBreak == "")
                     {
-                        partialRow += $"<span class='text-black'>-/</span></td>";
+                        partialRow += $"<span class='text-black'>-/</span>";
                     }
                     else
                     {
@@ -216,7 +215,7 @@ namespace JalsaTia.Scripts
                     }
                     if (blend.ConvergeBreak == "")
                     {
-                        partialRow += $"<span class='text-black'>-/</span></td>";
+                        partialRow += $"<span class='text-black'>-/</span>";
                     }
                     else
                     {
@@ -310,7 +309,7 @@ namespace JalsaTia.Scripts
 
                     if (blend.SeparateBreak3 == "")
                     {
-                        partialRow += $"<span class='text-black'>-/</span></td>";
+                        partialRow += $"<span class='text-black'>-/</span>";
                     }
                     else
                     {
@@ -417,7 +416,7 @@ namespace JalsaTia.Scripts
 
                     if (blend.ConvergeBreak3 == "")
                     {
-                        partialRow += $"<span class='text-black'>-/</span></td>";
+                        partialRow += $"<span class='text-black'>-/</span>";
                     }
                     else
                     {

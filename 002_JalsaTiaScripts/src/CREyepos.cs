@@ -680,7 +680,8 @@ namespace JalsaTia.Scripts
             }
             // 正负箭头颜色
         
-            bool isXPositive = x >= -6 && x <= 3;
+            float shownX = arrowImage.transform.IsChildOf(_leftArrows) ? -x : x;
+            bool isXPositive = shownX >= -6 && shownX <= 3;
             bool isYPositive = y >= -1 && y <= 1;
             if (isXPositive && isYPositive)
             {

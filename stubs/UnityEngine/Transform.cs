@@ -91,6 +91,14 @@ namespace UnityEngine
 
         public void SetParent(Transform parent) => SetParent(parent, true);
 
+        // Whether this transform is 'parent' itself or lies anywhere under it.
+        public bool IsChildOf(Transform parent)
+        {
+            for (var t = this; t != null; t = t.m_Parent)
+                if (ReferenceEquals(t, parent)) return true;
+            return false;
+        }
+
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             if (m_Destroyed || m_GameObject == null) return;

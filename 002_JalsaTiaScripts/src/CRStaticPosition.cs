@@ -719,11 +719,11 @@ namespace JalsaTia.Scripts
                             {
                                 if (i == 24)
                                 {
-                                    UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i - 24]).GetComponent<Image>(), mQueList[i - 24]);
+                                    UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i - 12]).GetComponent<Image>(), mQueList[i - 12]);
                                 }
                                 else
                                 {
-                                    UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i / 2 - 12]).GetComponent<Image>(), mQueList[i / 2 - 12]);
+                                    UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i / 2]).GetComponent<Image>(), mQueList[i / 2]);
                                 }
                             }
                         }

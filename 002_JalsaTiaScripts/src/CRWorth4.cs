@@ -340,9 +340,9 @@ namespace JalsaTia.Scripts
                 _gridTitle.transform.localPosition = isNeed ? new Vector3(-316, 115, 0) : new Vector3(-333, 12, 0);
                 if (count == 2)
                 {
-                    // With an advice line, the two-column print case reuses the grid title
-                    // position for the result row.
-                    result_easyMode.transform.localPosition = isNeed ? new Vector3(-316, 115, 0) : new Vector3(-121, -71, 0);
+                    // With an advice line, the two-column print case places the result row at the
+                    // same offset below the grid title as it has without one.
+                    result_easyMode.transform.localPosition = isNeed ? new Vector3(-104, 32, 0) : new Vector3(-121, -71, 0);
                 }
                 else if (count == 1)
                 {

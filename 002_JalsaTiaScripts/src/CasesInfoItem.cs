@@ -22,6 +22,7 @@ namespace JalsaTia.Scripts
         public GameObject Root { get; private set; }
         RawImage mRawImage;
         Button mImgBtn;
+        Texture2D loadedTexture;
 
         public string FileName { get; set; }
         public bool IsLocal { get; set; }
@@ -106,7 +107,7 @@ namespace JalsaTia.Scripts
                     LoadPicFromNet();
                     return;
                 }
-                mRawImage.texture = selectedImage;
+                SetLoadedTexture(selectedImage);
                 UpdateAspectRatio(selectedImage);
             }
             else
@@ -143,9 +144,19 @@ namespace JalsaTia.Scripts
             sftpHelper.Get(fileTransPath, localUrl);
             sftpHelper.Disconnect();
             Texture2D temTexture = NativeGallery.LoadImageAtPath(GameConfig.BaseDataPath + FileName, 1024);
-            mRawImage.texture = temTexture;
+            SetLoadedTexture(temTexture);
             UpdateAspectRatio(temTexture);
             Logger.Log("设置图片==============================》完成");
+        }
+
+        private void SetLoadedTexture(Texture2D texture)
+        {
+            if (loadedTexture != null && loadedTexture != texture)
+            {
+                UnityEngine.Object.Destroy(loadedTexture);
+            }
+            loadedTexture = texture;
+            mRawImage.texture = texture;
         }
 
         private void UpdateAspectRatio(Texture2D texture)

@@ -168,6 +168,36 @@ public class CheckSetupTests : CheckSetupSession
     }
 
     [Fact]
+    public void AtTheEightTemplatesAllowedAnEditedOneIsStillSavedButANinthIsRefused()
+    {
+        Enter();
+        lock (Server.CheckTemplates)
+        {
+            Server.CheckTemplates[Operator] = Enumerable.Range(1, 8).Select(n => new ClinicServer.CheckTemplateEntry
+            {
+                Id = 100 + n,
+                Name = "模板" + n,
+                Sort = n,
+                Items = new[] { 1, 2, 3, 4 }.Select(t => new IxriTro.Check.StartCheckItem { Checktype = t, IsSelected = t == 1 ? 1 : 0, Sort = t - 1 }).ToList(),
+            }).ToList();
+        }
+        OpenCheckSetup();
+        Do("click " + Tab + "#8");
+        Settle();
+        Do("click " + Item + "#2");
+        Do("click " + Panel + "/SaveBtn");
+        Settle();
+        Assert.Equal("修改成功！！", Tips.Last().Content);
+        Assert.Equal(new[] { 1, 2 }, Server.CheckTemplates[Operator].Single(t => t.Id == 108).Items.Where(i => i.IsSelected == 1).Select(i => i.Checktype));
+
+        Do("click " + Panel + "/AddBtn");
+        Do("click " + Item + "#3");
+        Do("click " + Panel + "/SaveBtn");
+        Assert.Equal("检查模板数量已达上限，请调整后再添加！", Tips.Last().Content);
+        Assert.Equal(8, Server.CheckTemplates[Operator].Count);
+    }
+
+    [Fact]
     public void OnlyTheChecksTheServerEnabledAreOfferedOrRun()
     {
         // Checks 5 (dynamic-stereo SNR) and 12 (reading) are off for this operator.

@@ -429,7 +429,7 @@ namespace JalsaTia.Scripts
                 CommonTools.OneBtnTip("请先选择检查项！");
                 return;
             }
-            if (mCheckModeData.Count >= MAX_MODEL_COUNT)
+            if (curCheckModeId == -1 && mCheckModeData.Count >= MAX_MODEL_COUNT)
             {
                 CommonTools.OneBtnTip("检查模板数量已达上限，请调整后再添加！");
                 return;
@@ -799,8 +799,11 @@ namespace JalsaTia.Scripts
 
         private void OnDeleteModeBtnClick()
         {
-            // Reads mCheckModeViewDic[curCheckModeId] without a check for -1, so this needs a
-            // template to be selected.
+            // Does nothing unless a template is selected.
+            if (mCheckModeViewDic == null || !mCheckModeViewDic.ContainsKey(curCheckModeId))
+            {
+                return;
+            }
             CommonTools.TwoBtnTip("确定要删除\"" + mCheckModeViewDic[curCheckModeId].GetCheckMode().Name + "\"模板吗？", () =>
              {
                  CheckTemplateIdReq req = new CheckTemplateIdReq

@@ -42,6 +42,7 @@ namespace JalsaTia.Scripts
         private string pdfPath;         // 临时 pdf 文件
         private string sumatraPath;     // SumatraPDF.exe 路径
         private List<string> _filePaths;
+        private bool mCaptureFailed;
 
         public static string PanelName => "PANEL_CHECK_RECORD_INFO_SAVE_VIEW";
 
@@ -139,13 +140,16 @@ namespace JalsaTia.Scripts
                 RenderTexture.active = null;
 
                 byte[] bytes = mTexture2D.EncodeToPNG();
+                Object.Destroy(mTexture2D);
                 System.IO.File.WriteAllBytes(filePath, bytes);
                 Logger.Log(string.Format("截取报告单: {0}", filePath));
                 _filePaths.Add(filePath);
             }
             catch (System.Exception ex)
             {
-                Logger.Log(ex.StackTrace);
+                RenderTexture.active = null;
+                mCaptureFailed = true;
+                Logger.Log(ex.ToString());
             }
         }
         /// <summary>
@@ -207,6 +211,7 @@ namespace JalsaTia.Scripts
                 _filePaths.Clear();
             }
 
+            mCaptureFailed = false;
             CheckIdSuc mCurData = mCheckInfoParam.CheckRecordData;
 
             if (mCurData.IsSimultaneousVision == 1 && mCurData.MSimultaneous != null)
@@ -734,7 +739,11 @@ namespace JalsaTia.Scripts
             CaptureReport(mCheckInfoParam.IsPrint);
             yield return new WaitForSeconds(1);
 
-            if (mCheckInfoParam.IsPrint)
+            if (mCaptureFailed)
+            {
+                CommonTools.OneBtnTip("检查记录保存失败");
+            }
+            else if (mCheckInfoParam.IsPrint)
             {
                 // All page images are passed in capture order. The second argument is the negation
                 // of IsOnePagePrint.

@@ -576,6 +576,7 @@ tvps_OneGo = Root.FindChildObj("Bg/Scroll View/Viewport/Content/TVPSCheck/One");
 					RenderTexture.active = null;
 					
 					var bytes = png.EncodeToPNG();
+					UnityEngine.Object.Destroy(png);
 					File.WriteAllBytes(fileName1, bytes);
                    
 					Logger.Log($"截取报告单: {fileName1}");
@@ -751,6 +752,7 @@ tvps_OneGo = Root.FindChildObj("Bg/Scroll View/Viewport/Content/TVPSCheck/One");
 			worth4Go.SetActive(false);
 			eyeposGo.SetActive(false);
 			blendGo.SetActive(false);
+			blendGo3.SetActive(false);
 			rds_3mGo.SetActive(false);
 			rds_40cmGo.SetActive(false);
 			xinzaobiGo.SetActive(false);
@@ -1345,6 +1347,18 @@ tvps_OneGo = Root.FindChildObj("Bg/Scroll View/Viewport/Content/TVPSCheck/One");
                 else
                 {
                     adjust_sug.SetText(loadString3);
+                }
+
+                yield return null;
+                if (ItemIsOverA4(adjustGo))
+                {
+                    GameObjectTool.SetActiveSelf(adjustGo, false);
+                    yield return new WaitForSeconds(1f);
+                    CaptureReport(mCheckInfoParam.IsPrint);
+                    yield return new WaitForSeconds(1f);
+                    HideAllItem();
+                    lineGo.SetActive(true);
+                    GameObjectTool.SetActiveSelf(adjustGo, true);
                 }
             }
 

@@ -123,10 +123,10 @@ namespace JalsaTia.Scripts
             tx_age.SetText("年龄：" + (DateTime.Now.Year - Tool.GetDateTime((long) mCurData.Peopleinfo.Birthday).Year) +
                            "岁");
             // Only people with type 1 show the amblyopia block. For other types it is hidden, and
-            // it is never re-activated here, so if the panel is reused for a later type 1 record
-            // the block stays hidden.
+            // it is shown again for a later type 1 record.
             if (mCurData.People.Peopletype == 1)
             {
+                amblyopiaGo.SetActive(true);
                 //弱视
                 var eyeSideStr = new[]
                 {
@@ -412,6 +412,7 @@ namespace JalsaTia.Scripts
         private void OnSave()
         {
             SourceManager.Instance.PlayButtonAudio();
+            if (cRSuggestion == null) return;
             //打开保存页面
             PanelEventsCenter.sNotifier.DispatchCmd("PANEL_LOADING_OPEN",
                 LoadingPanelParam.Get().Init("正在保存到相册，请稍后"));
@@ -427,6 +428,7 @@ namespace JalsaTia.Scripts
         private void OnPrint()
         {
             SourceManager.Instance.PlayButtonAudio();
+            if (cRSuggestion == null) return;
             //打开保存页面
             PanelEventsCenter.sNotifier.DispatchCmd("PANEL_LOADING_OPEN",
                 LoadingPanelParam.Get().Init("正在打印，请稍后"));
@@ -442,6 +444,7 @@ namespace JalsaTia.Scripts
         private void OnOnePagePrint()
         {
             SourceManager.Instance.PlayButtonAudio();
+            if (cRSuggestion == null) return;
             PanelEventsCenter.sNotifier.DispatchCmd("PANEL_LOADING_OPEN",
                 LoadingPanelParam.Get().Init("正在打印，请稍后"));
             PanelEventsCenter.sNotifier.DispatchCmd(

@@ -190,6 +190,8 @@ namespace JalsaTia.Scripts
         TMPro.TextMeshProUGUI tx_suggestio;
 
         GameObject mEyeScanCheckInfoCameras;
+        GameObject mEyeScanCheckInfoGo;
+        GameObject mEyeStareGo;
 
         GameObject mTimusGo;
         TMPro.TextMeshProUGUI timusTx1;
@@ -598,6 +600,7 @@ namespace JalsaTia.Scripts
                 tx_RS_EyeSide.SetText(eyeSideStr[mCurData.Peopleinfo.Eyetypeid]);
                 // Nystagmus 0 means no; any other value means yes.
                 tx_RS_Nystagmus.SetText(mCurData.Peopleinfo.Nystagmus == 0 ? "否" : "是");
+                amblyopiaGo.SetActive(true);
             }
             else
             {
@@ -712,41 +715,41 @@ namespace JalsaTia.Scripts
                         // parts are dropped. Nine pairs are read by index, in the order zero, up,
                         // down, left, right, left-up, left-down, right-up, right-down.
                         var pairs = mCurData.MEyePosition.VerticalAnisometric.Split('|').Select(s1 => s1.Split(',')).Where(parts1 => parts1.Length == 2).Select(parts1 => (parts1[0], parts1[1])).ToList();
-                        eye_Single_Zero.text = pairs[0].Item1 == "0" ? "" : pairs[0].Item1 + GetVerticalType(float.Parse(pairs[0].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs[0].Item2));
-                        eye_Single_Up.text = pairs[1].Item1 == "0" ? "" : pairs[0].Item1 + GetVerticalType(float.Parse(pairs[1].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs[1].Item2));
-                        eye_Single_Down.text = pairs[2].Item1 == "0" ? "" : pairs[0].Item1 + GetVerticalType(float.Parse(pairs[2].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs[2].Item2));
-                        eye_Single_Left.text = pairs[3].Item1 == "0" ? "" : pairs[0].Item1 + GetVerticalType(float.Parse(pairs[3].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs[3].Item2));
-                        eye_Single_Right.text = pairs[4].Item1 == "0" ? "" : pairs[0].Item1 + GetVerticalType(float.Parse(pairs[4].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs[4].Item2));
-                        eye_Single_leftUp.text = pairs[5].Item1 == "0" ? "" : pairs[0].Item1 + GetVerticalType(float.Parse(pairs[5].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs[5].Item2));
-                        eye_Single_leftDown.text = pairs[6].Item1 == "0" ? "" : pairs[0].Item1 + GetVerticalType(float.Parse(pairs[6].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs[6].Item2));
-                        eye_Single_RightUp.text = pairs[7].Item1 == "0" ? "" : pairs[0].Item1 + GetVerticalType(float.Parse(pairs[7].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs[7].Item2));
-                        eye_Single_RightDown.text = pairs[8].Item1 == "0" ? "" : pairs[0].Item1 + GetVerticalType(float.Parse(pairs[8].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs[8].Item2));
+                        eye_Single_Zero.text = (pairs[0].Item1 == "0" ? "" : pairs[0].Item1) + GetVerticalType(float.Parse(pairs[0].Item2));
+                        eye_Single_Up.text = (pairs[1].Item1 == "0" ? "" : pairs[1].Item1) + GetVerticalType(float.Parse(pairs[1].Item2));
+                        eye_Single_Down.text = (pairs[2].Item1 == "0" ? "" : pairs[2].Item1) + GetVerticalType(float.Parse(pairs[2].Item2));
+                        eye_Single_Left.text = (pairs[3].Item1 == "0" ? "" : pairs[3].Item1) + GetVerticalType(float.Parse(pairs[3].Item2));
+                        eye_Single_Right.text = (pairs[4].Item1 == "0" ? "" : pairs[4].Item1) + GetVerticalType(float.Parse(pairs[4].Item2));
+                        eye_Single_leftUp.text = (pairs[5].Item1 == "0" ? "" : pairs[5].Item1) + GetVerticalType(float.Parse(pairs[5].Item2));
+                        eye_Single_leftDown.text = (pairs[6].Item1 == "0" ? "" : pairs[6].Item1) + GetVerticalType(float.Parse(pairs[6].Item2));
+                        eye_Single_RightUp.text = (pairs[7].Item1 == "0" ? "" : pairs[7].Item1) + GetVerticalType(float.Parse(pairs[7].Item2));
+                        eye_Single_RightDown.text = (pairs[8].Item1 == "0" ? "" : pairs[8].Item1) + GetVerticalType(float.Parse(pairs[8].Item2));
                         break;
                     case 1:
                         var pairs3 = mCurData.MEyePosition.HorizontalAnisometric.Split('|').Select(s => s.Split(',')).Where(parts => parts.Length == 2).Select(parts => (parts[0], parts[1])).ToList();
-                        eye_Single_Zero.text = pairs3[0].Item1 == "0" ? "" : pairs3[0].Item1 + GetVerticalType(float.Parse(pairs3[0].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs3[0].Item2));
-                        eye_Single_Up.text = pairs3[1].Item1 == "0" ? "" : pairs3[0].Item1 + GetVerticalType(float.Parse(pairs3[1].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs3[1].Item2));
-                        eye_Single_Down.text = pairs3[2].Item1 == "0" ? "" : pairs3[0].Item1 + GetVerticalType(float.Parse(pairs3[2].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs3[2].Item2));
-                        eye_Single_Left.text = pairs3[3].Item1 == "0" ? "" : pairs3[0].Item1 + GetVerticalType(float.Parse(pairs3[3].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs3[3].Item2));
-                        eye_Single_Right.text = pairs3[4].Item1 == "0" ? "" : pairs3[0].Item1 + GetVerticalType(float.Parse(pairs3[4].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs3[4].Item2));
-                        eye_Single_leftUp.text = pairs3[5].Item1 == "0" ? "" : pairs3[0].Item1 + GetVerticalType(float.Parse(pairs3[5].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs3[5].Item2));
-                        eye_Single_leftDown.text = pairs3[6].Item1 == "0" ? "" : pairs3[0].Item1 + GetVerticalType(float.Parse(pairs3[6].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs3[6].Item2));
-                        eye_Single_RightUp.text = pairs3[7].Item1 == "0" ? "" : pairs3[0].Item1 + GetVerticalType(float.Parse(pairs3[7].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs3[7].Item2));
-                        eye_Single_RightDown.text = pairs3[8].Item1 == "0" ? "" : pairs3[0].Item1 + GetVerticalType(float.Parse(pairs3[8].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs3[8].Item2));
+                        eye_Single_Zero.text = (pairs3[0].Item1 == "0" ? "" : pairs3[0].Item1) + GetVerticalType(float.Parse(pairs3[0].Item2));
+                        eye_Single_Up.text = (pairs3[1].Item1 == "0" ? "" : pairs3[1].Item1) + GetVerticalType(float.Parse(pairs3[1].Item2));
+                        eye_Single_Down.text = (pairs3[2].Item1 == "0" ? "" : pairs3[2].Item1) + GetVerticalType(float.Parse(pairs3[2].Item2));
+                        eye_Single_Left.text = (pairs3[3].Item1 == "0" ? "" : pairs3[3].Item1) + GetVerticalType(float.Parse(pairs3[3].Item2));
+                        eye_Single_Right.text = (pairs3[4].Item1 == "0" ? "" : pairs3[4].Item1) + GetVerticalType(float.Parse(pairs3[4].Item2));
+                        eye_Single_leftUp.text = (pairs3[5].Item1 == "0" ? "" : pairs3[5].Item1) + GetVerticalType(float.Parse(pairs3[5].Item2));
+                        eye_Single_leftDown.text = (pairs3[6].Item1 == "0" ? "" : pairs3[6].Item1) + GetVerticalType(float.Parse(pairs3[6].Item2));
+                        eye_Single_RightUp.text = (pairs3[7].Item1 == "0" ? "" : pairs3[7].Item1) + GetVerticalType(float.Parse(pairs3[7].Item2));
+                        eye_Single_RightDown.text = (pairs3[8].Item1 == "0" ? "" : pairs3[8].Item1) + GetVerticalType(float.Parse(pairs3[8].Item2));
                         eyeImg.sprite = Resources.Load<Sprite>("Texture/CheckRecord/yanwei_zuoyan");
                         break;
                     case 2:
                         eyeImg.sprite = Resources.Load<Sprite>("Texture/CheckRecord/yanwei_shuangyan");
                         var pairs1 = mCurData.MEyePosition.VerticalAnisometric.Split('|').Select(s1 => s1.Split(',')).Where(parts1 => parts1.Length == 2).Select(parts1 => (parts1[0], parts1[1])).ToList();
-                        eye_Both_right_Zero.text = pairs1[0].Item1 == "0" ? "" : pairs1[0].Item1 + GetVerticalType(float.Parse(pairs1[0].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs1[0].Item2));
-                        eye_Both_right_Up.text = pairs1[1].Item1 == "0" ? "" : pairs1[0].Item1 + GetVerticalType(float.Parse(pairs1[1].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs1[1].Item2));
-                        eye_Both_right_Down.text = pairs1[2].Item1 == "0" ? "" : pairs1[0].Item1 + GetVerticalType(float.Parse(pairs1[2].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs1[2].Item2));
-                        eye_Both_right_Left.text = pairs1[3].Item1 == "0" ? "" : pairs1[0].Item1 + GetVerticalType(float.Parse(pairs1[3].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs1[3].Item2));
-                        eye_Both_right_Right.text = pairs1[4].Item1 == "0" ? "" : pairs1[0].Item1 + GetVerticalType(float.Parse(pairs1[4].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs1[4].Item2));
-                        eye_Both_right_leftUp.text = pairs1[5].Item1 == "0" ? "" : pairs1[0].Item1 + GetVerticalType(float.Parse(pairs1[5].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs1[5].Item2));
-                        eye_Both_right_leftDown.text = pairs1[6].Item1 == "0" ? "" : pairs1[0].Item1 + GetVerticalType(float.Parse(pairs1[6].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs1[6].Item2));
-                        eye_Both_right_RightUp.text = pairs1[7].Item1 == "0" ? "" : pairs1[0].Item1 + GetVerticalType(float.Parse(pairs1[7].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs1[7].Item2));
-                        eye_Both_right_RightDown.text = pairs1[8].Item1 == "0" ? "" : pairs1[0].Item1 + GetVerticalType(float.Parse(pairs1[8].Item2)) == "0" ? "0" : GetVerticalType(float.Parse(pairs1[8].Item2));
+                        eye_Both_right_Zero.text = (pairs1[0].Item1 == "0" ? "" : pairs1[0].Item1) + GetVerticalType(float.Parse(pairs1[0].Item2));
+                        eye_Both_right_Up.text = (pairs1[1].Item1 == "0" ? "" : pairs1[1].Item1) + GetVerticalType(float.Parse(pairs1[1].Item2));
+                        eye_Both_right_Down.text = (pairs1[2].Item1 == "0" ? "" : pairs1[2].Item1) + GetVerticalType(float.Parse(pairs1[2].Item2));
+                        eye_Both_right_Left.text = (pairs1[3].Item1 == "0" ? "" : pairs1[3].Item1) + GetVerticalType(float.Parse(pairs1[3].Item2));
+                        eye_Both_right_Right.text = (pairs1[4].Item1 == "0" ? "" : pairs1[4].Item1) + GetVerticalType(float.Parse(pairs1[4].Item2));
+                        eye_Both_right_leftUp.text = (pairs1[5].Item1 == "0" ? "" : pairs1[5].Item1) + GetVerticalType(float.Parse(pairs1[5].Item2));
+                        eye_Both_right_leftDown.text = (pairs1[6].Item1 == "0" ? "" : pairs1[6].Item1) + GetVerticalType(float.Parse(pairs1[6].Item2));
+                        eye_Both_right_RightUp.text = (pairs1[7].Item1 == "0" ? "" : pairs1[7].Item1) + GetVerticalType(float.Parse(pairs1[7].Item2));
+                        eye_Both_right_RightDown.text = (pairs1[8].Item1 == "0" ? "" : pairs1[8].Item1) + GetVerticalType(float.Parse(pairs1[8].Item2));
 
                         // Left-eye cells in the two-eye layout always show the label, a space, and
                         // the mirrored tag. For example, "3,1.5" becomes "3 R/L1.50".
@@ -1080,9 +1083,11 @@ namespace JalsaTia.Scripts
                 BigStereoscopicTxSuggestion.SetText(mCurData.MLargeStereCheck.NormalSug);
             }
 
-            // Unlike the other sections, the stereopsis block never hides both distance rows when
-            // the test is absent. Each row is toggled only inside this branch.
+            // Both distance rows are hidden when the test is absent. Inside the branch each row is
+            // toggled on its own value.
             isWorth = mCurData.IsStereopsisDetection == 1 && mCurData.MStereopsis != null;
+            rds_40cmGo.SetActive(isWorth);
+            rds_3mGo.SetActive(isWorth);
             if (isWorth)
             {
                 // A value of 0 means that distance was not measured, and its row is hidden. Any
@@ -1552,8 +1557,12 @@ namespace JalsaTia.Scripts
             {
                 if (sc.Smallresult != null && sc.Mediumresult != null && sc.Largeresult != null && sc.Rightresult != null)
                 {
-                    // The camera rig is kept in a field and destroyed only in Dispose. OnHide does
-                    // not destroy it.
+                    // The camera rig is kept in a field, replaced on each refresh and destroyed in
+                    // Dispose. OnHide does not destroy it.
+                    if (mEyeScanCheckInfoCameras != null)
+                    {
+                        GameObject.Destroy(mEyeScanCheckInfoCameras);
+                    }
                     mEyeScanCheckInfoCameras = ResTool.Load<GameObject>(ResTool.GetResPath("UI/CheckRecord/EyeScanCheckInfoCameras", "prefab"));
                     GameObjectTool.SetParentAndReset(mEyeScanCheckInfoCameras, GameObject.Find("Canvas"));
 
@@ -1573,6 +1582,7 @@ namespace JalsaTia.Scripts
 
                     GameObject mEyeScanCheckInfo = ResTool.Load<GameObject>(ResTool.GetResPath("UI/CheckRecord/EyeScanCheckInfo", "prefab"));
                     GameObjectTool.SetParentAndReset(mEyeScanCheckInfo, saoShiGo);
+                    mEyeScanCheckInfoGo = mEyeScanCheckInfo;
                     RectTransform rect = mEyeScanCheckInfo.GetComponent<RectTransform>();
                     // 384x216 is the small size. The enlarged size, 1440x810, is 3.75 times
                     // larger, which matches the scale given to "points" there.
@@ -1760,6 +1770,7 @@ namespace JalsaTia.Scripts
                 {
                     GameObject go = ResTool.Load<GameObject>(ResTool.GetResPath("UI/Check/Tobii/EyeStare/EyeStareCheckState", "prefab"));
                     GameObjectTool.SetParentAndReset(go, zhuShiGo);
+                    mEyeStareGo = go;
 
                     // Result is a JSON integer array of at least six items. Items 2..5 are the
                     // four quadrant percentages, and result_4 and result_5 are pair sums: [_, _,
@@ -1946,8 +1957,8 @@ namespace JalsaTia.Scripts
         }
 
         /// <summary>
-        /// Run-time follow and reading thumbnails are destroyed here, because they are rebuilt on
-        /// every refresh.
+        /// Run-time follow, reading, scan and gaze views are destroyed here, because they are
+        /// rebuilt on every refresh.
         /// </summary>
         public override void OnHide()
         {
@@ -1977,6 +1988,17 @@ namespace JalsaTia.Scripts
             {
                 GameObject.Destroy(follow4);
             }
+            if (mEyeScanCheckInfoGo != null)
+            {
+                GameObject.Destroy(mEyeScanCheckInfoGo);
+            }
+            mEyeScanCheckInfoGo = null;
+            if (mEyeStareGo != null)
+            {
+                GameObject.Destroy(mEyeStareGo);
+            }
+            mEyeStareGo = null;
+            isBig = false;
         }
 
         public override void OnDestroy()

@@ -54,6 +54,8 @@ namespace JalsaTia.Scripts
         float btnCd = 0;
         private UPLoadSFTP.SFTPHelper sftpHelper;
         private Dictionary<string, string> upImgOrVideoPathDic;
+        private volatile bool mIsUploading;
+        private SynchronizationContext mMainContext;
 
         //病历图片
         private List<ImgOrVideoItem> mImgOrVideoItems;
@@ -752,7 +754,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         void ApplyCases()
         {
-            if (btnCd > Time.realtimeSinceStartup)
+            if (btnCd > Time.realtimeSinceStartup || mIsUploading)
             {
                 return;
             }
@@ -861,7 +863,9 @@ namespace JalsaTia.Scripts
                 }
             }
             //执行病历文件上传
+            mMainContext = SynchronizationContext.Current;
             Thread uploadThread = new Thread(UpLoadImgOrVideo);
+            mIsUploading = true;
             uploadThread.Start();
         }
         /// <summary>
@@ -869,13 +873,13 @@ namespace JalsaTia.Scripts
         /// </summary>
         void UpLoadImgOrVideo()
         {
-            if (sftpHelper == null)
-            {
-                sftpHelper = new UPLoadSFTP.SFTPHelper(GameConfig.AfterSalesUrlConfig.IP, GameConfig.AfterSalesUrlConfig.Port, GameConfig.AfterSalesUrlConfig.User, GameConfig.AfterSalesUrlConfig.Password);
-            }
-            sftpHelper.Connect();
             try
             {
+                if (sftpHelper == null)
+                {
+                    sftpHelper = new UPLoadSFTP.SFTPHelper(GameConfig.AfterSalesUrlConfig.IP, GameConfig.AfterSalesUrlConfig.Port, GameConfig.AfterSalesUrlConfig.User, GameConfig.AfterSalesUrlConfig.Password);
+                }
+                sftpHelper.Connect();
                 foreach (var item in upImgOrVideoPathDic)
                 {
                     sftpHelper.Put(item.Key, item.Value);
@@ -893,8 +897,11 @@ namespace JalsaTia.Scripts
                 {
                     sftpHelper.Disconnect();
                 }
-                PanelEventsCenter.sNotifier.DispatchCmd("PANEL_LOADING_CLOSE", null);
-                CommonTools.OneBtnTip("上传异常：" + ex.Message);
+                mMainContext.Post(_ =>
+                {
+                    PanelEventsCenter.sNotifier.DispatchCmd("PANEL_LOADING_CLOSE", null);
+                    CommonTools.OneBtnTip("上传异常：" + ex.Message);
+                }, null);
                 Logger.LogException(ex);
             }
             finally
@@ -903,6 +910,7 @@ namespace JalsaTia.Scripts
                 {
                     sftpHelper.Disconnect();
                 }
+                mIsUploading = false;
             }
         }
         #endregion

@@ -301,7 +301,8 @@ namespace JalsaTia.Scripts
                 return;
             }
 
-            SendUserListReq();
+            curPageNum = 1;
+            RefreshView();
         }
 
         private void OnCloseClick()

@@ -439,9 +439,19 @@ public class TrainingTests : TrainingSession
             MJsfkTrainInfo = new JsfkTrainInfo { Createtime = At("2026-11-03 09:00"), Traintype = 1004, EyeNMT = 1, Sumtime = 600, Traintime = 540, Accuracy = "0.8", Score = 80 },
             MJsfkLtsTrainInfo = new JsfkLtsTrainInfo { Stere = 200 },
         });
+        // Lens reading of the left eye with the negative lens: the left eye's lenses, the size by Picsize.
+        pro.MList.Add(new JsfkProTrainInfoList
+        {
+            MJsfkTrainInfo = new JsfkTrainInfo { Createtime = At("2026-11-04 09:00"), Traintype = 1021, EyeNMT = 1, Sumtime = 600, Traintime = 540, Accuracy = "0.9", Score = 90, Picsizetype = 0, Picsize = 3 },
+            MJsfkTjTrainInfo = new JsfkTjTrainInfo { Leftnegmirror = 1, Leftposmirror = 2 },
+        });
         var proRows = TableRows(new JsfkZHtmlReportGenerator().GenerateFullReportHtml(people, pro));
         Assert.Equal("远立体视训练", proRows[1][0]);
         Assert.Contains("200", proRows[2]);
+        Assert.Equal("左眼负镜阅读训练", proRows[4][0]);
+        Assert.Contains("+1.0△", proRows[5]);
+        Assert.Contains("0.5(20/40)", proRows[6]);
+        Assert.Contains("-1.5△", proRows[6]);
     }
 
     [Fact]

@@ -339,14 +339,14 @@ namespace JalsaTia.Scripts
             var traintimeRecord = GetTrainTimeStr(cs);
             string sizeType = "";
             // A Picsizetype of 0 prints the bare size. Any other value appends "(三字符)". Both
-            // branches look the size up by Picsizetype itself, so it must be 0 to 10.
+            // branches look the size up by Picsize, so it must be 0 to 10.
             if (cs.MJsfkTrainInfo.Picsizetype == 0)
             {
-                sizeType = picsize[cs.MJsfkTrainInfo.Picsizetype];
+                sizeType = picsize[cs.MJsfkTrainInfo.Picsize];
             }
             else
             {
-                sizeType = picsize[cs.MJsfkTrainInfo.Picsizetype] + "(三字符)";
+                sizeType = picsize[cs.MJsfkTrainInfo.Picsize] + "(三字符)";
             }
 
             var str = new[] { "+0.5", "+1.0", "+1.5", "+2.0", "+2.5" };
@@ -371,11 +371,11 @@ namespace JalsaTia.Scripts
             };
 
             string inMir, outMir;
-            // EyeNMT 0 reads the left-eye fields. Every other value reads the right-eye fields.
+            // EyeNMT 0 and 1 read the left-eye fields. Values 2 and 3 read the right-eye fields.
             // The starting lens uses the neg-mirror index into the positive table, which is 0 to
             // 4, and the ending lens uses the pos-mirror index into the negative table, which is 0
             // to 15.
-            if (cs.MJsfkTrainInfo.EyeNMT == 0)
+            if (cs.MJsfkTrainInfo.EyeNMT <= 1)
             {
                 outMir = str[cs.MJsfkTjTrainInfo.Leftnegmirror] + "△";
                 inMir = negative[cs.MJsfkTjTrainInfo.Leftposmirror] + "△";

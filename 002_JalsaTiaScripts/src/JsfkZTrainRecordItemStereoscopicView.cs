@@ -51,8 +51,8 @@ namespace JalsaTia.Scripts
             GameObjectTool.SetText(tx_startSte, ItemModel.MJsfkLtsTrainInfo.Stere.ToString());
             GameObjectTool.SetText(tx_endSte, ItemModel.MJsfkLtsTrainInfo.Stere.ToString());
             // The tx_correct field shows the accuracy percentage, not a count. Example: "0.9"
-            // shows 90%. A blank Accuracy throws in float.Parse.
-            GameObjectTool.SetText(tx_correct, (float.Parse(ItemModel.MJsfkTrainInfo.Accuracy) * 100f).ToString("0.##") + "%");
+            // shows 90%. A blank Accuracy shows nothing.
+            GameObjectTool.SetText(tx_correct, string.IsNullOrEmpty(ItemModel.MJsfkTrainInfo.Accuracy) ? "" : (float.Parse(ItemModel.MJsfkTrainInfo.Accuracy) * 100f).ToString("0.##") + "%");
             GameObjectTool.SetText(tx_score, ItemModel.MJsfkTrainInfo.Score.ToString());
         }
     }

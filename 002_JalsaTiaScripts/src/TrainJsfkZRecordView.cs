@@ -229,9 +229,9 @@ namespace JalsaTia.Scripts
                 pg.lts.SetText(js.MJsfkLtsTrainInfo.Stere == 999 ? "-" : js.MJsfkLtsTrainInfo.Stere + "\"");
             }
 
-            // Accuracy comes as a string fraction: "0.875" shows "87.5%". float.Parse uses the
-            // current culture and throws on text it cannot parse.
-            pg.zql.SetText((float.Parse(js.MJsfkTrainInfo.Accuracy) * 100).ToString("0.##") + "%");
+            // Accuracy comes as a string fraction: "0.875" shows "87.5%", and a blank one "-".
+            // float.Parse uses the current culture and throws on other text it cannot parse.
+            pg.zql.SetText(string.IsNullOrEmpty(js.MJsfkTrainInfo.Accuracy) ? "-" : (float.Parse(js.MJsfkTrainInfo.Accuracy) * 100).ToString("0.##") + "%");
             pg.go.SetActive(true);
         }
 

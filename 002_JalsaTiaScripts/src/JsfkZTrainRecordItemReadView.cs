@@ -57,19 +57,18 @@ namespace JalsaTia.Scripts
             mTitleText.SetText(EyeNameRange[ItemModel.MJsfkTrainInfo.EyeNMT]);
             mTimeText.SetText(GetCreateTimeStr(ItemModel));
             GameObjectTool.SetText(tx_time, GetTrainTimeStr(ItemModel));
-            // Picsizetype both selects the list and indexes into it, so the first branch only ever
-            // reads index 0, which is "1.0".
+            // Picsizetype selects the list and Picsize indexes into it.
             if (ItemModel.MJsfkTrainInfo.Picsizetype == 0)
             {
                 var str = new List<string>() { "1.0", "0.8", "0.6(20/30)", "0.5(20/40)", "0.4(20/50)", "0.3", "0.25", "0.2", "0.15", "0.12", "0.1", "0.03", "0.01" };
-                GameObjectTool.SetText(tx_E_size, str[ItemModel.MJsfkTrainInfo.Picsizetype]);
+                GameObjectTool.SetText(tx_E_size, str[ItemModel.MJsfkTrainInfo.Picsize]);
             }
             else
             {
-                // In this branch, Picsizetype from 1 to 10 is valid, and the label gets the
+                // In this branch, Picsize from 0 to 10 is valid, and the label gets the
                 // three-character suffix. Example: 2 shows 0.6(20/30)(三字符).
                 var str = new List<string>() { "1.0", "0.8", "0.6(20/30)", "0.5(20/40)", "0.4(20/50)", "0.3", "0.25", "0.2", "0.15", "0.12", "0.1" };
-                GameObjectTool.SetText(tx_E_size, str[ItemModel.MJsfkTrainInfo.Picsizetype] + "(三字符)");
+                GameObjectTool.SetText(tx_E_size, str[ItemModel.MJsfkTrainInfo.Picsize] + "(三字符)");
             }
 
 
@@ -77,9 +76,9 @@ namespace JalsaTia.Scripts
             // negative values have 16. An index past the end throws.
             var posRange = new List<string>() { "+0.5", "+1.0", "+1.5", "+2.0", "+2.5" };
             var negRange = new List<string>() { "-0.5", "-1.0", "-1.5", "-2.0", "-2.5", "-3.0", "-3.5", "-4.0", "-4.5", "-5.0", "-5.5", "-6.0", "-6.5", "-7.0", "-7.5", "-8.0" };
-            // Only EyeNMT 0 uses the left-eye mirror fields. Values 1, 2 and 3 all read the
-            // right-eye fields, although the title for 1 says left eye.
-            if (ItemModel.MJsfkTrainInfo.EyeNMT == 0)
+            // EyeNMT 0 and 1 use the left-eye mirror fields. Values 2 and 3 read the
+            // right-eye fields.
+            if (ItemModel.MJsfkTrainInfo.EyeNMT <= 1)
             {
                 GameObjectTool.SetText(tx_start_glass, negRange[ItemModel.MJsfkTjTrainInfo.Leftnegmirror] + "△");
                 GameObjectTool.SetText(tx_end_glass, posRange[ItemModel.MJsfkTjTrainInfo.Leftposmirror] + "△");
@@ -91,9 +90,8 @@ namespace JalsaTia.Scripts
             }
             GameObjectTool.SetText(tx_correct, $"{ItemModel.MJsfkTrainInfo.Correctcount}");
             GameObjectTool.SetText(tx_wong, $"{ItemModel.MJsfkTrainInfo.Wrongcount}");
-            // Accuracy is parsed with no blank check, so an empty value throws and stops the rest
-            // of the card from being filled.
-            GameObjectTool.SetText(tx_correct_rate, (float.Parse(ItemModel.MJsfkTrainInfo.Accuracy) * 100f).ToString("0.##") + "%");
+            // A blank or unreadable accuracy value is shown as 0%.
+            GameObjectTool.SetText(tx_correct_rate, (float.TryParse(ItemModel.MJsfkTrainInfo.Accuracy, out var accuracy) ? accuracy * 100f : 0f).ToString("0.##") + "%");
             GameObjectTool.SetText(tx_score, $"{ItemModel.MJsfkTrainInfo.Score}");
         }
     }

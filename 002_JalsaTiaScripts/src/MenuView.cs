@@ -183,12 +183,26 @@ namespace JalsaTia.Scripts
             {
                
                 case MenuEnum.MENU_CONTENT.USER_CONTROL:
-                    // If the tab is already on, no change event fires, isJump stays set and the
-                    // next user click reuses this model.
-                    mUserManagerToggle.isOn = true;
+                    // If the tab is already on, no change event fires, so the handler is called
+                    // directly.
+                    if (mUserManagerToggle.isOn)
+                    {
+                        OnUserManagerValueChange(true);
+                    }
+                    else
+                    {
+                        mUserManagerToggle.isOn = true;
+                    }
                     break;
                 case MenuEnum.MENU_CONTENT.PERSONAL_CENTER:
-                    mPersonalCenterToggle.isOn = true;
+                    if (mPersonalCenterToggle.isOn)
+                    {
+                        OnPersonalCenterValueChange(true);
+                    }
+                    else
+                    {
+                        mPersonalCenterToggle.isOn = true;
+                    }
                     break;
             }
         }

@@ -150,7 +150,7 @@ namespace JalsaTia.Scripts
                 Curpage = curPageNum,
                 Pagecon = MoveUserView.PAGE_CONTENT,
                 Name = nameInput.text,
-                Type = accountType + 1,
+                Type = accountType + (SQSingleton<UserManager>.Instance.UserPermission.IsAmblyopia == 1 ? 1 : 2),
                 Telphone = telphoneInput.text,
                 Account = accountInput.text,
 

@@ -37,6 +37,7 @@ namespace JalsaTia.Scripts
         public void SetMyopiaFamilySys_AdjustView(HomeTJTrainInfo traininfo, int eye)
         {
             mInfo = traininfo;
+            _eye = eye;
             RefreshView(eye);
         }
 
@@ -97,6 +98,8 @@ namespace JalsaTia.Scripts
                     mContent.transform.localPosition = new Vector3(mContent.transform.localPosition.x, 0, 0);
                     posGlass_r.gameObject.SetActive(true);
                     negGlass_r.gameObject.SetActive(true);
+                    posGlass_ltx.text = "左眼正镜";
+                    negGlass_ltx.text = "左眼负镜";
                     // Dropdown values are option indices, so the stored lens values must stay
                     // within each dropdown's option count.
                     posGlass_l.value = mInfo.Leftposmirror;
@@ -142,6 +145,8 @@ namespace JalsaTia.Scripts
                     mContent.transform.localPosition = new Vector3(mContent.transform.localPosition.x, 0, 0);
                     posGlass_r.gameObject.SetActive(true);
                     negGlass_r.gameObject.SetActive(true);
+                    posGlass_ltx.text = "左眼正镜";
+                    negGlass_ltx.text = "左眼负镜";
                 }
                 else if (eye == 0)
                 {

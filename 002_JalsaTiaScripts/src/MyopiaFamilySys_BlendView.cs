@@ -7,8 +7,8 @@ using UnityEngine;
 namespace JalsaTia.Scripts
 {
     /// <summary>
-    /// Settings panel for fusion speed and ranges. Fusiontype is saved as the eye value passed to
-    /// the constructor.
+    /// Settings panel for fusion speed and ranges. Fusiontype is saved as the eye value last passed to
+    /// the constructor or SetMyopiaFamilySys_BlendView.
     /// </summary>
     public class MyopiaFamilySys_BlendView : IPanel, System.IDisposable
     {
@@ -23,6 +23,7 @@ namespace JalsaTia.Scripts
         public void SetMyopiaFamilySys_BlendView(HomeRHTrainInfo traininfo, int eye)
         {
             mInfo = traininfo;
+            _eye = eye;
             RefreshView(eye);
         }
 

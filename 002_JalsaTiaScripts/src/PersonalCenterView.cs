@@ -18,8 +18,8 @@ namespace JalsaTia.Scripts
     {
         private PageSetView mPageSetView;
         /// <summary>
-        /// Page numbers are 1-based; the value is sent as is in the list request and kept when
-        /// filters change.
+        /// Page numbers are 1-based; the value is sent as is in the list request and reset to 1
+        /// when a new query starts.
         /// </summary>
         private int curPageNum = 1;
         /// <summary>
@@ -129,6 +129,9 @@ namespace JalsaTia.Scripts
             mCell = GameObjectTool.FindChildObj(Root, "rightDownBg/item");
             mNoFind = GameObjectTool.FindChildObj(Root, "rightDownBg/NoFind");
             mListRoot = GameObjectTool.FindChildObj(Root, "rightDownBg/Scroll View/Viewport/Content");
+            // The rows are made under this Root, so the list is made with it and later shows reuse
+            // its rows.
+            RecordGoList = new List<RecordGo>();
 
             mStartTime_RechargeCount = GameObjectTool.GetChildUIScript<DatePicker>(Root, "rightUpBg/DatePickerStart");
             mEndTime_RechargeCount = GameObjectTool.GetChildUIScript<DatePicker>(Root, "rightUpBg/DatePickerEnd");
@@ -164,11 +167,11 @@ namespace JalsaTia.Scripts
             mReturnVisitDatabtn.onClick.AddListener(OnReturnVisitDataEvent);
             mExitbtn.onClick.AddListener(OnExitEvent);
             mFind_RechargeCount.onClick.AddListener(SendRequstPeopleRecharge);
-            mFind_Recharge.onClick.AddListener(SendRequstPeopleRechargeList);
+            mFind_Recharge.onClick.AddListener(() => { curPageNum = 1; SendRequstPeopleRechargeList(); });
         }
         TextMeshProUGUI mOverCount;
         /// <summary>
-        /// Runs on every show, so the row pool list and dropdown options are rebuilt each time.
+        /// Runs on every show, so the dropdown options are rebuilt each time.
         /// </summary>
         private void InitData()
         {
@@ -181,9 +184,6 @@ namespace JalsaTia.Scripts
             mAgeText.SetText(((DateTime.Now.Year) - (Tool.GetDateTime(SQSingleton<UserManager>.Instance.Birthday).Year)) + "岁");
             mIpText.SetText(GameConfig.GetAPKVersion());
             mPhoneText.SetText(SQSingleton<UserManager>.Instance.Telphone);
-            // The list is recreated, but rows already made under mListRoot stay in the hierarchy
-            // and are no longer tracked.
-            RecordGoList = new List<RecordGo>();
             ShowData = new List<HosRechargeRecordList>();
             // Option order is the wire code minus one: index 0 is product 1, so reordering these
             // changes what is sent.
@@ -416,6 +416,7 @@ namespace JalsaTia.Scripts
             // Both requests go out on show; the two replies can arrive in either order since they
             // fill separate areas.
             SendRequstPeopleRecharge();
+            curPageNum = 1;
             SendRequstPeopleRechargeList();
         }
 

@@ -236,9 +236,8 @@ $"const audioPath = {ToScriptString(audioPath1)};" +
                 let isPlaying = false;
 
                 // 由于浏览器安全限制，直接加载本地文件可能有限制
-                // 这里我们使用一个在线示例音频作为备选，当本地路径无法播放时使用
+                // 当本地路径无法播放时，按钮恢复为未播放状态
             " +
-$"const fallbackAudioUrl = \"https://assets.mixkit.co/music/preview/mixkit-clear-sky-479.mp3\";" +
 @"
                 function updateButton()
                 {
@@ -274,17 +273,10 @@ $"const fallbackAudioUrl = \"https://assets.mixkit.co/music/preview/mixkit-clear
                             isPlaying = true;
                             updateButton();
                         }).catch (error => {
-                            // 如果本地路径失败，尝试使用备选音频
-                            console.log('本地音频播放失败，尝试使用在线音频:', error.message);
-                            audio.src = fallbackAudioUrl;
-
-                            audio.play().then(() => {
-                                isPlaying = true;
-                                updateButton();
-                            }).catch (fallbackError => {
-                                isPlaying = false;
-                                updateButton();
-                            });
+                            // 如果本地路径失败，恢复为未播放状态
+                            console.log('本地音频播放失败:', error.message);
+                            isPlaying = false;
+                            updateButton();
                         });
 					} catch (error) {
 						isPlaying = false;

@@ -574,10 +574,9 @@ namespace JalsaTia.Scripts
         IEnumerator RequestQrCodeUrl(float amount, string externalRefNumber, string isvGoodsName = "", string isvGoodsCategory = "", string isvGoodsQuantity = "1")
         {
             string payUrl = GameConfig.APPConfiguration.PayUrl;
-            // The query values are put in without URL escaping, so names holding '&', '=' or
-            // spaces change the query. The float prints in the current culture's format, for
-            // example 99.9.
-            string url = $"{payUrl}?amount={amount}&externalRefNumber={externalRefNumber}&isvGoodsName={isvGoodsName}&isvGoodsCategory={isvGoodsCategory}&isvGoodsQuantity={isvGoodsQuantity}";
+            // The query values are URL escaped, so names holding '&', '=', '+' or spaces keep
+            // their meaning. The float prints in the invariant culture's format, for example 99.9.
+            string url = $"{payUrl}?amount={amount.ToString(System.Globalization.CultureInfo.InvariantCulture)}&externalRefNumber={System.Uri.EscapeDataString(externalRefNumber ?? string.Empty)}&isvGoodsName={System.Uri.EscapeDataString(isvGoodsName ?? string.Empty)}&isvGoodsCategory={System.Uri.EscapeDataString(isvGoodsCategory ?? string.Empty)}&isvGoodsQuantity={System.Uri.EscapeDataString(isvGoodsQuantity ?? string.Empty)}";
             Logger.Log($"RequestQrCodeUrl url:{url}");
             UnityWebRequest request = new UnityWebRequest(url, "POST");
             request.downloadHandler = new DownloadHandlerBuffer();

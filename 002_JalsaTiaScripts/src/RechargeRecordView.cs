@@ -82,9 +82,14 @@ namespace JalsaTia.Scripts
             base.OnShow();
             // m_params is expected to be a UserItemSuc. SendCheckListReq and all three record
             // buttons read mParam without a null check.
+            UserItemSuc prevParam = mParam;
             mParam = m_params as UserItemSuc;
-            // A fresh open always rebuilds the pager. curPageNum is not reset here, so reopening
-            // asks for the page last viewed.
+            // A fresh open always rebuilds the pager. curPageNum is kept when the same user is
+            // reopened, so that asks for the page last viewed; a different user starts at page 1.
+            if (prevParam == null || prevParam.Userid != mParam.Userid || prevParam.Peopletype != mParam.Peopletype || prevParam.Peopleid != mParam.Peopleid)
+            {
+                curPageNum = 1;
+            }
             mIsNeedRefPageView = true;
             SendCheckListReq();
         }

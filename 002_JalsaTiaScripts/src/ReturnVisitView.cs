@@ -272,8 +272,8 @@ namespace JalsaTia.Scripts
 
         /// <summary>
         /// Fetches the account details as a one-row list (page size 1) filtered by account, and
-        /// reuses the list page counter, so it can ask for page curPageNum instead of 1 after a
-        /// page turn.
+        /// always asks for page 1, independent of the list page counter, so a page turn does not
+        /// affect it.
         /// </summary>
         void SendUserListReq()
         {
@@ -291,7 +291,7 @@ namespace JalsaTia.Scripts
                 },
                 Plistreq = new List()
                 {
-                    Curpage = curPageNum,
+                    Curpage = 1,
                     Pagecon = 1
                 },
                 Paccount = paccount

@@ -171,6 +171,9 @@ namespace JalsaTia.Scripts
             }
             else
             {
+                dirTimeDp.value = xzTimeDp.value = jxTimeDp.value = scTimeDp.value = sjTimeDp.value =
+                szTimeDp.value = zzlTimeDp.value = txTimeDp.value = szzmTimeDp.value = zsTimeDp.value =
+                ssTimeDp.value = sjydojqTimeDp.value = zs2TimeDp.value = kjTimeDp.value = sjmxTimeDp.value = yzTimeDp.value = zmcTimeDp.value = whereITimeDp.value = 0;
                 foreach (var item in mRsSZJTrainInfo.MszjList)
                 {
                     // Seconds to whole minutes, capped at 60; e.g. 1800 s gives 30, then index 6.

@@ -109,7 +109,7 @@ namespace JalsaTia.Scripts
             };
             // The doctor section becomes visible only after GetDoctor runs, so it chooses which
             // request form is used; Doctorid indexes mDoctorId in dropdown order.
-            if (mDoctor.activeSelf)
+            if (mDoctor.activeSelf && mDoctorTypeDp.value < mDoctorId.Count)
             {
                 //医生
                 UserBindReq userbindReq = new UserBindReq()
@@ -211,7 +211,7 @@ namespace JalsaTia.Scripts
             }
             else
             {
-                mItemSum = 5;
+                mItemSum = (list.Count + 3) / 4;
             }
             mPrijectTextSum = list.Count;
 
@@ -252,7 +252,7 @@ namespace JalsaTia.Scripts
                 }
                 else
                 {
-                    mItemList[3].transform.GetChild(i - 12).GetComponent<TextMeshProUGUI>().text = mTextList[i];
+                    mItemList[i / 4].transform.GetChild(i % 4).GetComponent<TextMeshProUGUI>().text = mTextList[i];
                 }
             }
             

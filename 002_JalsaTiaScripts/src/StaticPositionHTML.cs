@@ -314,13 +314,13 @@ namespace JalsaTia.Scripts
                                 int index = 0;
                                 if (i == 24)
                                 {
-                                    // i - 24 is 0 here, which equals i/2 - 12. The large ring's
+                                    // i - 12 is 12 here, which equals i/2. The large ring's
                                     // point numbers start at entry 12 of mQueList.
-                                    index = (mQueList[i - 24]);
+                                    index = (mQueList[i - 12]);
                                 }
                                 else
                                 {
-                                    index = (mQueList[(i / 2) - 12]);
+                                    index = (mQueList[i / 2]);
                                 }
 
                                 script +=

@@ -23,8 +23,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         public string GeneralHTML(CheckIdSuc mCurData)
         {
-            // If no test qualifies, rowspan stays 0. The label cell is then written with
-            // rowspan='0' and no closing row tag.
+            // If no test qualifies, rowspan stays 0 and the section is left out.
             int rowspan = 0;
             bool needNewRow = false;
             // 计算行数
@@ -44,6 +43,11 @@ namespace JalsaTia.Scripts
                 if (mCurData.MTitmusCheck.Fly != "-" && mCurData.MTitmusCheck.Fly != "999" && !string.IsNullOrEmpty(mCurData.MTitmusCheck.Fly) && !string.IsNullOrWhiteSpace(mCurData.MTitmusCheck.Fly)) { rowspan++; }
                 if (mCurData.MTitmusCheck.Animal != "-" && mCurData.MTitmusCheck.Animal != "999" && !string.IsNullOrEmpty(mCurData.MTitmusCheck.Animal) && !string.IsNullOrWhiteSpace(mCurData.MTitmusCheck.Animal)) { rowspan++; }
                 if (mCurData.MTitmusCheck.Circle != "-" && mCurData.MTitmusCheck.Circle != "999" && !string.IsNullOrEmpty(mCurData.MTitmusCheck.Circle) && !string.IsNullOrWhiteSpace(mCurData.MTitmusCheck.Circle)) { rowspan++; }
+            }
+
+            if (rowspan == 0)
+            {
+                return string.Empty;
             }
 
             string html = $@"

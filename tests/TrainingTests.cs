@@ -137,6 +137,16 @@ public class TrainingTests : TrainingSession
         Assert.Equal("修改方案成功！！", Tips.Last().Content);
         Assert.Equal("视觉精细训练 20分钟 右眼", PlanRows()[2]);
 
+        // Cancelling the ask puts the pair back as it was; nothing more is asked, nothing is sent.
+        int asked = Tips.Count;
+        Do("click " + Plans + "/IsLock/yes");
+        Assert.Equal(asked + 1, Tips.Count);
+        Do("click TipPanel(Clone)/CancelBtn");
+        Settle();
+        Assert.Equal(asked + 1, Tips.Count);
+        Assert.Contains("yes toggle=off", Show(Plans + "/IsLock"));
+        Assert.Equal(0, Server.TrainingPlans[Amblyopia].Isclock);
+
         Do("click " + Plans + "/IsLock/yes");
         Sure();
         Assert.Equal(1, Server.TrainingPlans[Amblyopia].Isclock);

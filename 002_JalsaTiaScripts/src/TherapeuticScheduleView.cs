@@ -91,20 +91,24 @@ namespace JalsaTia.Scripts
         /// </summary>
         private void OnSureTip_UnSuo(bool arg0)
         {
-            CommonTools.TwoBtnTip("确定方案为不锁定吗？", () => { OnSuoClick(); }, () => { mLock.isOn = true; mUnLock.isOn = false;});
+            if (!arg0) return;
+            CommonTools.TwoBtnTip("确定方案为不锁定吗？", () => { OnSuoClick(); }, () => { mLock.SetIsOnWithoutNotify(true); mUnLock.SetIsOnWithoutNotify(false);});
         }
         private void OnSureTip_Suo(bool arg0)
         {
-            CommonTools.TwoBtnTip("确定方案为锁定吗？", () => { OnSuoClick(); }, () => { mLock.isOn = false; mUnLock.isOn = true; });
+            if (!arg0) return;
+            CommonTools.TwoBtnTip("确定方案为锁定吗？", () => { OnSuoClick(); }, () => { mLock.SetIsOnWithoutNotify(false); mUnLock.SetIsOnWithoutNotify(true); });
         }
 
         private void OnChangeState_Half(bool arg0)
         {
-            CommonTools.TwoBtnTip("确定训练管理为半开放吗？\n<color=red><size=30>备注：切换后系统将在用户每次登录进行训练时，每个项目随机或指定3款训练内容</size></color>", () => { OnChangeProjectState(); }, () => { mAllProject.isOn = true; mHalfProject.isOn = false;});
+            if (!arg0) return;
+            CommonTools.TwoBtnTip("确定训练管理为半开放吗？\n<color=red><size=30>备注：切换后系统将在用户每次登录进行训练时，每个项目随机或指定3款训练内容</size></color>", () => { OnChangeProjectState(); }, () => { mAllProject.SetIsOnWithoutNotify(true); mHalfProject.SetIsOnWithoutNotify(false);});
         }
         private void OnChangeState_All(bool arg0)
         {
-            CommonTools.TwoBtnTip("确定训练管理为全开放吗？\n<color=red><size=30>备注：系统将开放每个项目下属所有训练内容，由用户根据喜好自由选择</size></color>", () => { OnChangeProjectState(); }, () => { mAllProject.isOn = false; mHalfProject.isOn = true; });
+            if (!arg0) return;
+            CommonTools.TwoBtnTip("确定训练管理为全开放吗？\n<color=red><size=30>备注：系统将开放每个项目下属所有训练内容，由用户根据喜好自由选择</size></color>", () => { OnChangeProjectState(); }, () => { mAllProject.SetIsOnWithoutNotify(false); mHalfProject.SetIsOnWithoutNotify(true); });
         }
 
         public void SendTrainListReq()
@@ -439,8 +443,8 @@ namespace JalsaTia.Scripts
             if (mParam.Peopletype != (int)E_PeopleType.Family)
             {
                 // Takes MList[0] as the default template and overwrites its People on the cached
-                // server object; an empty list throws here.
-                RsTrainInfoList rsTrainInfoList = mSvrData.MList[0];
+                // server object; an empty list uses a new blank item instead.
+                RsTrainInfoList rsTrainInfoList = mSvrData.MList.Count > 0 ? mSvrData.MList[0] : new RsTrainInfoList { MTraininfo = new TrainInfo() };
                 rsTrainInfoList.People = new EmptyReturn
                 {
                     Userid = mParam.Userid,

@@ -185,17 +185,28 @@ namespace UnityEngine.UI
                 onValueChanged?.Invoke(value);
             }
         }
+
+        // Sets the state, and turns the group's others off, firing no events.
+        public void SetIsOnWithoutNotify(bool value)
+        {
+            if (m_IsOn == value) return;
+            m_IsOn = value;
+            if (value && !IsNull(m_Group)) m_Group.TurnOthersOff(this, false);
+        }
     }
 
     public class ToggleGroup : UIBehaviour
     {
         internal readonly List<Toggle> m_Toggles = new List<Toggle>();
 
-        internal void TurnOthersOff(Toggle on)
+        internal void TurnOthersOff(Toggle on, bool notify = true)
         {
             foreach (var t in m_Toggles.ToArray())
                 if (!ReferenceEquals(t, on) && !t.m_Destroyed && !ReferenceEquals(t.group, null) && ReferenceEquals(t.group, this))
-                    t.isOn = false;
+                {
+                    if (notify) t.isOn = false;
+                    else t.SetIsOnWithoutNotify(false);
+                }
         }
     }
 

@@ -308,7 +308,7 @@ namespace JalsaTia.Scripts
                 }
                 else
                 {
-                    if (mTrainRecordGoList.Count > i)
+                    if (mTrainRecordGoList.Count - showCount > i)
                     {
                         mTrainRecordGoList[i].SetActive(false);
                     }

@@ -130,6 +130,8 @@ namespace JalsaTia.Scripts
             pg.trainTime.SetText(Tool.GetDateStr((long)js.MJsfkTrainInfo.Createtime, "yyyy-MM-dd HH:mm:ss"));
             pg.mProject.SetText(GetTrainKindNameByTrainType(js.MJsfkTrainInfo.Traintype));
             pg.realTime.SetText(js.MJsfkTrainInfo.Traintime / 60 + "/" + (js.MJsfkTrainInfo.Sumtime / 60) + "(分钟)");
+            pg.leftEye.SetText("-");
+            pg.rightEye.SetText("-");
 
             var ty = js.MJsfkTrainInfo.Traintype / PAGE_CONTENT;
             Debug.Log("js.MJsfkTrainInfo.Traintype====" + js.MJsfkTrainInfo.Traintype+ "kind==="+ ty);
@@ -148,6 +150,7 @@ namespace JalsaTia.Scripts
                 Debug.Log("js.MJsfkTjTrainInfo.Leftposmirror====" + js.MJsfkTjTrainInfo.Leftposmirror + "js.MJsfkTjTrainInfo.Rightnegmirror=====" + js.MJsfkTjTrainInfo.Rightnegmirror);
                 // Type 11 reads only the left mirror pair and type 12 only the right; type 13
                 // fills both eye columns and hides the single syds cell.
+                pg.syGo.SetActive(true);
                 if (js.MJsfkTrainInfo.Traintype == 11)
                 {
                     pg.syds.SetText(items[js.MJsfkTjTrainInfo.Leftposmirror] + "/" + items[js.MJsfkTjTrainInfo.Leftnegmirror]);
@@ -160,8 +163,7 @@ namespace JalsaTia.Scripts
                 {
                     pg.leftEye.SetText(items[js.MJsfkTjTrainInfo.Leftposmirror] + "/" + items[js.MJsfkTjTrainInfo.Leftnegmirror]);
                     pg.rightEye.SetText(items[js.MJsfkTjTrainInfo.Rightposmirror] + "/" + items[js.MJsfkTjTrainInfo.Rightnegmirror]);
-                    // Rows are reused, so a row hidden here by type 13 stays hidden when it later
-                    // shows type 11 or 12, because nothing sets syGo active again.
+                    // Rows are reused, so syGo is set active again above before each kind 1 record.
                     pg.syGo.SetActive(false);
                 }
 

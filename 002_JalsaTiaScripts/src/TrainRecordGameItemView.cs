@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using IxriTro.Record;
 using TMPro;
 using UnityEngine;
@@ -186,10 +187,13 @@ namespace JalsaTia.Scripts
             Logger.Log("paramText=========================>" + paramText);
             ParamText.text = paramText;
 
-            // Accuracy arrives as a string fraction, e.g. "0.8567" shows as "85.67%"; float.Parse
-            // throws on an empty or non-numeric string and uses the current culture's decimal
-            // separator.
-            CorrectRateText.text = (float.Parse(mTrainRecordGameList.Accuracy) * 100f).ToString("0.##") + "%"; 
+            // Accuracy arrives as a string fraction, e.g. "0.8567" shows as "85.67%"; it is read
+            // with the invariant culture's decimal separator, and an empty or non-numeric string
+            // leaves the text empty.
+            float accuracy;
+            CorrectRateText.text = float.TryParse(mTrainRecordGameList.Accuracy, NumberStyles.Float, CultureInfo.InvariantCulture, out accuracy)
+                ? (accuracy * 100f).ToString("0.##") + "%"
+                : ""; 
         }
 
         public void OnHide()

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using IxriTro.Account;
 using IxriTro.Record;
@@ -54,6 +55,7 @@ namespace JalsaTia.Scripts
                     mTrainRecordTypeItemViewLists[i].Dispose();
                 }
                 mTrainRecordTypeItemViewLists.Clear();
+                mTrainRecordTypeItemViewDic?.Clear();
             }
         }
         private void SendTrainTypeListReq()
@@ -194,8 +196,8 @@ namespace JalsaTia.Scripts
             mPlayTimeTx.SetText((mTrainRecordDayList.Playtime / 60).ToString("00") + ":" + (mTrainRecordDayList.Playtime % 60).ToString("00"), true);
             // Rates are string fractions, e.g. "0.5" shows "50%"; an unparsable string makes
             // float.Parse throw.
-            mCorrectRateTextTx.SetText((float.Parse(mTrainRecordDayList.Accuracy) * 100f).ToString("0.##") + "%", true);
-            mCompleteRateText.SetText((float.Parse(mTrainRecordDayList.Tascomrates) * 100f).ToString("0.##") + "%", true);
+            mCorrectRateTextTx.SetText((float.Parse(mTrainRecordDayList.Accuracy, CultureInfo.InvariantCulture) * 100f).ToString("0.##") + "%", true);
+            mCompleteRateText.SetText((float.Parse(mTrainRecordDayList.Tascomrates, CultureInfo.InvariantCulture) * 100f).ToString("0.##") + "%", true);
         }
 
         /// <summary>

@@ -591,6 +591,7 @@ namespace JalsaTia.Scripts
                         // Copied into a local per iteration, so each click handler keeps its own
                         // day.
                         int day = i - startDayOfWeek + 1;
+                        mDateShowCellGoList[i].transform.GetChild(0).GetComponent<Image>().enabled = IsInSelectDate(mSelectYear, mSelectMonth, day);
                         mDateShowCellGoList[i].transform.GetChild(1).GetComponent<Image>().enabled = false;
                         mDateShowCellGoList[i].transform.GetChild(2).GetComponent<TextMeshProUGUI>().text = (i - startDayOfWeek + 1).ToString();
                         mDateShowCellGoList[i].transform.GetComponent<Button>().onClick.RemoveAllListeners();
@@ -782,7 +783,7 @@ namespace JalsaTia.Scripts
                 },
                 Mlist = new List()
                     {
-                        Curpage = curPageNum,
+                        Curpage = 1,
                         Pagecon = 999999,
                         Starttime =
                             (int)Tool.GetSecondByDateTime(mStartTime.DateTime),

@@ -32,6 +32,7 @@ namespace JalsaTia.Scripts
         private Dictionary<string, string> upImgOrVideoPathDic;
         private List<ImgOrVideoItem> mImgOrVideoItems;
         private CaseImagesUp mRequestData;
+        private SynchronizationContext mMainContext;
 
         public static string PanelName => "PANEL_UP_CASES_VIEW";
 
@@ -388,6 +389,7 @@ namespace JalsaTia.Scripts
 
 
             //开启子线程进行文件上传
+            mMainContext = SynchronizationContext.Current;
             Thread t = new Thread(new ThreadStart(UpLoadImgOrVideo));
             // The transfer runs on its own thread so the SFTP calls do not block the main thread.
             t.Start();
@@ -404,13 +406,12 @@ namespace JalsaTia.Scripts
             }
 
             
-            // Connect sits outside the try, so an exception here is not handled by the catch
-            // below.
-            sftpHelper.Connect();
-
             bool success = false;
             try
             {
+                // Connect sits inside the try, so an exception here is handled by the catch
+                // below.
+                sftpHelper.Connect();
                 foreach (var files in upImgOrVideoPathDic)
                 {
                     sftpHelper.Put(files.Key, files.Value);
@@ -419,9 +420,12 @@ namespace JalsaTia.Scripts
             }
             catch (System.Exception e)
             {
-                PanelEventsCenter.sNotifier.DispatchCmd("PANEL_LOADING_CLOSE", null);
                 Logger.LogException(e);
-                ShowUpCasesResult(false);
+                mMainContext.Post(_ =>
+                {
+                    PanelEventsCenter.sNotifier.DispatchCmd("PANEL_LOADING_CLOSE", null);
+                    ShowUpCasesResult(false);
+                }, null);
             }
             finally
             {

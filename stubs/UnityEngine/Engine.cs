@@ -3,9 +3,11 @@
 // API; Player drives it.
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -27,6 +29,35 @@ namespace UnityEngine
         internal static bool quitRequested;
 
         internal static double RealNow => clock.Elapsed.TotalSeconds;
+
+        // ---- the main thread ----
+        // The engine's SynchronizationContext, the current one of the thread that runs the frames
+        // and the commands: a callback that another thread posts to it runs on that thread in the
+        // next frame, after Update.
+        sealed class MainThreadContext : SynchronizationContext
+        {
+            internal readonly ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>> posted = new ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>>();
+
+            public override void Post(SendOrPostCallback d, object state) => posted.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+
+            public override SynchronizationContext CreateCopy() => this;
+        }
+
+        static readonly MainThreadContext s_MainContext = new MainThreadContext();
+
+        internal static void EnterMainThread()
+        {
+            if (SynchronizationContext.Current != s_MainContext) SynchronizationContext.SetSynchronizationContext(s_MainContext);
+        }
+
+        static void RunPosted()
+        {
+            while (s_MainContext.posted.TryDequeue(out var p))
+            {
+                try { p.Key(p.Value); }
+                catch (Exception e) { Debug.LogExceptionInternal(e); }
+            }
+        }
 
         // ---- magic methods ----
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_Magic = new Dictionary<Type, Dictionary<string, MethodInfo>>();
@@ -366,6 +397,7 @@ namespace UnityEngine
 
         internal static void RunFrame()
         {
+            EnterMainThread();
             double now = RealNow;
             unscaledDeltaTime = (float)Math.Min(0.1, Math.Max(0.0, now - lastFrameReal));
             lastFrameReal = now;
@@ -391,6 +423,7 @@ namespace UnityEngine
             foreach (var mb in live)
                 if (mb.m_Started && mb.m_EnabledState && !mb.m_Destroyed) CallMagic(mb, "Update");
 
+            RunPosted();
             RunCoroutines();
             RunEndOfFrame();
             ProcessDestroys();
@@ -412,6 +445,7 @@ namespace UnityEngine
             coroutines.Clear();
             pendingDestroy.Clear();
             lock (s_Operations) s_Operations.Clear();
+            while (s_MainContext.posted.TryDequeue(out _)) { }
             time = deltaTime = unscaledDeltaTime = 0f;
             timeScale = 1f;
             frameCount = 0;

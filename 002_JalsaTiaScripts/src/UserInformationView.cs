@@ -110,7 +110,7 @@ namespace JalsaTia.Scripts
             addCasesbtn.onClick.AddListener(OnAddCasesClick);
             deletebtn.onClick.AddListener(DeleteEvent);
             mMoveUserBtn.onClick.AddListener(OnMoveUser);
-            mSearchButton.onClick.AddListener(SendCasesListReq);
+            mSearchButton.onClick.AddListener(() => { mIsNeedRefPageView = true; curPageNum = 1; SendCasesListReq(); });
         }
 
         private void OnMoveUser()

@@ -23,6 +23,7 @@ namespace JalsaTia.Scripts
         private TMP_Dropdown accountTypeDp;     //账户类型
         private TMP_Dropdown visitStatueDropdown;			//回访状态
         private int accountType;                //帐户类型
+        private List<int> mAccountTypeIds = new List<int>();    //下拉项对应的账户类型
 
 		private string nameFilter = "";			//过滤姓名
 		private string phoneFilter = "";		//过滤电话
@@ -92,6 +93,7 @@ namespace JalsaTia.Scripts
             this.accountTypeDp = GameObjectTool.GetChildUIScript<TMP_Dropdown>(this.Root, "Up/AcountTypeDropdown");
             this.visitStatueDropdown = GameObjectTool.GetChildUIScript<TMP_Dropdown>(this.Root, "Up/VisitStatueDropdown");
             List<TMP_Dropdown.OptionData> l_Dropdown = new List<TMP_Dropdown.OptionData>();
+            mAccountTypeIds = new List<int>();
             // Each account type shows in the type dropdown only if the permission at the same
             // index is true.
             bool[] l_Perm = SQSingleton<UserManager>.Instance.GetPermission();
@@ -100,6 +102,7 @@ namespace JalsaTia.Scripts
                 if (l_Perm[i] == true)
                 {
                     l_Dropdown.Add(new TMP_Dropdown.OptionData(GameConst.ACCOUNT_TYPE_NAME_NEW[i]));
+                    mAccountTypeIds.Add(i);
                 }
             }
             accountTypeDp.options = l_Dropdown;
@@ -179,7 +182,7 @@ namespace JalsaTia.Scripts
             UserListReq l_UserListReq = new UserListReq() ;
             // Types 1 and 2, and type 3 viewed as a group row rather than drilled into, are the
             // only requests that carry the doctor name and the follow-up status filter.
-            if (accountTypeDp.value == 1 || accountTypeDp.value == 2 || (accountTypeDp.value == 3 && mIsMyopiaFamilyTrainSys == false))
+            if (accountType == 1 || accountType == 2 || (accountType == 3 && mIsMyopiaFamilyTrainSys == false))
             {
                 l_UserListReq = new UserListReq()
                 {
@@ -197,7 +200,7 @@ namespace JalsaTia.Scripts
 					l_UserListReq.Pvisitstatus = l_VisitStatue;
                 }
             }
-            else if(accountTypeDp.value == 3 && mIsMyopiaFamilyTrainSys == true)
+            else if(accountType == 3 && mIsMyopiaFamilyTrainSys == true)
             {
                 l_UserListReq = new UserListReq()
                 {
@@ -238,7 +241,7 @@ namespace JalsaTia.Scripts
             this.phoneInput.text = "";
             this.phoneFilter = "";
             this.accountTypeDp.value = 0;
-            this.accountType = 0;
+            this.accountType = mAccountTypeIds.Count > 0 ? mAccountTypeIds[0] : 0;
 
             if (mSelectDic == null)
             {
@@ -512,18 +515,17 @@ namespace JalsaTia.Scripts
             // Changing the type always leaves any group drill-down, so the request goes back to
             // the plain type filter.
             mIsMyopiaFamilyTrainSys = false;
-            // The dropdown index is used as the type id, so this only holds if Init kept every
-            // entry of ACCOUNT_TYPE_NAME_NEW; the permission filter can shift the indexes.
-            this.accountType = this.accountTypeDp.value;
+            // The dropdown index is mapped to the type id kept by Init for each shown entry.
+            this.accountType = mAccountTypeIds[this.accountTypeDp.value];
             curPageNum = 1;
             mPageSetView.ClearInputField();
-            if(accountTypeDp.value != 1 || accountTypeDp.value != 2)
+            if(accountType != 1 || accountType != 2)
             {
                 accountInput.text = "";
             }
             // The doctor and follow-up filters are shown only for the types whose request sends
             // them in SendUserListReq.
-            if (accountTypeDp.value == 1 || accountTypeDp.value == 2 || (accountTypeDp.value == 3 && mIsMyopiaFamilyTrainSys == false))
+            if (accountType == 1 || accountType == 2 || (accountType == 3 && mIsMyopiaFamilyTrainSys == false))
             {
                GameObjectTool.SetActiveSelf(visitStatueDropdown.gameObject, true);
                GameObjectTool.SetActiveSelf(docotorInput.gameObject, true);
@@ -535,13 +537,13 @@ namespace JalsaTia.Scripts
             }
             // Add and import are offered only for the "all" type at index 0; any specific type
             // hides them and moves the find button to the type dropdown's row.
-            if(accountTypeDp.value > 0)
+            if(accountType > 0)
             {
             
                 GameObjectTool.SetActiveSelf(this.SearchBt.gameObject, false);
                 GameObjectTool.SetActiveSelf(this.UserAddBt.gameObject, false);
 
-                if(accountTypeDp.value <= 3)
+                if(accountType <= 3)
                 {
                     GameObjectTool.SetActiveSelf(this.accountInput.gameObject, true);
                 }
@@ -551,7 +553,7 @@ namespace JalsaTia.Scripts
                 }
                 // Types from 4 on hide the account box, so the lower block moves up to y 87;
                 // otherwise it sits at 56.
-                mDown.transform.localPosition = accountTypeDp.value >= 4 ? new Vector3(mDown.transform.localPosition.x, 87, 0) : new Vector3(mDown.transform.localPosition.x, 56, 0);
+                mDown.transform.localPosition = accountType >= 4 ? new Vector3(mDown.transform.localPosition.x, 87, 0) : new Vector3(mDown.transform.localPosition.x, 56, 0);
                 FindBt.transform.localPosition = new Vector3(FindBt.transform.localPosition.x, accountTypeDp.transform.localPosition.y, 0);
             }
             else 
@@ -579,7 +581,7 @@ namespace JalsaTia.Scripts
             curPageNum = 1;
 
             // Find always searches at the top level, so a group drill-down is left first.
-            if (accountTypeDp.value == 3 && mIsMyopiaFamilyTrainSys == true)
+            if (accountType == 3 && mIsMyopiaFamilyTrainSys == true)
             {
                 mIsMyopiaFamilyTrainSys = false;
             }
@@ -688,7 +690,7 @@ namespace JalsaTia.Scripts
             curPageNum = page;
             // Inside a group, the page request must carry the group id again, or the next page
             // would come from the top-level list.
-            if(accountTypeDp.value == 3 && mIsMyopiaFamilyTrainSys == true)
+            if(accountType == 3 && mIsMyopiaFamilyTrainSys == true)
             {
                 SendUserListReq(mCurMyopiaFamilyTrainIdx);
             }

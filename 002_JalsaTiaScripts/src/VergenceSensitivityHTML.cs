@@ -34,8 +34,8 @@ namespace JalsaTia.Scripts
                 return (float1, float2);
             }
 
-            // Fewer than two parsable numbers throws this exception. GeneralHTML does not catch
-            // it.
+            // Fewer than two parsable numbers throws this exception. GeneralHTML catches it and
+            // shows 0s.
             throw new FormatException($"无法从 '{input}' 中提取浮点数");
         }
         /// <summary>
@@ -69,13 +69,19 @@ namespace JalsaTia.Scripts
             // With no reaction-time text, both times show 0s and stay black.
             if (vergenceSensitivityCheck.Reactiontime != null)
             {
-                (float v1, float v2) = GetFloatValuesRobust(vergenceSensitivityCheck.Reactiontime);
+                try
+                {
+                    (float v1, float v2) = GetFloatValuesRobust(vergenceSensitivityCheck.Reactiontime);
 
-                reaction1 = (float)v1;
-                reaction2 = (float)v2;
-                // A reaction time passes at 2.3 s or less. -9999 acts as an open lower bound.
-                reaction1Class = Tool.ColorByRange(reaction1, -9999, 2.3);
-                reaction2Class = Tool.ColorByRange(reaction2, -9999, 2.3);
+                    reaction1 = (float)v1;
+                    reaction2 = (float)v2;
+                    // A reaction time passes at 2.3 s or less. -9999 acts as an open lower bound.
+                    reaction1Class = Tool.ColorByRange(reaction1, -9999, 2.3);
+                    reaction2Class = Tool.ColorByRange(reaction2, -9999, 2.3);
+                }
+                catch (FormatException)
+                {
+                }
             }
             if (isLeftReference)
             {

@@ -325,7 +325,7 @@ namespace JalsaTia.Scripts
             image.gameObject.SetActiveSelf(false);
             RectTransform rectTransform = image.GetComponent<RectTransform>();
             Texture2D t = image.sprite.texture;
-            Vector2 newSize = new Vector2(t.width, t.height);
+            Vector2 newSize = new Vector2(image.sprite.rect.width, image.sprite.rect.height);
             Logger.Log(string.Format("SetNativeSizeSelf size:{0}", newSize));
             rectTransform.sizeDelta = newSize;
             image.gameObject.SetActiveSelf(true);

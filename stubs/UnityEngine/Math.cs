@@ -209,7 +209,8 @@ namespace UnityEngine
 
     public struct Rect
     {
-        internal float x, y, width, height;
+        internal float x, y;
+        public float width, height;
 
         public Rect(float x, float y, float width, float height)
         {

@@ -117,6 +117,7 @@ namespace JalsaTia.Scripts
         #region interface
         private void Dispose()
         {
+            Application.logMessageReceivedThreaded -= OnLogMessageReceivedThreaded;
             Stop();
         }
         #endregion

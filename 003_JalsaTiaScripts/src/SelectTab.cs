@@ -85,7 +85,7 @@ namespace JalsaTia.Scripts
                 var selecArr = item.GetComponentsInChildren<Selectable>();
                 foreach (var selectable in selecArr)
                 {
-                    if (intTypeList.Contains(selectable.GetType()))
+                    if (IsValidType(selectable.GetType(), intTypeList))
                     {
                         selectableList.Add(selectable);
                     }

@@ -69,8 +69,8 @@ namespace JalsaTia.Scripts
         }
         public void StopAudio()
         {
-            // Plays a null clip on the effects source.
-            m_AudioSource.PlayOneShot(null);
+            // Stops everything playing on the effects source, one-shots included.
+            m_AudioSource.Stop();
         }
         public void PlayButtonAudio()
         {

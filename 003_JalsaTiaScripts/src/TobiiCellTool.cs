@@ -53,8 +53,8 @@ namespace JalsaTia.Scripts
             foreach (var pair in gridCounts)
             {
                 // Packs the cell index above 9 bits and the count below, e.g. cell 23 with 5
-                // points gives 23<<9|5 = 11781; counts above 511 spill into the key.
-                int num = pair.Key << 9 | pair.Value;
+                // points gives 23<<9|5 = 11781; counts above 511 are stored as 511.
+                int num = pair.Key << 9 | Mathf.Min(pair.Value, 0b111111111);
                 Logger.Log($"CountPointsInGrid key:{pair.Key},value:{pair.Value},v:{num}");
                 Logger.Log($"GetIndexKeyNumValue:key:{GetIndexKeyNumValue(num).Item1},value:{GetIndexKeyNumValue(num).Item2}");
                 resList.Add(num);
@@ -87,21 +87,20 @@ namespace JalsaTia.Scripts
             //第一个为哪个框的宽度  第二个为哪个框的高度  第三个为分辨率/多少个格子 （当前宽为10*10） 
             int w2 = list[0];
             int h2 = list[1];
-            // Cell size after scaling: ld 10 with perCeil 2 gives 5; a zero result makes the
-            // division for numW fail.
+            // Cell size after scaling: ld 10 with perCeil 2 gives 5.
             int perOriginalSquare = (int)(list[2] * 1.0f / (perCeil * 1.0f));
             int imageW = (int)(w2 * 1.0f / (perCeil * 1.0f));//width/perCeil
             int imageH = (int)(h2 * 1.0f / (perCeil * 1.0f));
-            // Cells per row after scaling, e.g. width 1920 with perCeil 2 gives 960/5 = 192.
-            int numW = (int)(imageW * 1.0f / (perOriginalSquare * 1.0f));//需要赋的值的格子数量 
+            // Cells per row, as used by CountPointsInGrid when packing the keys.
+            int numW = list[2];//需要赋的值的格子数量 
             //重置大小
             image.GetComponent<RectTransform>().sizeDelta = new Vector2(imageW, imageH);
             for (int i = 3; i < list.Count; i++)
             {
                 var t = GetIndexKeyNumValue(list[i]);
                 var key = t.Item1;
-                float x = (key % numW) * perOriginalSquare;
-                float y = (key / numW) * perOriginalSquare;
+                float x = (key % numW) * (w2 / numW) / (perCeil * 1.0f);
+                float y = (key / numW) * (h2 / numW) / (perCeil * 1.0f);
                 Debug.Log($"hahahakey:{key},numWidth:{numW},");
                 var value = t.Item2;
                 Vector2 v = new Vector2(x, y);

@@ -364,6 +364,10 @@ namespace JalsaTia.Scripts
                     {
                         SetState(1);
                     }
+                    else if (select3)
+                    {
+                        SetState(2);
+                    }
                 }
                 else if (select1)
                 {

@@ -33,6 +33,10 @@ namespace JalsaTia.Scripts
 
         public void OnShow()
         {
+            leftTx.text = AnisomorphismModel.LEFTANUM.ToString();
+            rightTx.text = AnisomorphismModel.RIGHTNUM.ToString();
+            upTx.text = AnisomorphismModel.UPNUM.ToString();
+            downTx.text = AnisomorphismModel.DOWNNUM.ToString();
             // The sums are ints, so the division by 2 truncates before the float conversion. For
             // example, |3-0| + |2-0| = 5 gives 2, not 2.5.
             float realoffset=((Mathf.Abs(AnisomorphismModel.LEFTANUM - AnisomorphismModel.RIGHTNUM) +

@@ -520,6 +520,9 @@ namespace JalsaTia.Scripts
             // shapes at their default size.
             base.OnResetButton();
             AnisomorphismModel.InIt();
+            // A result left open is hidden here, not in InitData: on the first show its behaviour
+            // has not started yet, and its Start would hide it again when the result comes.
+            MSetactive(result, false);
             InitData();
         }
     }

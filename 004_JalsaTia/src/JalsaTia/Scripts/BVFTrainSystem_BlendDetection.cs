@@ -240,6 +240,7 @@ namespace JalsaTia.Scripts
             // stereo pass. Only bit 1 gives state 0, the plain pass. Anything else gives state 1,
             // the stereo pass only.
             uint Fusion = uint.Parse(CurrentCheckArg.MBlendDetection.Fusiondistance);
+            UNIT_PIXEL = 14.0625f;
             
             if (BitUtil.GetBit(Fusion, 1) && BitUtil.GetBit(Fusion, 2))
             {
@@ -556,9 +557,9 @@ namespace JalsaTia.Scripts
                     }
                     else if (curPointIdx == 2)
                     {//散开检测完了恢复点或者散开检测恢复点
-                        // Restore is reached when the images are back at the centre without a
+                        // Restore is reached when the images are back at their start without a
                         // mark. It is recorded as 0Δ.
-                        if (imageRed.transform.localPosition.x >= 0)
+                        if (imageRed.transform.localPosition.x >= mRedPos.x)
                         {
                             mIsForbidClick = false;
                             fenKange3 = 0;
@@ -674,7 +675,7 @@ namespace JalsaTia.Scripts
                     }
                     else if (curPointIdx == 2)
                     {
-                        if (imageBlue.transform.localPosition.x >= 0)
+                        if (imageBlue.transform.localPosition.x >= mBluePos.x)
                         {
                             fuCange3 = 0f;
                             mRstAngleFZTx2.text = fuCange3.ToString("f2") + "Δ";
@@ -814,7 +815,7 @@ namespace JalsaTia.Scripts
 
                     }
 
-                    if (curPointIdx == 2 && imageRed.transform.localPosition.x >= 0)
+                    if (curPointIdx == 2 && imageRed.transform.localPosition.x >= mRedPos.x)
                     {
                         fenKange3 = 0f;
                         mRstAngleFKTx2.text = fenKange3.ToString("f2") + "Δ";
@@ -895,7 +896,7 @@ namespace JalsaTia.Scripts
                         ShowResult();
                     }
 
-                    if (curPointIdx == 2 && imageBlue.transform.localPosition.x >= 0)
+                    if (curPointIdx == 2 && imageBlue.transform.localPosition.x >= mBluePos.x)
                     {
                         fuCange3 = 0f;
                         mRstAngleFZTx2.text = fuCange3.ToString("f2") + "Δ";

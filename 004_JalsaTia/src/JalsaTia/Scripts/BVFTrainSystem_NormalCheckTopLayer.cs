@@ -237,6 +237,7 @@ namespace JalsaTia.Scripts
         public override void OnShow()
         {
             base.OnShow();
+            isfinish = false;
             checkCount = 0;
             normalList.Clear();
             // 重置红键坐标
@@ -640,6 +641,7 @@ namespace JalsaTia.Scripts
             }
             
             base.OnResetButton();
+            isfinish = false;
 
             if (!is3D)
             {
@@ -661,6 +663,11 @@ namespace JalsaTia.Scripts
             if (isSelectBoth)
             {
                 isBoth = true;
+                if (is3D)
+                {
+                    blueTransform.transform.GetComponent<Image>().material =  SQSingleton<UserManager>.Instance.Polarizedtype == 0 ? DoubleMaterial : SingleMaterial;
+                    redTransform.transform.GetComponent<Image>().material   = SQSingleton<UserManager>.Instance.Polarizedtype == 0 ? SingleMaterial : DoubleMaterial;
+                }
             }
 
             if (isSelectRight)

@@ -638,7 +638,8 @@ namespace JalsaTia.Scripts
             }
             base.OnResetButton();
             mIsLeft = false;
-            // mLeftResult is not cleared here, but it is overwritten when the left eye finishes.
+            // mLeftResult is cleared here and set again when the left eye finishes.
+            mLeftResult = "";
             Result = ""; 
             mCurLv = 0;
             mCorrectCount = 0;

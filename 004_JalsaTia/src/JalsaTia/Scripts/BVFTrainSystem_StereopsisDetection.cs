@@ -313,6 +313,10 @@ namespace JalsaTia.Scripts
             {
                 if (mIsE)
                 {
+                    upOrigin = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/ESign/E3");
+                    downOrigin = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/ESign/E4");
+                    leftOrigin = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/ESign/E1");
+                    rightOrigin = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/ESign/E2");
                     upRed1 = Resources.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/ESign/E3_red1");
                     downRed1 = Resources.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/ESign/E4_red1");
                     leftRed1 = Resources.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/ESign/E1_red1");
@@ -324,6 +328,10 @@ namespace JalsaTia.Scripts
                 }
                 else
                 {
+                    upOrigin = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/Graphy/3d/fangkuai");
+                    downOrigin = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/Graphy/3d/sanjiaoxing");
+                    leftOrigin = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/Graphy/3d/shizijia");
+                    rightOrigin = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/Graphy/3d/yuan");
                     upRed1 = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/Graphy/3d/fangkuai_red");
                     downRed1 = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/Graphy/3d/sanjiaoxing_red");
                     leftRed1 = ResTool.Load<Texture>("Texture/Check/BVFTrainSystem/Stereopsis/3m/Graphy/3d/shizijia_red");
@@ -1241,6 +1249,8 @@ namespace JalsaTia.Scripts
 
                 if (state == 2)
                 {
+                    offsetArray = new float[] { 15, 7.5f, 4, 3, 2,1 };
+                    offset = offsetArray[index];
                     SetDistanceCheck(true);
                     if (is3D)
                     {

@@ -320,6 +320,7 @@ namespace JalsaTia.Scripts
             }
             base.OnResetButton();
             delayTime = 0;
+            System.Array.Clear(results, 0, results.Length);
             Step = -1;
 
             // The old timer is removed before a new one starts, so two timers never advance Step

@@ -43,7 +43,7 @@ namespace JalsaTia.Scripts
 
         public void Refresh()
         {
-            int index = Random.Range(0, 100) % 13;
+            int index = Random.Range(0, 100) % 12 + 1;
             var data = mCachePicDict[index];
         }
     }

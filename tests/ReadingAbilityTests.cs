@@ -184,6 +184,20 @@ public class ReadingCheckTests : IClassFixture<CheckRunFixture>, IDisposable
     }
 
     [Fact]
+    public void ReadingCheckWhoseEvaluationFailsClosesItsLoadingAndSaysSo()
+    {
+        // The speech evaluation service is not there.
+        mIse.Endpoint.Stop();
+        mRun.Open<ReadingAbility>(new PeopleCheckArg(), SubCheckEnum.CHECK_READING);
+        CheckRunFixture.Do("click SixUp");
+        CheckRunFixture.Do("click SelectModeView/StartCheckBtn");
+        CheckRunFixture.Wait(3);
+        CheckRunFixture.Do("click endBt");
+        Assert.True(CheckRunFixture.Run(() => mRun.Tips.Any(t => t.Content == "语音识别失败，请重新检查！！"), 30));
+        Assert.False(UIPanelManager.IsOpen(LoadingPanelView.PanelName));
+    }
+
+    [Fact]
     public void ReadingCheckNeedsAMicrophoneAndAnAgeGroup()
     {
         Player.SetMicrophone("none");

@@ -621,6 +621,10 @@ namespace JalsaTia.Scripts
                 charItem.GetComponent<TextMeshProUGUI>().text = curReadText[i];
                 charItem.GetComponent<TextMeshProUGUI>().fontSize = checkMode == 0 ? 80 : 48;
             }
+            for (int i = curReadText.Count; i < mCharGos.Count; i++)
+            {
+                mCharGos[i].SetActive(false);
+            }
         }
 
         /// <summary>
@@ -724,6 +728,8 @@ namespace JalsaTia.Scripts
             }, (err) =>
             {
                 Debug.LogError($"ReadingAbility:语音识别失败================================>");
+                PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_CLOSE);
+                CommonTools.OneBtnTip("语音识别失败，请重新检查！！");
             }, (pro) =>
             {
                 PanelEventsCenter.sNotifier.DispatchCmdFloat(PanelEvents.PANEL_LOADING_CHANGE,pro);

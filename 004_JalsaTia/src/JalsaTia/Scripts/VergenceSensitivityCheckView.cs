@@ -399,8 +399,8 @@ namespace JalsaTia.Scripts
                 separateResult = "0";
             }
             // When the patient answered in separate state but never in converge state, the
-            // converge average becomes whatever is left of the 60 s session after separate time.
-            // Example: separate 20 s gives "40.00". With no answers at all both values stay "0".
+            // converge average becomes the time accumulated in converge state.
+            // Example: separate 20 s of a full 60 s session gives "40.00". With no answers at all both values stay "0".
             if (convergeNum != 0)
             {
                 convergeResult = (convergeTime / convergeNum).ToString("F2");
@@ -411,7 +411,7 @@ namespace JalsaTia.Scripts
             }
             else
             {
-                convergeResult = (MAX_TIME - SeparateTime).ToString("F2");
+                convergeResult = convergeTime.ToString("F2");
             }
             Logger.Log("Reactiontime====" + separateResult + " / " + convergeResult);
             // Reported as "separate s/converge s", for example "1.25s/2.40s".

@@ -159,6 +159,7 @@ namespace JalsaTia.Scripts
 
             // Level index 0..8 maps to its sprite set. spriteDict.Count (9) is the last level
             // number that GetResult checks against.
+            spriteDict.Clear();
             spriteDict.Add(0, guan1);
             spriteDict.Add(1, guan2);
             spriteDict.Add(2, guan3);
@@ -376,7 +377,7 @@ namespace JalsaTia.Scripts
                 nextGuan++;
 
             }
-            else if (nextGuan == spriteDict.Count)
+            else if (nextGuan == spriteDict.Count && isOk)
             {
                 walls[curGuan].SetActive(true);
                 finishguan = nextGuan;

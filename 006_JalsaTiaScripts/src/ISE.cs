@@ -337,6 +337,7 @@ namespace JalsaTia.Scripts
                             (string errStr) =>
                             {
                                 //错误
+                                mErrorAction?.Invoke(errStr);
                             },
                             (wordKeyList, wordValueList, w) =>
                             {
@@ -404,10 +405,10 @@ namespace JalsaTia.Scripts
             // and in the query.
             string date = DateTime.UtcNow.ToString("r");
             ComposeAuthUrl(uri, date);
-            // The date gets only its spaces encoded; the base64 authorization goes in unencoded,
-            // so any '+' or '=' in it ends up in the query as is.
+            // The date gets only its spaces encoded; the base64 authorization is percent-escaped,
+            // so any '+', '/' or '=' in it reaches the server intact.
             var url2 =
-                $"{uri}?authorization={authorization}&date={ReplaceSpacesWithPercent20(date)}&host={uri.Host}";
+                $"{uri}?authorization={Uri.EscapeDataString(authorization)}&date={ReplaceSpacesWithPercent20(date)}&host={uri.Host}";
             Logger.Log(uri);
             Logger.Log(date);
             return url2;

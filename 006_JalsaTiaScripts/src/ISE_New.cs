@@ -25,6 +25,7 @@ namespace JalsaTia.Scripts
         /// with 1 when the upload is done.
         /// </summary>
         private Action<float> mProgressAction; // 新增：发送进度回调（0~1）
+        private Coroutine mSendRoutine;
 
         private string signature_origin;
         private string signature_sha;
@@ -70,6 +71,12 @@ namespace JalsaTia.Scripts
             mErrorAction = errorAction;
             mProgressAction = progressAction;
 
+            if (mSendRoutine != null)
+            {
+                StopCoroutine(mSendRoutine);
+                mSendRoutine = null;
+            }
+
             // 在发送之前确保 WebSocket 已按最新 URL/签名建立
             EnsureConnected();
 
@@ -84,7 +91,7 @@ namespace JalsaTia.Scripts
                 return;
             }
 
-            StartCoroutine(XinghuoISE(mOriText, audioData));
+            mSendRoutine = StartCoroutine(XinghuoISE(mOriText, audioData));
         }
 
         #endregion
@@ -155,6 +162,8 @@ namespace JalsaTia.Scripts
                 int status = offset == 0 ? 0 : (offset + thisChunk >= audioData.Length ? 2 : 1);
 
                 jsonData = CreateJson_2(aus, status, value);
+                if (webSocket == null)
+                    yield break;
                 webSocket.Send(JsonMapper.ToJson(jsonData));
 
                 offset += thisChunk;

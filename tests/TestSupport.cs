@@ -82,12 +82,15 @@ static class Play
     /// <summary>
     /// Drops the requests that the link keeps to send again after the next login: an earlier
     /// test's, left unanswered or answered before the thread that sent them recorded them (the
-    /// upload threads send too), which the next login would send to this test's server.
+    /// upload threads send too), or still queued when its link closed, which the next login would
+    /// send to this test's server.
     /// </summary>
     public static void ForgetRequests()
     {
         var kept = typeof(NetWorkManager).GetField("mDictReqBufferInfo", BindingFlags.NonPublic | BindingFlags.Instance);
         ((IDictionary)kept.GetValue(NetWorkManager.Instance)).Clear();
+        var unsent = typeof(NetWorkManager).GetField("mUnsentReqInfo", BindingFlags.NonPublic | BindingFlags.Instance);
+        ((IList)unsent.GetValue(NetWorkManager.Instance)).Clear();
     }
 
     /// <summary>

@@ -148,6 +148,7 @@ namespace JalsaTia.Scripts
 
         System.Collections.Generic.HashSet<uint> mHasCmd;
         System.Collections.Generic.Queue<ReqInfo> mQueReqInfo;
+        System.Collections.Generic.List<ReqInfo> mUnsentReqInfo = new System.Collections.Generic.List<ReqInfo>();
         XDictionary<uint, ReqCacheBufferInfo> mDictReqBufferInfo;
 
         public void Init()
@@ -321,6 +322,7 @@ namespace JalsaTia.Scripts
             }
             if (mQueReqInfo != null)
             {
+                mUnsentReqInfo.AddRange(mQueReqInfo);
                 mQueReqInfo.Clear();
             }
         }
@@ -328,8 +330,8 @@ namespace JalsaTia.Scripts
         public override void Dispose()
         {
             NetState = NETSTATE.DISPOSED;
-            // Clears the in-flight set and the queue but not mDictReqBufferInfo, so unanswered
-            // requests survive for DealWithNoBackCMD to resend.
+            // Clears the in-flight set and moves the queue to mUnsentReqInfo, and keeps
+            // mDictReqBufferInfo, so unanswered requests survive for DealWithNoBackCMD to resend.
             this.OnNetworkDisconnected();
             IsRequesting = false;
             if (protocolClient != null)
@@ -374,6 +376,12 @@ namespace JalsaTia.Scripts
                 // Resending goes through the queued overload, so these requests again run one at a
                 // time.
                 SendCmd(item.protocol, item.backProtocol, item.msg);
+            }
+            List<ReqInfo> unsent = new List<ReqInfo>(mUnsentReqInfo);
+            mUnsentReqInfo.Clear();
+            foreach (var reqInfo in unsent)
+            {
+                SendCmd(reqInfo.reqId, reqInfo.rspId, reqInfo.msg);
             }
             SetNeedJudgeTimeOver(true);
         }

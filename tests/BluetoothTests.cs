@@ -306,7 +306,7 @@ public class BluetoothTests
     }
 }
 
-/// <summary>The glasses in a check run (J30 with J14): connected from the panel the check asks for, then answering with the remote.</summary>
+/// <summary>The glasses in a check run: connected from the panel the check asks for, then answering with the remote.</summary>
 public class BluetoothCheckTests : IClassFixture<CheckRunFixture>, IDisposable
 {
     private readonly CheckRunFixture mRun;

@@ -65,7 +65,7 @@ public class SftpServer : IDisposable
 }
 
 /// <summary>
-/// The case images (J10, J11) as the program runs them: images picked in the upload panel or the
+/// The case images as the program runs them: images picked in the upload panel or the
 /// create form go to BaseDataPath and the real SFTP server (stubs/Sftp/sftpd.sh), then to the server
 /// stand-in (10421); the case list and the case viewer fetch them back by SFTP when not cached.
 /// </summary>

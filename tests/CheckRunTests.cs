@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 using static CheckRunFixture;
 
-/// <summary>The check run (J14): each screen driven to its end through its own input, and the run's order and end.</summary>
+/// <summary>The check run: each screen driven to its end through its own input, and the run's order and end.</summary>
 public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
 {
     private readonly CheckRunFixture mRun;

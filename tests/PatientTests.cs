@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The patient jobs (J5-J9) as the program runs them: the program starts against the server
+/// The patient jobs as the program runs them: the program starts against the server
 /// stand-in, the operator logs in and works on the patient list with the player's commands.
 /// </summary>
 public class PatientTests : ClinicSession

@@ -8,7 +8,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The follow-ups, the personal centre and what it opens (jobs J24-J29).</summary>
+/// <summary>The follow-ups, the personal centre and what it opens.</summary>
 public class PersonalCentreTests
 {
     static int Seconds(DateTime time)

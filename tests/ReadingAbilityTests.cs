@@ -125,7 +125,7 @@ public class ReadingAbilityTests : IDisposable
     }
 }
 
-/// <summary>The reading check (J15) as a check run shows it: the age group, the microphone, the recording, its evaluation and the record sent (10111).</summary>
+/// <summary>The reading check as a check run shows it: the age group, the microphone, the recording, its evaluation and the record sent (10111).</summary>
 public class ReadingCheckTests : IClassFixture<CheckRunFixture>, IDisposable
 {
     private readonly CheckRunFixture mRun;

@@ -13,7 +13,7 @@ using Xunit;
 using ZXing;
 using static ClinicSession;
 
-/// <summary>Recharge and purchase (J21), the old card recharge (J22) and the recharge history (J23).</summary>
+/// <summary>Recharge and purchase, the old card recharge and the recharge history.</summary>
 public class RechargeTests : IDisposable
 {
     readonly RechargeProgram mProgram = new RechargeProgram();

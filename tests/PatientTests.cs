@@ -227,3 +227,19 @@ public class PatientTests : ClinicSession
         Assert.Equal("王医生", Server.Patients.Single(p => p.Name == "林晓").Doctorname);
     }
 }
+
+/// <summary>The patient list of an operator whose account lacks one of the editions.</summary>
+public class PatientTypeFilterTests : ClinicSession
+{
+    [Fact]
+    public void TypeFilterAsksForTheTypeItsOptionNamesWhenAnEditionIsOff()
+    {
+        Start(d => d["login"]["mUserpemission"]["isAmblyopia"] = 0);
+        Assert.True(LogIn(), Show(""));
+        // Without the amblyopia edition the second option is the binocular one (type 2).
+        Send("pick Up/AcountTypeDropdown 1", 10021);
+        string rows = Show("UserMainPanel_new(Clone)/Down");
+        Assert.Contains("孙浩", rows);
+        Assert.DoesNotContain("王小明", rows);
+    }
+}

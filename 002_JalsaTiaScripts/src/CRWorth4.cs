@@ -375,15 +375,15 @@ namespace JalsaTia.Scripts
                     // fills slot 0.
                     if (_simultaneous.Simultaneous != 999)
                     {
-                        (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous);
+                        (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous);
                     }
                     else if (_simultaneous.Simultaneous1 != 999)
                     {
-                        (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous1);
+                        (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous1);
                     }
                     else
                     {
-                        (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous3);
+                        (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous3);
                     }
                     result_easyMode.transform.GetChild(0).transform.localPosition = new Vector3(-2f, -7.3f, 0);
                     break;
@@ -394,20 +394,20 @@ namespace JalsaTia.Scripts
                     // shows 3m.
                     if (_simultaneous.Simultaneous != 999)
                     {
-                        (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous);
+                        (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous);
                         if (_simultaneous.Simultaneous1 != 999)
                         {
-                            (result_easyMode.transform.GetChild(1).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous1);
+                            (result_easyMode.transform.GetChild(1).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous1);
                         }
                         else
                         {
-                            (result_easyMode.transform.GetChild(1).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous3);
+                            (result_easyMode.transform.GetChild(1).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous3);
                         }
                     }
                     else if (_simultaneous.Simultaneous1 != 999)
                     {
-                        (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous1);
-                        (result_easyMode.transform.GetChild(1).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous3);
+                        (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous1);
+                        (result_easyMode.transform.GetChild(1).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous3);
                     }
                     if (isPrint)
                     {
@@ -428,9 +428,9 @@ namespace JalsaTia.Scripts
                     {
                         result_easyMode.transform.localPosition = isNeed ? new Vector3(-266.1206f, -6f, 0) : new Vector3(-266.1206f, -96f, 0);
                     }
-                    (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous);
-                    (result_easyMode.transform.GetChild(1).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous1);
-                    (result_easyMode.transform.GetChild(2).GetComponent<TextMeshProUGUI>()).text = ChangeForm((int)_simultaneous.Simultaneous3);
+                    (result_easyMode.transform.GetChild(0).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous);
+                    (result_easyMode.transform.GetChild(1).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous1);
+                    (result_easyMode.transform.GetChild(2).GetComponent<TextMeshProUGUI>()).text = ChangeForm(_simultaneous.Simultaneous3);
                     break;
                 // Count 0 only sets the three-column sprite. No slot text is written.
                 default:

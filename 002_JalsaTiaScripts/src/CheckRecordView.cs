@@ -74,7 +74,7 @@ namespace JalsaTia.Scripts
         public CheckRecordView()
         {
             panelType = EPanelType.Normal;
-            panelLevel = (int)EPanelLevel.Fourth;
+            panelLevel = EPanelLevel.Fourth;
             SetPanelPrefabPath("UI/CheckRecord/CheckRecordPanel_new");
         }
 

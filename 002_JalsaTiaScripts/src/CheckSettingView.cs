@@ -456,7 +456,7 @@ namespace JalsaTia.Scripts
 
                 // These are defaults only. For a blend item InitDpValue overwrites the slider,
                 // label and mSensitivity from the stored Fusionrate.
-                blend_SensitivitySlider.value = (float)((double)(52f / 390f));
+                blend_SensitivitySlider.value = 52f / 390f;
                 blend_SensitivityTx.text = "0.4";
                 mSensitivity = 0.4f;
             }

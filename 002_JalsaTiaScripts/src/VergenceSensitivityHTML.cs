@@ -73,8 +73,8 @@ namespace JalsaTia.Scripts
                 {
                     (float v1, float v2) = GetFloatValuesRobust(vergenceSensitivityCheck.Reactiontime);
 
-                    reaction1 = (float)v1;
-                    reaction2 = (float)v2;
+                    reaction1 = v1;
+                    reaction2 = v2;
                     // A reaction time passes at 2.3 s or less. -9999 acts as an open lower bound.
                     reaction1Class = Tool.ColorByRange(reaction1, -9999, 2.3);
                     reaction2Class = Tool.ColorByRange(reaction2, -9999, 2.3);

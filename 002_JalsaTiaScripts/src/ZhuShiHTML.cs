@@ -84,7 +84,7 @@ namespace JalsaTia.Scripts
                 <td rowspan='5'><b>左眼</b></td>";
                 // The eye passes when bands 2 and 3 sum to 90% or more. For example, 70 + 22 = 92
                 // shows black.
-                string stdClass = (int)(temp[2] + temp[3]) >= 90 ? "text-black" : "text-red";
+                string stdClass = temp[2] + temp[3] >= 90 ? "text-black" : "text-red";
                 if (isLeftReference)
                 {
                     html += $@"
@@ -160,7 +160,7 @@ namespace JalsaTia.Scripts
                 List<int> temp = JsonConvert.DeserializeObject<List<int>>(gazeCheck.Rightresult);
                 html += $@"
                 <td rowspan='5'><b>右眼</b></td>";
-                string stdClass = (int)(temp[2] + temp[3]) >= 90 ? "text-black" : "text-red";
+                string stdClass = temp[2] + temp[3] >= 90 ? "text-black" : "text-red";
                 if (isLeftReference)
                 {
                     html += $@"

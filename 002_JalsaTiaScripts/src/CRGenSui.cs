@@ -146,7 +146,7 @@ namespace JalsaTia.Scripts
                             horizonSingleList.Add(new Vector3(float.Parse(horizontalresultList[i]), float.Parse(horizontalresultList[i + 1]), 0));
                     }
                     //大小切换
-                    follow1.GetComponent<Button>().onClick.AddListener(() => FollowChangeSize(follow1, isNeedSuggestion? new Vector2(-602,151): (Vector2)new Vector3(-602f, 89f, 0f)));
+                    follow1.GetComponent<Button>().onClick.AddListener(() => FollowChangeSize(follow1, isNeedSuggestion? new Vector2(-602,151): new Vector2(-602f, 89f)));
                     var draw = GameObject.Instantiate(objLine);
                     GameObjectTool.SetParentAndReset(draw, GameObjectTool.FindChildObj(follow1, "parentLine"));
                     // Each chart draws on its own layer (RawRender to RawRender3), so each trace
@@ -180,7 +180,7 @@ namespace JalsaTia.Scripts
                             verticalSingleList.Add(new Vector3(float.Parse(verticalresultList[i]), float.Parse(verticalresultList[i + 1]), 0));
                     }
 
-                    follow2.GetComponent<Button>().onClick.AddListener(() => FollowChangeSize(follow2, isNeedSuggestion ? new Vector2(-183f, 151f) : (Vector2)new Vector3(-183, 89f, 0f)));
+                    follow2.GetComponent<Button>().onClick.AddListener(() => FollowChangeSize(follow2, isNeedSuggestion ? new Vector2(-183f, 151f) : new Vector2(-183, 89f)));
                     var draw = GameObject.Instantiate(objLine);
                     GameObjectTool.SetParentAndReset(draw, GameObjectTool.FindChildObj(follow2, "parentLine"));
                     draw.layer = LayerMask.NameToLayer("RawRender1");
@@ -211,7 +211,7 @@ namespace JalsaTia.Scripts
                             leftSingleList.Add(new Vector3(float.Parse(leftList[i]), float.Parse(leftList[i + 1]), 0));
                     }
 
-                    follow3.GetComponent<Button>().onClick.AddListener(() => FollowChangeSize(follow3, isNeedSuggestion ? new Vector2(-602f, -79f) : (Vector2)new Vector3(-602f, -141f, 0f)));
+                    follow3.GetComponent<Button>().onClick.AddListener(() => FollowChangeSize(follow3, isNeedSuggestion ? new Vector2(-602f, -79f) : new Vector2(-602f, -141f)));
                     var draw = GameObject.Instantiate(objLine);
                     GameObjectTool.SetParentAndReset(draw, GameObjectTool.FindChildObj(follow3, "parentLine"));
                     draw.layer = LayerMask.NameToLayer("RawRender2");
@@ -244,7 +244,7 @@ namespace JalsaTia.Scripts
                             rightSingleList.Add(new Vector3(float.Parse(rightList[i]), float.Parse(rightList[i + 1]), 0));
                     }
 
-                    follow4.GetComponent<Button>().onClick.AddListener(() => FollowChangeSize(follow4, isNeedSuggestion ? new Vector2(-183f, -79f) : (Vector2)new Vector3(-183f, -141f, 0f)));
+                    follow4.GetComponent<Button>().onClick.AddListener(() => FollowChangeSize(follow4, isNeedSuggestion ? new Vector2(-183f, -79f) : new Vector2(-183f, -141f)));
                     var draw = GameObject.Instantiate(objLine);
                     GameObjectTool.SetParentAndReset(draw, GameObjectTool.FindChildObj(follow4, "parentLine"));
                     draw.layer = LayerMask.NameToLayer("RawRender3");

@@ -64,8 +64,7 @@ namespace JalsaTia.Scripts
             // The recording is looked up by VoiceNumber under persistentDataPath/AC. If no file is
             // there, _curAc stays null and replay is hidden.
             string persistentPath = Path.Combine(Application.persistentDataPath, "AC");
-            string baseDataPath = Path.Combine(persistentPath, _curData.VoiceNumber);
-            _acFilePath = baseDataPath;
+            _acFilePath = Path.Combine(persistentPath, _curData.VoiceNumber);
             if (File.Exists(_acFilePath))
             {
                 _curAc = WavUtility.LoadWav(_acFilePath);
@@ -307,10 +306,8 @@ namespace JalsaTia.Scripts
             // 初始化一个 List<string> 用于存储每个字符
             List<string> characters = new List<string>();
 
-            // 将字符串转换为 char 数组
-            char[] charArray = text.ToCharArray();
             // 使用 foreach 循环将每个字符转换为字符串
-            foreach (char c in charArray)
+            foreach (char c in text)
             {
                 characters.Add(c.ToString());
             }

@@ -106,7 +106,7 @@ namespace JalsaTia.Scripts
                         }
                         // Collapsing restores this anchor. The no-suggestion value matches the
                         // position set further down.
-                        Vector3 smallPos = isNeedSuggestion ? (Vector3)new Vector2(-380, 34) : new Vector3(-380, -31, 0);
+                        Vector3 smallPos = isNeedSuggestion ? new Vector3(-380, 34, 0) : new Vector3(-380, -31, 0);
                         go.GetComponent<Button>().onClick.AddListener(() =>
                         {
                             EyeScanChangeSize(go, smallPos);

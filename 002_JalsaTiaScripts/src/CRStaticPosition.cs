@@ -589,7 +589,7 @@ namespace JalsaTia.Scripts
 
             // For the left eye both offset components are negated, which turns each arrow 180
             // degrees.
-            int right = mIsRight == true ? 1 : -1;
+            int right = mIsRight ? 1 : -1;
 
             // All three sizes tested: pairs 0-11 belong to small, 12-23 to medium and 24-35 to
             // large.

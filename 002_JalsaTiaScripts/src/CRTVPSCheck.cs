@@ -284,8 +284,7 @@ namespace JalsaTia.Scripts
         {
             // Split never returns null here, so the callers' null checks never fail. A null input
             // string throws before reaching them.
-            var array = str.Split(',');
-            return array;
+            return str.Split(',');
         }
 
         private string TVPSCheckStr_Rank(string str)

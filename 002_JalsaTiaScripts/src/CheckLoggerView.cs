@@ -212,7 +212,7 @@ namespace JalsaTia.Scripts
         {
             SourceManager.Instance.PlayButtonAudio();
             // The log id is sent as a string, and LoggerDetailLogic parses it back to int.
-            string id = ShowData[idx].Logid.ToString() ?? "";
+            string id = ShowData[idx].Logid.ToString();
             if (ShowData[idx] == null)
             {
                 Logger.LogError(string.Format("点击查看的用户不存在，是否存在idx错误的情况 idx:{0}",idx));
@@ -294,10 +294,10 @@ namespace JalsaTia.Scripts
 
         private void SetPlayerGo(PlayerGo pg, IxriTro.Record.LogListItem p)
         {
-            pg.id.text = p.Logid.ToString() ?? "";
+            pg.id.text = p.Logid.ToString();
             pg.systemMode.text = GetSystemModel(p.Sysmode);
             pg.operationType.text = GetOperationType(p.Operationtype); 
-            pg.operatorId.text = p.Userid.ToString() ?? "";
+            pg.operatorId.text = p.Userid.ToString();
             pg.time.text = Tool.GetDateStr(p.Createtime, "yyyy年MM月dd日 HH:mm:ss");
             pg.ip.text = p.Ipaddr;
             // State 1 shows "正常". Any other value shows "失败".

@@ -233,8 +233,7 @@ namespace JalsaTia.Scripts
         /// <param name="cs"></param>
         private void SetRecordGo(RecordGo pg, Record.CheckListItem cs)
         {
-            // ToString never returns null, so the ?? fallback never applies.
-            pg.NumTx.SetText(cs.No.ToString() ?? "");
+            pg.NumTx.SetText(cs.No.ToString());
             pg.TimeTx.SetText(Tool.GetDateStr(cs.Createtime, "yyyy年MM月dd日 HH:mm:ss"));
             pg.go.SetActive(true);
 

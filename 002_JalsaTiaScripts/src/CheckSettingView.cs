@@ -553,8 +553,7 @@ namespace JalsaTia.Scripts
                     m_DropDown1.Add(new TMP_Dropdown.OptionData("+2.0"));
                     m_DropDown1.Add(new TMP_Dropdown.OptionData("+2.5"));
                     m_DropDown1.Add(new TMP_Dropdown.OptionData("+3.0"));
-                    List<TMP_Dropdown.OptionData> p_p_DropDown1 = m_DropDown1;
-                    _positiveGlass.options = p_p_DropDown1;
+                    _positiveGlass.options = m_DropDown1;
                     // Index 1 is a default. InitDpValue replaces it with the stored Posmirror for
                     // adjust items.
                     _positiveGlass.value = 1;
@@ -564,8 +563,7 @@ namespace JalsaTia.Scripts
                     m_DropDown2.Add(new TMP_Dropdown.OptionData("-2.0"));
                     m_DropDown2.Add(new TMP_Dropdown.OptionData("-2.5"));
                     m_DropDown2.Add(new TMP_Dropdown.OptionData("-3.0"));
-                    List<TMP_Dropdown.OptionData> p_p_DropDown2 = m_DropDown2;
-                    _negativeGlass.options = p_p_DropDown2;
+                    _negativeGlass.options = m_DropDown2;
                     _negativeGlass.value = 1;
                 }
                 else
@@ -701,7 +699,7 @@ namespace JalsaTia.Scripts
                 // is hidden for this check.
                 _eyeSizeDp.value = _CheckItem.OurPeopleCheckArg.MStereopsis.Picsize;
                 // Picsizetype 0 selects E and 1 selects graphic. Other values leave both off.
-                StereopsisDetection_ETg.isOn = _CheckItem.OurPeopleCheckArg.MStereopsis.Picsizetype == 0 ? true : false;
+                StereopsisDetection_ETg.isOn = _CheckItem.OurPeopleCheckArg.MStereopsis.Picsizetype == 0;
                 StereopsisDetection_GraphyTg.isOn = _CheckItem.OurPeopleCheckArg.MStereopsis.Picsizetype == 1;
                 uint t = uint.Parse(_CheckItem.OurPeopleCheckArg.MStereopsis.Steredistance);
                 StereopsisDetection_40Tg.isOn = BitUtil.GetBit(t, 1);
@@ -805,7 +803,7 @@ namespace JalsaTia.Scripts
                 // Any nonzero TargetStatus selects on. The same pattern applies to CheckMode
                 // below.
                 StaticPosition_off.isOn = _CheckItem.OurPeopleCheckArg.MMulti.TargetStatus == 0;
-                StaticPosition_on.isOn = _CheckItem.OurPeopleCheckArg.MMulti.TargetStatus == 0 ? false : true;
+                StaticPosition_on.isOn = _CheckItem.OurPeopleCheckArg.MMulti.TargetStatus != 0;
 
                 // TargetSize values outside 0..2 leave all three size toggles off.
                 StaticPosition_iconSize_small.isOn = _CheckItem.OurPeopleCheckArg.MMulti.TargetSize == 0;
@@ -813,7 +811,7 @@ namespace JalsaTia.Scripts
                 StaticPosition_iconSize_big.isOn = _CheckItem.OurPeopleCheckArg.MMulti.TargetSize == 2 ;
 
                 StaticPosition_mode_one.isOn = _CheckItem.OurPeopleCheckArg.MMulti.CheckMode == 0;
-                StaticPosition_mode_many.isOn = _CheckItem.OurPeopleCheckArg.MMulti.CheckMode == 0 ? false : true;
+                StaticPosition_mode_many.isOn = _CheckItem.OurPeopleCheckArg.MMulti.CheckMode != 0;
 
                 // WorseEyeBlink is 0 for off, and 1, 2 and 3 for the 300, 200 and 100 toggles.
                 // Values outside that range leave all off.

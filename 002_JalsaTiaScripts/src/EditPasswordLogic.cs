@@ -28,28 +28,28 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PASSWORD_VIEW_OPEN.ToString(), OnOpen);
-            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PASSWORD_VIEW_CLOSE.ToString(), OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PASSWORD_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PASSWORD_VIEW_CLOSE, OnClose);
         }
 
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PASSWORD_VIEW_OPEN.ToString(), OnOpen);
-            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PASSWORD_VIEW_CLOSE.ToString(), OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PASSWORD_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PASSWORD_VIEW_CLOSE, OnClose);
         }
 
         #region 网络事件
         public override void InitEvent()
         {
             base.InitEvent();
-            VREvent.sPipe.Regist(VREvent.TCP_NEW_PASSWORD_COMPLETE.ToString(), OnNewPasswordComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_NEW_PASSWORD_COMPLETE, OnNewPasswordComplete);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(VREvent.TCP_NEW_PASSWORD_COMPLETE.ToString(), OnNewPasswordComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_NEW_PASSWORD_COMPLETE, OnNewPasswordComplete);
         }
 
         private void OnNewPasswordComplete(ref EventArguments ea)

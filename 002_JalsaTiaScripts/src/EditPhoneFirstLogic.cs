@@ -30,28 +30,28 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PHONE_FIRST_VIEW_OPEN.ToString(), OnOpen);
-            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PHONE_FIRST_VIEW_CLOSE.ToString(), OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PHONE_FIRST_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PHONE_FIRST_VIEW_CLOSE, OnClose);
             
         }
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PHONE_FIRST_VIEW_OPEN.ToString(), OnOpen);
-            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PHONE_FIRST_VIEW_CLOSE.ToString(), OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PHONE_FIRST_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PHONE_FIRST_VIEW_CLOSE, OnClose);
         }
 
         #region 网络Event
         public override void InitEvent()
         {
             base.InitEvent();
-            VREvent.sPipe.Regist(VREvent.TCP_TELPHONE_CODE_COMPLETE.ToString(), OnTelphoneCodeComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_TELPHONE_CODE_COMPLETE, OnTelphoneCodeComplete);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(VREvent.TCP_TELPHONE_CODE_COMPLETE.ToString(), OnTelphoneCodeComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_TELPHONE_CODE_COMPLETE, OnTelphoneCodeComplete);
         }
 
         private void OnTelphoneCodeComplete(ref EventArguments ea)

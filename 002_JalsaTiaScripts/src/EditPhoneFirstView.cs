@@ -75,7 +75,7 @@ namespace JalsaTia.Scripts
             }
             ClearData();
             UIPanelManager.HidePanel(this, true);
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_OPEN.ToString(), null);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_OPEN, null);
         }
 
         public override bool Update()
@@ -93,7 +93,7 @@ namespace JalsaTia.Scripts
             else if (FindCodeBtTx.text != "获取验证码")
             {
                 mGetCodebtn.gameObject.GetComponent<Image>().color = new Color(34/255.0f, 89/255.0f, 217/255.0f);
-                FindCodeBtTx.SetText(string.Format("获取验证码"));
+                FindCodeBtTx.SetText("获取验证码");
             }
             return true;
         }

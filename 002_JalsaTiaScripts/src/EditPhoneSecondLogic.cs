@@ -30,27 +30,27 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_OPEN.ToString(), OnOpen);
-            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_CLOSE.ToString(), OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_CLOSE, OnClose);
         }
 
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_OPEN.ToString(), OnOpen);
-            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_CLOSE.ToString(), OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_EDIT_PHONE_SECOND_VIEW_CLOSE, OnClose);
         }
         #region 网络Event
         public override void InitEvent()
         {
             base.InitEvent();
-            VREvent.sPipe.Regist(VREvent.TCP_NEW_TELPHONE_COMPLETE.ToString(), OnNewTelphoneComplete);
+            VREvent.sPipe.Regist(VREvent.TCP_NEW_TELPHONE_COMPLETE, OnNewTelphoneComplete);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            VREvent.sPipe.Remove(VREvent.TCP_NEW_TELPHONE_COMPLETE.ToString(), OnNewTelphoneComplete);
+            VREvent.sPipe.Remove(VREvent.TCP_NEW_TELPHONE_COMPLETE, OnNewTelphoneComplete);
         }
 
         private void OnNewTelphoneComplete(ref EventArguments ea)

@@ -28,27 +28,27 @@ namespace JalsaTia.Scripts
         public override void Init()
         {
             base.Init();
-            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_INSTRUCTION_OPEN.ToString(), OnOpen);
-            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_INSTRUCTION_CLOSE.ToString(), OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_INSTRUCTION_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_INSTRUCTION_CLOSE, OnClose);
         }
 
         public override void Remove()
         {
             base.Remove();
-            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_INSTRUCTION_OPEN.ToString(), OnOpen);
-            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_INSTRUCTION_CLOSE.ToString(), OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_INSTRUCTION_OPEN, OnOpen);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_INSTRUCTION_CLOSE, OnClose);
         }
 
         public override void InitEvent()
         {
             base.InitEvent();
-            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE.ToString(), OnClose);
+            PanelEventsCenter.sNotifier.Regist(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
         }
 
         public override void RemoveEvent()
         {
             base.RemoveEvent();
-            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE.ToString(), OnClose);
+            PanelEventsCenter.sNotifier.Remove(PanelEvents.PANEL_PERSONAL_CENTER_PAGE_CLOSE, OnClose);
         }
 
         void OnOpen(ref EventArguments e)

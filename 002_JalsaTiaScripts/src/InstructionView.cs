@@ -23,7 +23,7 @@ namespace JalsaTia.Scripts
             base.Init();
 
             MenuCurPosition posTest = new MenuCurPosition("个人中心><color=blue>产品说明</color>");
-            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION.ToString(), posTest);
+            PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, posTest);
 
         }
     }

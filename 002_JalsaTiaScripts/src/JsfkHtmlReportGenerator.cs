@@ -121,7 +121,6 @@ namespace JalsaTia.Scripts
             string trainTime = GetTrainTimeStr(cs);
             // A period of 0 is shown as " - " rather than "0cpm".
             string sens = cs.MJsfkTjTrainInfo.Averageperiod == 0 ? " - " : (cs.MJsfkTjTrainInfo.Averageperiod + "cpm");
-            sens = sens ?? "";
             string score = sens;
             // Accuracy is a fraction stored as text: "0.856" → 85.6%. float.Parse uses the current
             // culture, and empty or non-numeric text throws FormatException.
@@ -441,7 +440,7 @@ namespace JalsaTia.Scripts
             </html>";
             // Must run after all fragments are appended; tokens added later would stay literal in
             // the CSS.
-            html = html.Replace("{fontSize}", fontSize.ToString() ?? "");
+            html = html.Replace("{fontSize}", fontSize.ToString());
             return html;
         }
         public void Export(IxriTro.Account.NewCheckPeople data, IxriTro.Record.JsfkHomeTrainInfoSuc p,string fileName = "report.html")

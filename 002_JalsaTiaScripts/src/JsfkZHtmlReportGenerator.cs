@@ -140,8 +140,7 @@ namespace JalsaTia.Scripts
 
         private string GetCreateTimeStr(JsfkProTrainInfoList cs)
         {
-            string createTimeStr = Tool.GetDateStr((long) cs.MJsfkTrainInfo.Createtime, "yyyy/MM/dd  HH:mm:ss");
-            return createTimeStr;
+            return Tool.GetDateStr((long) cs.MJsfkTrainInfo.Createtime, "yyyy/MM/dd  HH:mm:ss");
         }
 
         private string GetTrainTimeStr(JsfkProTrainInfoList cs)
@@ -634,7 +633,7 @@ namespace JalsaTia.Scripts
 
             // This must run after all the HTML has been appended, because the placeholders appear
             // in both style blocks.
-            html = html.Replace("{fontSize}", fontSize.ToString() ?? "");
+            html = html.Replace("{fontSize}", fontSize.ToString());
 
 
             return html;

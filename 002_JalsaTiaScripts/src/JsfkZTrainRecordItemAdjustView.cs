@@ -70,8 +70,7 @@ namespace JalsaTia.Scripts
             record_time.SetText(GetCreateTimeStr(ItemModel));
             GameObjectTool.SetText(tx_time, GetTrainTimeStr(ItemModel));
             GameObjectTool.SetText(tx_sensitivity, ItemModel.MJsfkTjTrainInfo.Averageperiod + "cpm/分钟");
-            // ToString never returns null, so the score text is always the number itself.
-            GameObjectTool.SetText(tx_score, ItemModel.MJsfkTrainInfo.Score.ToString() != null ? ItemModel.MJsfkTrainInfo.Score.ToString() : "");
+            GameObjectTool.SetText(tx_score, ItemModel.MJsfkTrainInfo.Score.ToString());
             GameObjectTool.SetText(tx_glass_positive, "R:" + mGlassType[ItemModel.MJsfkTjTrainInfo.Rightposmirror] +
                 "/L:" + mGlassType[ItemModel.MJsfkTjTrainInfo.Leftposmirror]);
             GameObjectTool.SetText(tx_start_E_positive, ESizes[ItemModel.MJsfkTjTrainInfo.Poripicsize]);

@@ -50,16 +50,14 @@ namespace JalsaTia.Scripts
             mTitleText.SetText(GetTrainKindName(ItemModel));
             mTimeText.SetText(GetCreateTimeStr(ItemModel));
             GameObjectTool.SetText(mTotalTimeText, GetTrainTimeStr(ItemModel));
-            // ToString never returns null on these values, so the empty-string fallback does not
-            // change the output.
-            GameObjectTool.SetText(mCorrectText, ItemModel.MJsfkTrainInfo.Correctcount.ToString() ?? "");
-            GameObjectTool.SetText(mWrongText, ItemModel.MJsfkTrainInfo.Wrongcount.ToString() ?? "");
+            GameObjectTool.SetText(mCorrectText, ItemModel.MJsfkTrainInfo.Correctcount.ToString());
+            GameObjectTool.SetText(mWrongText, ItemModel.MJsfkTrainInfo.Wrongcount.ToString());
             // Accuracy is stored as a fraction string, so a blank value shows as empty instead of
             // throwing in float.Parse. Example: "0.875" becomes 87.5%.
             GameObjectTool.SetText(mcorrectRateText, string.IsNullOrWhiteSpace(ItemModel.MJsfkTrainInfo.Accuracy)
                 ? ""
                 : (float.Parse(ItemModel.MJsfkTrainInfo.Accuracy) * 100f).ToString("0.##") + "%");
-            GameObjectTool.SetText(mScoreText, ItemModel.MJsfkTrainInfo.Score.ToString() ?? "");
+            GameObjectTool.SetText(mScoreText, ItemModel.MJsfkTrainInfo.Score.ToString());
         }
     }
 }

@@ -63,7 +63,7 @@ namespace JalsaTia.Scripts
             GameObjectTool.SetText(tx_correct, string.IsNullOrEmpty(ItemModel.MJsfkTrainInfo.Accuracy) ? "" : (float.Parse(ItemModel.MJsfkTrainInfo.Accuracy) * 100f).ToString("0.##") + "%");
 
 
-            GameObjectTool.SetText(tx_score, ItemModel.MJsfkTrainInfo.Score.ToString() ?? "");
+            GameObjectTool.SetText(tx_score, ItemModel.MJsfkTrainInfo.Score.ToString());
         }
     }
 }

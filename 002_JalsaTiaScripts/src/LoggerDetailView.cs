@@ -73,11 +73,11 @@ namespace JalsaTia.Scripts
 
         public void RefreshContent(IxriTro.Record.LogListItem item)
         {
-            id.text = item.Logid.ToString() ?? "";
+            id.text = item.Logid.ToString();
             systemMode.text = GetSystemModel(item.Sysmode);
             operationType.text = GetOperationType(item.Operationtype);
             time.text = Tool.GetDateStr(item.Createtime, "yyyy年MM月dd日 HH:mm:ss");
-            operatorId.text = item.Userid.ToString() ?? "";
+            operatorId.text = item.Userid.ToString();
             ip.text = item.Ipaddr;
             // State 1 reads "成功" here, while the list shows "正常" for the same value.
             statu.text = ((item.State == 1) ? "成功" : "失败");

@@ -173,7 +173,7 @@ namespace JalsaTia.Scripts
             // last one found fills olduser, check and bindReq.
             foreach (var dic in mSelectDic)
             {
-                if (dic.Value == true)
+                if (dic.Value)
                 {
                     chooseSum++;
                     olduser = ShowData[dic.Key];

@@ -406,7 +406,7 @@ namespace JalsaTia.Scripts
         public override void OnShow()
         {
             base.OnShow();
-            var menu = new MenuCurPosition(string.Format($"<color=blue>" + "个人中心" + "</color>"));
+            var menu = new MenuCurPosition("<color=blue>个人中心</color>");
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, menu);
             // A fresh pager is made on each show, dropping the one made in Init.
             mPageSetView = new PageSetView();
@@ -423,7 +423,7 @@ namespace JalsaTia.Scripts
         public override void OnResume()
         {
             base.OnResume();
-            var menu = new MenuCurPosition(string.Format($"<color=blue>" + "个人中心" + "</color>"));
+            var menu = new MenuCurPosition("<color=blue>个人中心</color>");
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_MENU_CUR_POSITION, menu);
         }
 

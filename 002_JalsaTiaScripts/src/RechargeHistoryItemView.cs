@@ -113,7 +113,7 @@ namespace JalsaTia.Scripts
 				type = "购买缴费";
 			}
 
-			mRechargeTypeText.gameObject.SetActiveSelf(string.IsNullOrEmpty(type)? false : true);
+			mRechargeTypeText.gameObject.SetActiveSelf(!string.IsNullOrEmpty(type));
 			mRechargeTypeText.text = type;
 			// A blank Count or Ordercode gives empty text instead of a label with no value after
 			// the colon.

@@ -86,7 +86,7 @@ namespace JalsaTia.Scripts
         {
             string param = ea.param as string;
             Logger.Log("OnRefreshRechargeRecordHistory pt:"+ param);
-            if (string.IsNullOrWhiteSpace(param) == false)
+            if (!string.IsNullOrWhiteSpace(param))
             {
                 string[] arrs = param.Split(':');
                 string peopleid = arrs[0];

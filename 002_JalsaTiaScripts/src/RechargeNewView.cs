@@ -80,14 +80,14 @@ namespace JalsaTia.Scripts
         public void RefreshRechargeRecordHistoryReq(string peopleid = "", string peopletype = "")
         {
             string newPeopleid = peopleid;
-            if (string.IsNullOrWhiteSpace(newPeopleid) == true)
+            if (string.IsNullOrWhiteSpace(newPeopleid))
             {
                 newPeopleid= mUserItemSuc.Peopleid;
             }
 
             int newpeopletype= mUserItemSuc.Peopletype;
             int newpeopletypeNum;
-            if (int.TryParse(peopletype, out newpeopletypeNum) == true)
+            if (int.TryParse(peopletype, out newpeopletypeNum))
             {
                 newpeopletype = newpeopletypeNum;
             }

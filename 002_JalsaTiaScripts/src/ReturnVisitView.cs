@@ -417,11 +417,11 @@ namespace JalsaTia.Scripts
         public void RefreshList(ReturnVisitSysSuc p)
         {
             // An empty reply leaves the previous details on screen.
-            if (p.Myreturnitem.ToList().Count == 0)
+            if (p.Myreturnitem.Count == 0)
             {
                 return;
             }
-            ShowSingleData(p.Myreturnitem.ToList()[0]);
+            ShowSingleData(p.Myreturnitem[0]);
 
             mSelectDic.Clear();
         }

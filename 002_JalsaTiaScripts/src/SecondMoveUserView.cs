@@ -225,13 +225,11 @@ namespace JalsaTia.Scripts
                 }
                 if (isNew)
                 {
-                    GameObject aa = GameObjectTool.AddChild(mNewParent, mItem);
-                    mItemList.Add(aa);
+                    mItemList.Add(GameObjectTool.AddChild(mNewParent, mItem));
                 }
                 else
                 {
-                    GameObject bb = GameObjectTool.AddChild(mOldParent, mItem);
-                    mItemList.Add(bb);
+                    mItemList.Add(GameObjectTool.AddChild(mOldParent, mItem));
                 }
             }
 

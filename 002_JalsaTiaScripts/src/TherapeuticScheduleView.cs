@@ -302,13 +302,13 @@ namespace JalsaTia.Scripts
             {
                 // Isclock 1 sets locked and 0 sets unlocked; any other value leaves both toggles
                 // off.
-                mLock.isOn = mSvrData_famliy.Isclock == 1 ? true : false;
-                mUnLock.isOn = mSvrData_famliy.Isclock == 0 ? true : false;
+                mLock.isOn = mSvrData_famliy.Isclock == 1;
+                mUnLock.isOn = mSvrData_famliy.Isclock == 0;
             }    
             else
             {
-                mLock.isOn = mSvrData.Isclock == 1 ? true : false;
-                mUnLock.isOn = mSvrData.Isclock == 0 ? true : false;
+                mLock.isOn = mSvrData.Isclock == 1;
+                mUnLock.isOn = mSvrData.Isclock == 0;
             }
               
             // Listeners are added after the first state sync, so loading server values does not
@@ -504,7 +504,7 @@ namespace JalsaTia.Scripts
             RsTrainClockReq req = new RsTrainClockReq
             {
                 People = new EmptyReturn { Userid = mParam.Userid, Peopletype = mParam.Peopletype,Peopleid=mParam.Peopleid },
-                IsLock = mLock.isOn == true ? 1 : 0,
+                IsLock = mLock.isOn ? 1 : 0,
             };
             NetWorkManager.Instance.SendCmd(10331,
                    20331,

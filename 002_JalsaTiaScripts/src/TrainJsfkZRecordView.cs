@@ -345,7 +345,7 @@ namespace JalsaTia.Scripts
             {
                 age = 1;
             }
-            mAgeText.SetText(age.ToString() ?? "");
+            mAgeText.SetText(age.ToString());
 
             string sex = "";
             // Any value other than "0" is shown as female, including an empty value.

@@ -272,7 +272,7 @@ namespace JalsaTia.Scripts
             }
 
             mTrainRsRecordPage.RefreshTrainList(data);
-            mNoFindIcon.SetActive(data.MList.ToList().Count == 0);
+            mNoFindIcon.SetActive(data.MList.Count == 0);
             RefreshRsDayInfo(data);
         }
 
@@ -312,7 +312,7 @@ namespace JalsaTia.Scripts
             }
 
             mTrainTgRecordPage.RefreshList(data);
-            mNoFindIcon.SetActive(data.MList.ToList().Count == 0);
+            mNoFindIcon.SetActive(data.MList.Count == 0);
             RefreshTgDayInfo(data);
         }
 
@@ -351,7 +351,7 @@ namespace JalsaTia.Scripts
             }
 
             mTrainJsfkRecordPage.RefreshList(data);
-            mNoFindIcon.SetActive(data.MList.ToList().Count == 0);
+            mNoFindIcon.SetActive(data.MList.Count == 0);
             RefreshJsfkDayInfo(data);
         }
 
@@ -387,7 +387,7 @@ namespace JalsaTia.Scripts
             }
 
             mTrainJsfkZRecordPage.RefreshList(data);
-            mNoFindIcon.SetActive(data.MList.ToList().Count == 0);
+            mNoFindIcon.SetActive(data.MList.Count == 0);
             RefreshJsfkZDayInfo(data);
         }
 

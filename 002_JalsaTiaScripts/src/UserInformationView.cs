@@ -391,7 +391,7 @@ namespace JalsaTia.Scripts
 
         private void SetRecordGo(RecordGo pg, CheckListItem cs)
         {
-            pg.NumTx.SetText(cs.No.ToString() ?? "");
+            pg.NumTx.SetText(cs.No.ToString());
             pg.TimeTx.SetText(Tool.GetDateStr(cs.Createtime, "yyyy-MM-dd HH:mm:ss"));
             pg.go.SetActive(true);
         }

@@ -99,7 +99,7 @@ namespace JalsaTia.Scripts
             bool[] l_Perm = SQSingleton<UserManager>.Instance.GetPermission();
             for (int i = 0; i < GameConst.ACCOUNT_TYPE_NAME_NEW.Length; i++)
             {
-                if (l_Perm[i] == true)
+                if (l_Perm[i])
                 {
                     l_Dropdown.Add(new TMP_Dropdown.OptionData(GameConst.ACCOUNT_TYPE_NAME_NEW[i]));
                     mAccountTypeIds.Add(i);
@@ -182,7 +182,7 @@ namespace JalsaTia.Scripts
             UserListReq l_UserListReq = new UserListReq() ;
             // Types 1 and 2, and type 3 viewed as a group row rather than drilled into, are the
             // only requests that carry the doctor name and the follow-up status filter.
-            if (accountType == 1 || accountType == 2 || (accountType == 3 && mIsMyopiaFamilyTrainSys == false))
+            if (accountType == 1 || accountType == 2 || (accountType == 3 && !mIsMyopiaFamilyTrainSys))
             {
                 l_UserListReq = new UserListReq()
                 {
@@ -200,7 +200,7 @@ namespace JalsaTia.Scripts
 					l_UserListReq.Pvisitstatus = l_VisitStatue;
                 }
             }
-            else if(accountType == 3 && mIsMyopiaFamilyTrainSys == true)
+            else if(accountType == 3 && mIsMyopiaFamilyTrainSys)
             {
                 l_UserListReq = new UserListReq()
                 {
@@ -311,7 +311,7 @@ namespace JalsaTia.Scripts
         {
             // Only a group row seen at the top level drills down; once inside a group, clicking a
             // name does nothing.
-            if(ShowData[idx].Peopletype == 3 && mIsMyopiaFamilyTrainSys == false)
+            if(ShowData[idx].Peopletype == 3 && !mIsMyopiaFamilyTrainSys)
             {
                 mCurMyopiaFamilyTrainIdx = ShowData[idx].Peopleid;
                 mIsMyopiaFamilyTrainSys = true;
@@ -352,7 +352,7 @@ namespace JalsaTia.Scripts
         private void SetPlayerGo(PlayerGo pg, UserItemSuc p)
         {
             // A group name is drawn in blue to show that clicking it opens the member list.
-            if(p.Peopletype == 3 && mIsMyopiaFamilyTrainSys == false)
+            if(p.Peopletype == 3 && !mIsMyopiaFamilyTrainSys)
             {
                 pg.txName.text = p.Name.IsNullOrEmpty() ? "<color=blue>--</color>" : $"<color=blue>{p.Name}</color>";
             }
@@ -377,11 +377,11 @@ namespace JalsaTia.Scripts
 
             // Inside a group, a member row shows the Student type name with no account; other
             // types in that view leave the previous text in place on a reused row.
-            if (p.Peopletype == 1 || p.Peopletype == 2|| (p.Peopletype == 3 && mIsMyopiaFamilyTrainSys == false))
+            if (p.Peopletype == 1 || p.Peopletype == 2|| (p.Peopletype == 3 && !mIsMyopiaFamilyTrainSys))
             {
                 pg.accountAndType.SetText($"{ p.Account}\n{ GameConst.ACCOUNT_TYPE_NAME_NEW[p.Peopletype]}", true);
             }
-            else if(mIsMyopiaFamilyTrainSys == true)
+            else if(mIsMyopiaFamilyTrainSys)
             {
                 if (p.Peopletype == (int)GameConst.ACCOUNT_TYPE_ID_NEW.TrainStudnet)
                 {
@@ -393,7 +393,7 @@ namespace JalsaTia.Scripts
                 pg.accountAndType.SetText(GameConst.ACCOUNT_TYPE_NAME_NEW[p.Peopletype], true);
             }
 
-            if ((p.Peopletype == 1 || p.Peopletype == 2 || (p.Peopletype == 3 && mIsMyopiaFamilyTrainSys == false)))
+            if ((p.Peopletype == 1 || p.Peopletype == 2 || (p.Peopletype == 3 && !mIsMyopiaFamilyTrainSys)))
             {
                 pg.btVisitManager.gameObject.SetActive(true);
 
@@ -420,7 +420,7 @@ namespace JalsaTia.Scripts
             }
             // The check button is hidden only for a group row at the top level; members inside a
             // group can be checked.
-            if (p.Peopletype == 3 && mIsMyopiaFamilyTrainSys == false)
+            if (p.Peopletype == 3 && !mIsMyopiaFamilyTrainSys)
             {
                 pg.btCheck.gameObject.SetActive(false);
             }
@@ -429,7 +429,7 @@ namespace JalsaTia.Scripts
                 pg.btCheck.gameObject.SetActive(true);
             }
 
-            if(p.Peopletype == 0 || (p.Peopletype == 3 && mIsMyopiaFamilyTrainSys == false))
+            if(p.Peopletype == 0 || (p.Peopletype == 3 && !mIsMyopiaFamilyTrainSys))
             {
                 pg.zhiliaoBt.gameObject.SetActive(false);
             }
@@ -525,7 +525,7 @@ namespace JalsaTia.Scripts
             }
             // The doctor and follow-up filters are shown only for the types whose request sends
             // them in SendUserListReq.
-            if (accountType == 1 || accountType == 2 || (accountType == 3 && mIsMyopiaFamilyTrainSys == false))
+            if (accountType == 1 || accountType == 2 || (accountType == 3 && !mIsMyopiaFamilyTrainSys))
             {
                GameObjectTool.SetActiveSelf(visitStatueDropdown.gameObject, true);
                GameObjectTool.SetActiveSelf(docotorInput.gameObject, true);
@@ -581,7 +581,7 @@ namespace JalsaTia.Scripts
             curPageNum = 1;
 
             // Find always searches at the top level, so a group drill-down is left first.
-            if (accountType == 3 && mIsMyopiaFamilyTrainSys == true)
+            if (accountType == 3 && mIsMyopiaFamilyTrainSys)
             {
                 mIsMyopiaFamilyTrainSys = false;
             }
@@ -690,7 +690,7 @@ namespace JalsaTia.Scripts
             curPageNum = page;
             // Inside a group, the page request must carry the group id again, or the next page
             // would come from the top-level list.
-            if(accountType == 3 && mIsMyopiaFamilyTrainSys == true)
+            if(accountType == 3 && mIsMyopiaFamilyTrainSys)
             {
                 SendUserListReq(mCurMyopiaFamilyTrainIdx);
             }

@@ -251,7 +251,7 @@ namespace JalsaTia.Scripts
 
             // Peopletype 1 is the amblyopia path and 2 the binocular path. Any other value only
             // logs an error and leaves the panel as it was.
-            if (mParam.rsTrainInfoList.People.Peopletype == 1)
+            if (mParam.rsTrainInfoList.People.Peopletype == (int)E_PeopleType.Learn)
             {
                 if (mParam.rsTrainInfoList.GameType == 1)
                 {
@@ -261,33 +261,33 @@ namespace JalsaTia.Scripts
                     {
                         for (int i = 0; i < mParam.rsTrainInfoList.MgameList.Count; i++)
                         {
-                            if (mParam.rsTrainInfoList.MgameList[i].Gametype == 1)
+                            if (mParam.rsTrainInfoList.MgameList[i].Gametype == RsGameType.VISUAL_STIMULATION)
                             {
                                 mCjList.Add(mParam.rsTrainInfoList.MgameList[i]);
                             }
-                            else if (mParam.rsTrainInfoList.MgameList[i].Gametype == 2)
+                            else if (mParam.rsTrainInfoList.MgameList[i].Gametype == RsGameType.VISUAL_FINE)
                             {
                                 mJXList.Add(mParam.rsTrainInfoList.MgameList[i]);
                             }
-                            else if (mParam.rsTrainInfoList.MgameList[i].Gametype == 3)
+                            else if (mParam.rsTrainInfoList.MgameList[i].Gametype == RsGameType.SIMULTANEOUS_VISION)
                             {
                                 mTSSList.Add(mParam.rsTrainInfoList.MgameList[i]);
                             }
-                            else if (mParam.rsTrainInfoList.MgameList[i].Gametype == 4)
+                            else if (mParam.rsTrainInfoList.MgameList[i].Gametype == RsGameType.FUSION)
                             {
                                 mRHList.Add(mParam.rsTrainInfoList.MgameList[i]);
                             }
-                            else if (mParam.rsTrainInfoList.MgameList[i].Gametype == 5)
+                            else if (mParam.rsTrainInfoList.MgameList[i].Gametype == RsGameType.STEREOPSIS)
                             {
                                 mLTSList.Add(mParam.rsTrainInfoList.MgameList[i]);
                             }
                             //红设训练
-                            else if(mParam.rsTrainInfoList.MgameList[i].Gametype == 22)
+                            else if(mParam.rsTrainInfoList.MgameList[i].Gametype == RsGameType.RED_LIGHT_FLASHING)
                             {
                                 mHSList.Add(mParam.rsTrainInfoList.MgameList[i]);
                             }
                             //GABOR
-                            else if (mParam.rsTrainInfoList.MgameList[i].Gametype == 24)
+                            else if (mParam.rsTrainInfoList.MgameList[i].Gametype == RsGameType.GOBAR_STIMULUS)
                             {
                                 mGarborList.Add(mParam.rsTrainInfoList.MgameList[i]);
                             }
@@ -433,7 +433,7 @@ namespace JalsaTia.Scripts
                     SelectGame.SetThreeToggleSelected(mParam.rsTrainInfoList.MRsSZJTrainInfo);
                 }
             }
-            else if (mParam.rsTrainInfoList.People.Peopletype == 2)
+            else if (mParam.rsTrainInfoList.People.Peopletype == (int)E_PeopleType.Patient)
             {
                 // Binocular plans never use SelectGame, so an instance left from an earlier
                 // amblyopia show is hidden.
@@ -508,7 +508,7 @@ namespace JalsaTia.Scripts
                     People = mParam.rsTrainInfoList.People
                 };
             }
-            if (checkListReq.People.Peopletype == 1 || checkListReq.People.Peopletype == 2)
+            if (checkListReq.People.Peopletype == (int)E_PeopleType.Learn || checkListReq.People.Peopletype == (int)E_PeopleType.Patient)
             {
                 NetWorkManager.Instance.SendCmd(10291, 20292, checkListReq);
             }
@@ -886,7 +886,7 @@ namespace JalsaTia.Scripts
 
                 List<TMP_Dropdown.OptionData> datas;
 
-                if (mParam.rsTrainInfoList.People.Peopletype == 1)
+                if (mParam.rsTrainInfoList.People.Peopletype == (int)E_PeopleType.Learn)
                 {
                     // idx comes from the amblyopia dropdown, so it must stay within the nine
                     // entries of _trainKindRs.
@@ -1265,7 +1265,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         private void OnTrainKindChanged_Famliy(HomeTrainInfoList homeTrainInfoList)
         {
-            if (mParam_famliy.People.Peopletype == 3)
+            if (mParam_famliy.People.Peopletype == (int)E_PeopleType.Family)
             {
                 int t = homeTrainInfoList.MTraininfo.Traintype;
                 Logger.Log("AddProjectView ===> 家庭版选择训练类型：" + t.ToString());
@@ -1453,7 +1453,7 @@ namespace JalsaTia.Scripts
                     // looked up in the table for the account's Peopletype.
                     data.MTraininfo = new TrainInfo()
                     {
-                        Traintype = mParam.rsTrainInfoList.People.Peopletype == 1 ? _trainKindRs[_trainKindDp.value] : _trainKindSys[_trainKindDp.value],
+                        Traintype = mParam.rsTrainInfoList.People.Peopletype == (int)E_PeopleType.Learn ? _trainKindRs[_trainKindDp.value] : _trainKindSys[_trainKindDp.value],
                         Sumtime = (_trainTimeDp.value + 1) * 60,
                         EyeNMT = _trainEyeDp.value,
                         Typename = _trainKindDp.captionText.text,

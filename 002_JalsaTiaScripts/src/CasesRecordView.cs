@@ -80,7 +80,7 @@ namespace JalsaTia.Scripts
             mParam = m_params as UserItemSuc;
             // Only people types 1 and 2 have a recharge record button; type 0 has no training
             // record button.
-            mChargeRecordButton.gameObject.SetActive(mParam.Peopletype == 1 || mParam.Peopletype == 2); //--人员类型为学员才有充值记录
+            mChargeRecordButton.gameObject.SetActive(mParam.Peopletype == (int)E_USER_PEOPLE_TYPE.STUDENT || mParam.Peopletype == (int)E_USER_PEOPLE_TYPE.PARENT); //--人员类型为学员才有充值记录
             TrainRecordButton.gameObject.SetActive(mParam.Peopletype != 0); //--游客没有训练记录
             // Opening the panel always resets to the first page and rebuilds the page bar.
             mIsNeedRefPageView = true;

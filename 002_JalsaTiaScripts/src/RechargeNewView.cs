@@ -108,8 +108,8 @@ namespace JalsaTia.Scripts
                 },
             };
 
-            NetWorkManager.Instance.SendCmd((ushort)10241,
-                                            (ushort)20241,
+            NetWorkManager.Instance.SendCmd((ushort)bd_ProtocolRecordType.bc_RghRecordReq,
+                                            (ushort)bd_ProtocolRecordType.bcs_RghRecordSuc,
                                             pb);
         }
 

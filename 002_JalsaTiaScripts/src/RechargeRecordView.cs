@@ -257,10 +257,9 @@ namespace JalsaTia.Scripts
 
         void RefreshPageSetView(int count)
         {
-            // The page count is hard-coded to 10 rather than PAGE_CONTENT, so changing
-            // PAGE_CONTENT alone breaks paging. Example: 23 records gives CeilToInt(2.3) = 3
+            // Pages of PAGE_CONTENT rows, rounded up. Example: 23 records gives CeilToInt(2.3) = 3
             // pages, and 0 records gives 0 pages.
-            int m = Mathf.CeilToInt(count / 10f);
+            int m = Mathf.CeilToInt(count / (float)PAGE_CONTENT);
             mPageSetView.SetParams(
                 new PageSetParame().Init(m, OnPageClick, curPageNum, 0, 85, 786)
             );

@@ -92,7 +92,7 @@ namespace JalsaTia.Scripts
             
             // The panel stays open after sending; it closes only when the controller receives the
             // upload-complete event.
-            NetWorkManager.Instance.SendCmd(10561, 20561, req);
+            NetWorkManager.Instance.SendCmd((ushort)MainProtoType.Record, (ushort)RecordProtoSub.RecordReturnVisitUpReq, req);
         }
 
         void OnCloseClick()

@@ -227,7 +227,7 @@ namespace JalsaTia.Scripts
                 }
             };
             // Command pair for the status update; ClosePanel is expected to run on its reply.
-            NetWorkManager.Instance.SendCmd(0x2941, 0x5051, req);
+            NetWorkManager.Instance.SendCmd((ushort)MainProtoType.Record, (ushort)RecordProtoSub.RecordReturnVisitUpReq, req);
         }
 
         /// <summary>

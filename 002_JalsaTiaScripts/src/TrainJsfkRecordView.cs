@@ -155,14 +155,14 @@ namespace JalsaTia.Scripts
 
             // People type 3 is sent with a different second command id. All other types share one
             // id.
-            if (req.People.Peopletype==3)
+            if (req.People.Peopletype == (int)E_USER_PEOPLE_TYPE.ADMIN)
             {
-                NetWorkManager.Instance.SendCmd((ushort)10341, (ushort)20342, req);
+                NetWorkManager.Instance.SendCmd((ushort)AccountProto.CheckListSec, (ushort)RecordProto.ManageId, req);
 
             }
             else
             {
-                NetWorkManager.Instance.SendCmd((ushort)10341, (ushort)20341, req);
+                NetWorkManager.Instance.SendCmd((ushort)AccountProto.CheckListSec, (ushort)AccountProto.ClientId, req);
 
             }
         }
@@ -232,7 +232,7 @@ namespace JalsaTia.Scripts
             NetWorkManager.Instance.SendCmd(10071, 20071, new UserImportItem { Userid = mParam.Userid, Peopleid = mParam.Peopleid, Peopletype = mParam.Peopletype });
 
             // The charge-record button is shown only for people types 1 and 2.
-            mChargeRecordButton.gameObject.SetActive(mParam.Peopletype == 1 || mParam.Peopletype == 2);
+            mChargeRecordButton.gameObject.SetActive(mParam.Peopletype == (int)E_USER_PEOPLE_TYPE.STUDENT || mParam.Peopletype == (int)E_USER_PEOPLE_TYPE.PARENT);
         }
 
         /// <summary>
@@ -386,7 +386,7 @@ namespace JalsaTia.Scripts
         {
             // The total count is rounded up to whole pages. For example, 23 records gives 3 pages,
             // and 0 records gives 0.
-            int page = Mathf.CeilToInt(count / 10f);
+            int page = Mathf.CeilToInt(count / (float)PAGE_CONTENT);
             mPageSetView.SetParams(new PageSetParame().Init(page, OnPageClick, curPageNum, 0, 85, 786));
             mPageSetView.ShowPanel(Transf);
             mIsNeedRefPageView = false;

@@ -462,9 +462,8 @@ namespace JalsaTia.Scripts
 
         private void RefreshPageSetView(int count)
         {
-            // The divisor 10f must stay equal to PAGE_CONTENT: 25 records give 3 pages, and 0
-            // records give 0 pages.
-            int totalPageCount = Mathf.CeilToInt(count / 10f);
+            // The divisor is PAGE_CONTENT: 25 records give 3 pages, and 0 records give 0 pages.
+            int totalPageCount = Mathf.CeilToInt(count / (float)PAGE_CONTENT);
             mPageSetView.SetParams(new PageSetParame().Init(totalPageCount, OnPageClick, curPageNum, 0, 85f, 786f));
             mPageSetView.ShowPanel(Transf, false);
             // The flag is cleared only after the pager has been built.

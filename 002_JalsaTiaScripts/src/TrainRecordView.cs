@@ -163,15 +163,15 @@ namespace JalsaTia.Scripts
             }
             else if (mParam.Peopletype == 5)
             {
-                NetWorkManager.Instance.SendCmd(10281, 20281, req);
+                NetWorkManager.Instance.SendCmd((ushort)eMSProtocolCmd.eMainDoctor, (ushort)eMSDoctorProtocolCmd.eDTSSearchRecord, req);
             }
             else if (mParam.Peopletype == 3)
             {
-                NetWorkManager.Instance.SendCmd(10341, 20342, req);
+                NetWorkManager.Instance.SendCmd((ushort)AccountProto.CheckListSec, (ushort)RecordProto.ManageId, req);
             }
             else if (mParam.Peopletype == 4)
             {
-                NetWorkManager.Instance.SendCmd(10341, 20341, req);
+                NetWorkManager.Instance.SendCmd((ushort)AccountProto.CheckListSec, (ushort)AccountProto.ClientId, req);
             }
         }
 
@@ -490,7 +490,7 @@ namespace JalsaTia.Scripts
         {
             // Page count is rounded up. For example, 25 records give 3 pages and 0 records give 0
             // pages.
-            maxPageCount = Mathf.CeilToInt(count / 10.0f);
+            maxPageCount = Mathf.CeilToInt(count / (float)PAGE_CONTENT);
             mPageSetView.SetParams(new PageSetParame().Init(maxPageCount, OnPageClick, curPageNum));
             mPageSetView.ShowPanel(mCellRoot.transform);
             // Later page clicks keep the same pager and only send a new request.

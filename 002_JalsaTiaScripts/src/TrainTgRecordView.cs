@@ -118,7 +118,7 @@ namespace JalsaTia.Scripts
             curPageNum = 1;
             SendTrainListReq();
             // The recharge-record button is shown only for Peopletype 1 or 2.
-            mChargeRecordButton.gameObject.SetActive(mParam.Peopletype == 1 || mParam.Peopletype == 2);
+            mChargeRecordButton.gameObject.SetActive(mParam.Peopletype == (int)E_USER_PEOPLE_TYPE.STUDENT || mParam.Peopletype == (int)E_USER_PEOPLE_TYPE.PARENT);
         }
 
         private TrainRecord AddTrainRecord()
@@ -251,7 +251,7 @@ namespace JalsaTia.Scripts
         {
             // Total count is converted to pages at 10 per page. For example, 25 records give 3
             // pages and 0 records give 0 pages.
-            int num = Mathf.CeilToInt(count / 10f);
+            int num = Mathf.CeilToInt(count / (float)PAGE_CONTENT);
             mPageSetView.SetParams(new PageSetParame().Init(num, OnPageClick, curPageNum, x: 0, y: 85, inputX: 786));
             mPageSetView.ShowPanel(Transf);
             mIsNeedRefPageView = false;

@@ -454,9 +454,9 @@ namespace JalsaTia.Scripts
 
         private void RefreshPageSetView(int count)
         {
-            // The divisor should match PAGE_CONTENT; for example, 23 records give 3 pages, and 0
-            // records give 0 pages.
-            int maxPage = Mathf.CeilToInt(count / 10f);
+            // The divisor is PAGE_CONTENT; for example, 23 records give 3 pages, and 0 records give
+            // 0 pages.
+            int maxPage = Mathf.CeilToInt(count / (float)PAGE_CONTENT);
             mPageSetView.SetParams(new PageSetParame().Init(maxPage, OnPageClick, curPageNum, 199f, 85f, 614f));
             mPageSetView.ShowPanel(Transf, false, null);
 

@@ -80,7 +80,7 @@ namespace JalsaTia.Scripts
         private string mCurMyopiaFamilyTrainIdx;
         public UserMainView()
         {
-            this.panelType = (EPanelType)0;
+            this.panelType = EPanelType.Content;
             this.panelLevel = 2;
             base.SetPanelPrefabPath("UI/UserManager/UserMain/UserMainPanel_new");
         }

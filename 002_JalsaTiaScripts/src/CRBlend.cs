@@ -353,11 +353,11 @@ namespace JalsaTia.Scripts
         {
             RectTransform rt = image.GetComponent<RectTransform>();
 
-            float alit = chartHight / maxValue;
+            float pointScale = chartHight / maxValue;
 
             // (float)min + max keeps the division by 2 from truncating odd sums.
-            var p = chartHight / 2 * -1 + alit * ((float)min + max) / 2;
-            var h = alit * (max - min);
+            var p = chartHight / 2 * -1 + pointScale * ((float)min + max) / 2;
+            var h = pointScale * (max - min);
 
             Vector2 size = rt.sizeDelta;
             size.y = h;
@@ -376,21 +376,21 @@ namespace JalsaTia.Scripts
         {
             image.color = value >=min ? UnityEngine.Color.green : UnityEngine.Color.red;
             Vector3 yPos = image.transform.localPosition;
-            float alit = chartHight / maxValue;
-            var middle = chartHight / 2 * -1;
+            float pointScale = chartHight / maxValue;
+            var bottom = chartHight / 2 * -1;
             // Zero also stands for "no number found", so missing values sit at the bottom of the
             // chart.
             if (value <= 0)
             {
-                yPos.y = middle;
+                yPos.y = bottom;
             }
             else if (value >= maxValue)
             {
-                yPos.y = middle + chartHight;
+                yPos.y = bottom + chartHight;
             }
             else
             {
-                yPos.y = middle + alit * value;
+                yPos.y = bottom + pointScale * value;
             }
 
             image.transform.localPosition = yPos;

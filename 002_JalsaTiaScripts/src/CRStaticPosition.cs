@@ -227,9 +227,9 @@ namespace JalsaTia.Scripts
 
             // Bits 1, 2 and 3 of SpaceRange mark the small, medium and large targets as tested.
             // Each tested size adds 12 queue entries to mQueCount, which can reach 12, 24 or 36.
-            uint temp = (uint)_staticPointCheck.SpaceRange;
+            uint spaceRange = (uint)_staticPointCheck.SpaceRange;
 
-            if (!temp.GetBit(1))
+            if (!spaceRange.GetBit(1))
             {
                 small_hor.text = "-";
                 small_ver.text = "-";
@@ -242,7 +242,7 @@ namespace JalsaTia.Scripts
                 GameObjectTool.SetActiveSelf(mArrow_small, true);
             }
 
-            if (!temp.GetBit(2))
+            if (!spaceRange.GetBit(2))
             {
 
                 med_hor.text = "-";
@@ -254,7 +254,7 @@ namespace JalsaTia.Scripts
                 GameObjectTool.SetActiveSelf(mArrow_med, true);
             }
 
-            if (!temp.GetBit(3))
+            if (!spaceRange.GetBit(3))
             {
                 big_hor.text = "-";
                 big_ver.text = "-";
@@ -271,14 +271,14 @@ namespace JalsaTia.Scripts
             {
                 if (_staticPointCheck != null && _staticPointCheck.Rightresult != null)
                 {
-                    DealData(temp);
+                    DealData(spaceRange);
                 }
             }
             else
             {
                 if (_staticPointCheck != null && _staticPointCheck.Result != null)
                 {
-                    DealData(temp);
+                    DealData(spaceRange);
                 }
             }
 
@@ -290,7 +290,7 @@ namespace JalsaTia.Scripts
         /// order. Then come mQueCount queue indices, then 2*mQueCount arrow offsets, and the rest
         /// are point coordinates.
         /// </summary>
-        private void DealData(uint temp)
+        private void DealData(uint spaceRange)
         {
             List<float> tempResult = new List<float>();
             if (mIsRight)
@@ -305,16 +305,16 @@ namespace JalsaTia.Scripts
             // A size's pair sits directly after the pairs of the tested sizes before it. For
             // example, with only medium and large tested, medium reads [2],[3] and large reads
             // [4],[5].
-            if (temp.GetBit(1))
+            if (spaceRange.GetBit(1))
             {
                 small_ver.SetText(GetVerticalType(tempResult[2]));
                 small_hor.SetText(tempResult[3] > 0 ? "+" + tempResult[3].ToString("f2") + "△" : tempResult[3].ToString("f2") + "△");
 
-                if (temp.GetBit(2))
+                if (spaceRange.GetBit(2))
                 {
                     med_ver.SetText(GetVerticalType(tempResult[4]));
                     med_hor.SetText(tempResult[5] > 0 ? "+" + tempResult[5].ToString("f2") + "△" : tempResult[5].ToString("f2") + "△");
-                    if (temp.GetBit(3))
+                    if (spaceRange.GetBit(3))
                     {
                         big_ver.SetText(GetVerticalType(tempResult[6]));
                         big_hor.SetText(tempResult[7] > 0 ? "+" + tempResult[7].ToString("f2") + "△" : tempResult[7].ToString("f2") + "△");
@@ -329,7 +329,7 @@ namespace JalsaTia.Scripts
                 }
                 else
                 {
-                    if (temp.GetBit(3))
+                    if (spaceRange.GetBit(3))
                     {
                         big_ver.SetText(GetVerticalType(tempResult[4]));
                         big_hor.SetText(tempResult[5] > 0 ? "+" + tempResult[5].ToString("f2") + "△" : tempResult[5].ToString("f2") + "△");
@@ -343,12 +343,12 @@ namespace JalsaTia.Scripts
             }
             else
             {
-                if (temp.GetBit(2))
+                if (spaceRange.GetBit(2))
                 {
                     med_ver.SetText(GetVerticalType(tempResult[2]));
                     med_hor.SetText(tempResult[3] > 0 ? "+" + tempResult[3].ToString("f2") + "△" : tempResult[3].ToString("f2") + "△");
 
-                    if (temp.GetBit(3))
+                    if (spaceRange.GetBit(3))
                     {
                         big_ver.SetText(GetVerticalType(tempResult[4]));
                         big_hor.SetText(tempResult[5] > 0 ? "+" + tempResult[5].ToString("f2") + "△" : tempResult[5].ToString("f2") + "△");
@@ -361,7 +361,7 @@ namespace JalsaTia.Scripts
                 }
                 else
                 {
-                    if (temp.GetBit(3))
+                    if (spaceRange.GetBit(3))
                     {
                         big_ver.SetText(GetVerticalType(tempResult[2]));
                         big_hor.SetText(tempResult[3] > 0 ? "+" + tempResult[3].ToString("f2") + "△" : tempResult[3].ToString("f2") + "△");
@@ -585,11 +585,11 @@ namespace JalsaTia.Scripts
         /// </summary>
         private void SetArrowDirection()
         {
-            uint temp = (uint)_staticPointCheck.SpaceRange;
+            uint spaceRange = (uint)_staticPointCheck.SpaceRange;
 
             // For the left eye both offset components are negated, which turns each arrow 180
             // degrees.
-            int right = mIsRight ? 1 : -1;
+            int sign = mIsRight ? 1 : -1;
 
             // All three sizes tested: pairs 0-11 belong to small, 12-23 to medium and 24-35 to
             // large.
@@ -597,46 +597,46 @@ namespace JalsaTia.Scripts
             {
                 for (int i = 0; i < mPos_.Count; i++)
                 {
-                    if (temp.GetBit(1) && i < 24)
+                    if (spaceRange.GetBit(1) && i < 24)
                     {
                         if (i % 2 == 0)
                         {
                             if (i == 0)
                             {
-                                UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_small.transform.GetChild(mQueList[i]).GetComponent<Image>(), mQueList[i]);
+                                UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_small.transform.GetChild(mQueList[i]).GetComponent<Image>(), mQueList[i]);
                             }
                             else
                             {
-                                UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_small.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>(), mQueList[i - i / 2]);
+                                UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_small.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>(), mQueList[i - i / 2]);
                             }
                         }
                     }
-                    else if (temp.GetBit(2) && i < 48)
+                    else if (spaceRange.GetBit(2) && i < 48)
                     {
                         if (i % 2 == 0)
                         {
                             if (i == 24)
                             {
-                                UpdateArrow(mPos_[i + 1] * right, mPos_[i] * right, mArrow_med.transform.GetChild(mQueList[i - 12]).GetComponent<Image>());
+                                UpdateArrow(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_med.transform.GetChild(mQueList[i - 12]).GetComponent<Image>());
                             }
                             else
                             {
-                                UpdateArrow(mPos_[i + 1] * right, mPos_[i] * right, mArrow_med.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>());
+                                UpdateArrow(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_med.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>());
                             }
 
                         }
                     }
-                    else if (temp.GetBit(3) && i < 72)
+                    else if (spaceRange.GetBit(3) && i < 72)
                     {
                         if (i % 2 == 0)
                         {
                             if (i == 48)
                             {
-                                UpdateArrow(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i - 24]).GetComponent<Image>());
+                                UpdateArrow(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_big.transform.GetChild(mQueList[i - 24]).GetComponent<Image>());
                             }
                             else
                             {
-                                UpdateArrow(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>());
+                                UpdateArrow(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_big.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>());
                             }
                         }
                     }
@@ -646,7 +646,7 @@ namespace JalsaTia.Scripts
             {
                 for (int i = 0; i < mPos_.Count; i++)
                 {
-                    if (temp.GetBit(1))
+                    if (spaceRange.GetBit(1))
                     {
                         if (i < 24)
                         {
@@ -654,28 +654,28 @@ namespace JalsaTia.Scripts
                             {
                                 if (i == 0)
                                 {
-                                    UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_small.transform.GetChild(mQueList[i]).GetComponent<Image>(), mQueList[i]);
+                                    UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_small.transform.GetChild(mQueList[i]).GetComponent<Image>(), mQueList[i]);
 
                                 }
                                 else
                                 {
-                                    UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_small.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>(), mQueList[i - i / 2]);
+                                    UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_small.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>(), mQueList[i - i / 2]);
                                 }
                             }
                         }
                         else if (i < 48)
                         {
-                            if (temp.GetBit(2))
+                            if (spaceRange.GetBit(2))
                             {
                                 if (i % 2 == 0)
                                 {
                                     if (i == 24)
                                     {
-                                        UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_med.transform.GetChild(mQueList[i - 12]).GetComponent<Image>(), mQueList[i - 12]);
+                                        UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_med.transform.GetChild(mQueList[i - 12]).GetComponent<Image>(), mQueList[i - 12]);
                                     }
                                     else
                                     {
-                                        UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_med.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>(), mQueList[i - i / 2]);
+                                        UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_med.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>(), mQueList[i - i / 2]);
                                     }
                                 }
                             }
@@ -686,11 +686,11 @@ namespace JalsaTia.Scripts
                                 {
                                     if (i == 24)
                                     {
-                                        UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i - 12]).GetComponent<Image>(), mQueList[i - 12]);
+                                        UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_big.transform.GetChild(mQueList[i - 12]).GetComponent<Image>(), mQueList[i - 12]);
                                     }
                                     else
                                     {
-                                        UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>(), mQueList[i - i / 2]);
+                                        UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_big.transform.GetChild(mQueList[i - i / 2]).GetComponent<Image>(), mQueList[i - i / 2]);
                                     }
                                 }
                             }
@@ -704,12 +704,12 @@ namespace JalsaTia.Scripts
                             {
                                 if (i == 0)
                                 {
-                                    UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_med.transform.GetChild(mQueList[i]).GetComponent<Image>(), mQueList[i]);
+                                    UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_med.transform.GetChild(mQueList[i]).GetComponent<Image>(), mQueList[i]);
 
                                 }
                                 else
                                 {
-                                    UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_med.transform.GetChild(mQueList[i / 2]).GetComponent<Image>(), mQueList[i / 2]);
+                                    UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_med.transform.GetChild(mQueList[i / 2]).GetComponent<Image>(), mQueList[i / 2]);
                                 }
                             }
                         }
@@ -719,11 +719,11 @@ namespace JalsaTia.Scripts
                             {
                                 if (i == 24)
                                 {
-                                    UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i - 12]).GetComponent<Image>(), mQueList[i - 12]);
+                                    UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_big.transform.GetChild(mQueList[i - 12]).GetComponent<Image>(), mQueList[i - 12]);
                                 }
                                 else
                                 {
-                                    UpdateArrow_test(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i / 2]).GetComponent<Image>(), mQueList[i / 2]);
+                                    UpdateArrow_test(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_big.transform.GetChild(mQueList[i / 2]).GetComponent<Image>(), mQueList[i / 2]);
                                 }
                             }
                         }
@@ -734,32 +734,32 @@ namespace JalsaTia.Scripts
             {
                 for (int i = 0; i < mPos_.Count; i++)
                 {
-                    if (temp.GetBit(1))
+                    if (spaceRange.GetBit(1))
                     {
                         //小图片
                         if (i % 2 == 0)
                         {
                             if (i == 0)
                             {
-                                UpdateArrow(mPos_[i + 1] * right, mPos_[i] * right, mArrow_small.transform.GetChild(mQueList[i]).GetComponent<Image>());
+                                UpdateArrow(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_small.transform.GetChild(mQueList[i]).GetComponent<Image>());
                             }
                             else
                             {
-                                UpdateArrow(mPos_[i + 1] * right, mPos_[i] * right, mArrow_small.transform.GetChild(mQueList[i / 2]).GetComponent<Image>());
+                                UpdateArrow(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_small.transform.GetChild(mQueList[i / 2]).GetComponent<Image>());
                             }
                         }
                     }
-                    else if (temp.GetBit(2))
+                    else if (spaceRange.GetBit(2))
                     {
                         if (i % 2 == 0)
                         {
                             if (i == 0)
                             {
-                                UpdateArrow(mPos_[i + 1] * right, mPos_[i] * right, mArrow_med.transform.GetChild(mQueList[i]).GetComponent<Image>());
+                                UpdateArrow(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_med.transform.GetChild(mQueList[i]).GetComponent<Image>());
                             }
                             else
                             {
-                                UpdateArrow(mPos_[i + 1] * right, mPos_[i] * right, mArrow_med.transform.GetChild(mQueList[i / 2]).GetComponent<Image>());
+                                UpdateArrow(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_med.transform.GetChild(mQueList[i / 2]).GetComponent<Image>());
                             }
                         }
                     }
@@ -769,11 +769,11 @@ namespace JalsaTia.Scripts
                         {
                             if (i == 0)
                             {
-                                UpdateArrow(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i]).GetComponent<Image>());
+                                UpdateArrow(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_big.transform.GetChild(mQueList[i]).GetComponent<Image>());
                             }
                             else
                             {
-                                UpdateArrow(mPos_[i + 1] * right, mPos_[i] * right, mArrow_big.transform.GetChild(mQueList[i / 2]).GetComponent<Image>());
+                                UpdateArrow(mPos_[i + 1] * sign, mPos_[i] * sign, mArrow_big.transform.GetChild(mQueList[i / 2]).GetComponent<Image>());
                             }
                         }
                     }

@@ -93,7 +93,7 @@ namespace JalsaTia.Scripts
             // Every fresh show starts from page 1 with the page bar rebuilt.
             mIsNeedRefPageView = true;
             curPageNum = 1;
-            SendUserListReq();
+            SendLogListReq();
         }
 
         public override void OnResume()
@@ -108,10 +108,10 @@ namespace JalsaTia.Scripts
             SourceManager.Instance.PlayButtonAudio();
             mIsNeedRefPageView = true;
             curPageNum = 1;
-            SendUserListReq();
+            SendLogListReq();
         }
 
-        private void SendUserListReq()
+        private void SendLogListReq()
         {
             // Set on every request, including page clicks, so each response rebuilds the page bar
             // with the current page.
@@ -324,7 +324,7 @@ namespace JalsaTia.Scripts
         public void OnPageClick(int page)
         {
             curPageNum = page;
-            SendUserListReq();
+            SendLogListReq();
         }
     }
 }

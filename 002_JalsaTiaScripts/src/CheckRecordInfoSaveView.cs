@@ -333,11 +333,11 @@ namespace JalsaTia.Scripts
             //色觉Item
             if (mCurData.IsColorVisionCheck == 1 && mCurData.MColor != null)
             {
-                string AnisomorphismString = (mCurData.IsColorVisionCheck == 0 || mCurData.MColor == null) ? "--" : mCurData.MColor.ColorVision;
-                string AnisomorphismValue = "正常";
-                string AnisomorphismSugg = mCurData.MColor.ColorSug;
+                string resultText = (mCurData.IsColorVisionCheck == 0 || mCurData.MColor == null) ? "--" : mCurData.MColor.ColorVision;
+                string referenceText = "正常";
+                string suggestText = mCurData.MColor.ColorSug;
 
-                GameObject go = new CRCommonItemOne(mItemRoot, new CRCommonItemData("色觉", "结果：" + (AnisomorphismString), "参考值：" + AnisomorphismValue, "结果：" + (AnisomorphismSugg)), mCheckInfoParam.IsNeedSuggestion, true).Root;
+                GameObject go = new CRCommonItemOne(mItemRoot, new CRCommonItemData("色觉", "结果：" + (resultText), "参考值：" + referenceText, "结果：" + (suggestText)), mCheckInfoParam.IsNeedSuggestion, true).Root;
                 yield return null;
                 if (ItemIsOverA4(go))
                 {
@@ -443,12 +443,12 @@ namespace JalsaTia.Scripts
             //判别Item
             if (mCurData.IsDiscriminative == 1 && mCurData.MDiscriminativeAbilityCheck != null)
             {
-                string AnisomorphismString = (mCurData.IsDiscriminative == 0 || mCurData.MDiscriminativeAbilityCheck == null) ? "--" : mCurData.MDiscriminativeAbilityCheck.Result;
+                string resultText = (mCurData.IsDiscriminative == 0 || mCurData.MDiscriminativeAbilityCheck == null) ? "--" : mCurData.MDiscriminativeAbilityCheck.Result;
                 // This reference text is printed as given. Only the result string comes from the
                 // data.
-                string AnisomorphismValue = "正常:≥80%，轻度:60%-79%，中度:40%-59%，重度:<40%";
+                string referenceText = "正常:≥80%，轻度:60%-79%，中度:40%-59%，重度:<40%";
 
-                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("判别能力检查", "结果:" + (AnisomorphismString), "参考值:" + AnisomorphismValue), true).Root;
+                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("判别能力检查", "结果:" + (resultText), "参考值:" + referenceText), true).Root;
                 yield return null;
                 if (ItemIsOverA4(go))
                 {
@@ -463,10 +463,10 @@ namespace JalsaTia.Scripts
             //记忆Item
             if (mCurData.IsMemory == 1 && mCurData.MMemoryAbilityCheck != null)
             {
-                string AnisomorphismString = (mCurData.IsMemory == 0 || mCurData.MMemoryAbilityCheck == null) ? "--" : mCurData.MMemoryAbilityCheck.Result;
-                string AnisomorphismValue = "正常:≥80%，轻度:60%-79%，中度:40%-59%，重度:<40%";
+                string resultText = (mCurData.IsMemory == 0 || mCurData.MMemoryAbilityCheck == null) ? "--" : mCurData.MMemoryAbilityCheck.Result;
+                string referenceText = "正常:≥80%，轻度:60%-79%，中度:40%-59%，重度:<40%";
 
-                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("记忆能力检查", "结果:" + (AnisomorphismString), "参考值:" + AnisomorphismValue), true).Root;
+                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("记忆能力检查", "结果:" + (resultText), "参考值:" + referenceText), true).Root;
                 yield return null;
                 if (ItemIsOverA4(go))
                 {
@@ -481,10 +481,10 @@ namespace JalsaTia.Scripts
             //分辨Item
             if (mCurData.IsDiscrimination == 1 && mCurData.MDiscriminationAbilityCheck != null)
             {
-                string AnisomorphismString = (mCurData.IsDiscrimination == 0 || mCurData.MDiscriminationAbilityCheck == null) ? "--" : mCurData.MDiscriminationAbilityCheck.Result;
-                string AnisomorphismValue = "正常:≥80%，轻度:60%-79%，中度:40%-59%，重度:<40%";
+                string resultText = (mCurData.IsDiscrimination == 0 || mCurData.MDiscriminationAbilityCheck == null) ? "--" : mCurData.MDiscriminationAbilityCheck.Result;
+                string referenceText = "正常:≥80%，轻度:60%-79%，中度:40%-59%，重度:<40%";
 
-                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("分辨能力检查", "结果:" + (AnisomorphismString), "参考值:" + AnisomorphismValue), true).Root;
+                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("分辨能力检查", "结果:" + (resultText), "参考值:" + referenceText), true).Root;
                 yield return null;
                 if (ItemIsOverA4(go))
                 {
@@ -499,10 +499,10 @@ namespace JalsaTia.Scripts
             //复制Item
             if (mCurData.IsReplication == 1 && mCurData.MReplicationCapabilityCheck != null)
             {
-                string AnisomorphismString = (mCurData.IsReplication == 0 || mCurData.MReplicationCapabilityCheck == null) ? "--" : mCurData.MReplicationCapabilityCheck.Result;
-                string AnisomorphismValue = "正常:≥80%，轻度:60%-79%，中度:40%-59%，重度:<40%";
+                string resultText = (mCurData.IsReplication == 0 || mCurData.MReplicationCapabilityCheck == null) ? "--" : mCurData.MReplicationCapabilityCheck.Result;
+                string referenceText = "正常:≥80%，轻度:60%-79%，中度:40%-59%，重度:<40%";
 
-                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("复制能力检查", "结果:" + (AnisomorphismString), "参考值:" + AnisomorphismValue), true).Root;
+                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("复制能力检查", "结果:" + (resultText), "参考值:" + referenceText), true).Root;
                 yield return null;
                 if (ItemIsOverA4(go))
                 {
@@ -517,10 +517,10 @@ namespace JalsaTia.Scripts
             //视觉轮廓Item
             if (mCurData.IsProfileInspection == 1 && mCurData.MVisualProfileInspection != null)
             {
-                string AnisomorphismString = (mCurData.IsProfileInspection == 0 || mCurData.MVisualProfileInspection == null) ? "--" : mCurData.MVisualProfileInspection.Result;
-                string AnisomorphismValue = "正常:=9级，轻度:7-8级，中度:5-6级，重度:≤4级";
+                string resultText = (mCurData.IsProfileInspection == 0 || mCurData.MVisualProfileInspection == null) ? "--" : mCurData.MVisualProfileInspection.Result;
+                string referenceText = "正常:=9级，轻度:7-8级，中度:5-6级，重度:≤4级";
 
-                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("视觉轮廓检查", "结果:" + (AnisomorphismString), "参考值:" + AnisomorphismValue), true).Root;
+                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("视觉轮廓检查", "结果:" + (resultText), "参考值:" + referenceText), true).Root;
                 yield return null;
                 if (ItemIsOverA4(go))
                 {
@@ -535,10 +535,10 @@ namespace JalsaTia.Scripts
             //空间方位Item
             if (mCurData.IsSpatialOrientation == 1 && mCurData.MSpatialOrientationCheck != null)
             {
-                string AnisomorphismString = (mCurData.IsSpatialOrientation == 0 || mCurData.MSpatialOrientationCheck == null) ? "--" : mCurData.MSpatialOrientationCheck.Result;
-                string AnisomorphismValue = "正常:=9级，轻度:7-8级，中度:5-6级，重度:≤4级";
+                string resultText = (mCurData.IsSpatialOrientation == 0 || mCurData.MSpatialOrientationCheck == null) ? "--" : mCurData.MSpatialOrientationCheck.Result;
+                string referenceText = "正常:=9级，轻度:7-8级，中度:5-6级，重度:≤4级";
 
-                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("空间方向检查", "结果:" + (AnisomorphismString), "参考值:" + AnisomorphismValue), true).Root;
+                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("空间方向检查", "结果:" + (resultText), "参考值:" + referenceText), true).Root;
                 yield return null;
                 if (ItemIsOverA4(go))
                 {
@@ -553,10 +553,10 @@ namespace JalsaTia.Scripts
             //精细能力Item
             if (mCurData.IsDetailed == 1 && mCurData.MDetailedAbilityCheck != null)
             {
-                string AnisomorphismString = (mCurData.IsDetailed == 0 || mCurData.MDetailedAbilityCheck == null) ? "--" : mCurData.MDetailedAbilityCheck.Result;
-                string AnisomorphismValue = "正常:=9级，轻度:7-8级，中度:5-6级，重度:≤4级";
+                string resultText = (mCurData.IsDetailed == 0 || mCurData.MDetailedAbilityCheck == null) ? "--" : mCurData.MDetailedAbilityCheck.Result;
+                string referenceText = "正常:=9级，轻度:7-8级，中度:5-6级，重度:≤4级";
 
-                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("精细能力检查", "结果:" + (AnisomorphismString), "参考值:" + AnisomorphismValue), true).Root;
+                GameObject go = new CRCommonItemTwo(mItemRoot, new CRCommonItemData("精细能力检查", "结果:" + (resultText), "参考值:" + referenceText), true).Root;
                 yield return null;
                 if (ItemIsOverA4(go))
                 {
@@ -586,11 +586,11 @@ namespace JalsaTia.Scripts
             //动态立体视Item
             if(mCurData.IsDynamicStere == 1 && mCurData.MDynamicStereCheck != null)
             {
-                string AnisomorphismString = (mCurData.IsDynamicStere == 0 || mCurData.MDynamicStereCheck == null) ? "--" : mCurData.MDynamicStereCheck.Result;
-                string AnisomorphismValue = "通过";
-                string AnisomorphismSugg = mCurData.MDynamicStereCheck.NormalSug;
+                string resultText = (mCurData.IsDynamicStere == 0 || mCurData.MDynamicStereCheck == null) ? "--" : mCurData.MDynamicStereCheck.Result;
+                string referenceText = "通过";
+                string suggestText = mCurData.MDynamicStereCheck.NormalSug;
 
-                GameObject go = new CRCommonItemOne(mItemRoot, new CRCommonItemData("动态立体视", "结果:" + (AnisomorphismString), "参考值:" + AnisomorphismValue, "结果:" + (AnisomorphismSugg)), mCheckInfoParam.IsNeedSuggestion, true).Root;
+                GameObject go = new CRCommonItemOne(mItemRoot, new CRCommonItemData("动态立体视", "结果:" + (resultText), "参考值:" + referenceText, "结果:" + (suggestText)), mCheckInfoParam.IsNeedSuggestion, true).Root;
                 yield return null;
                 if (ItemIsOverA4(go))
                 {
@@ -605,11 +605,11 @@ namespace JalsaTia.Scripts
             //大立体视Item
             if(mCurData.IsLargeStere == 1 && mCurData.MLargeStereCheck != null)
             {
-                string AnisomorphismString = (mCurData.IsLargeStere == 0 || mCurData.MLargeStereCheck == null) ? "--" : mCurData.MLargeStereCheck.Result;
-                string AnisomorphismValue = "通过";
-                string AnisomorphismSugg = mCurData.MLargeStereCheck.NormalSug;
+                string resultText = (mCurData.IsLargeStere == 0 || mCurData.MLargeStereCheck == null) ? "--" : mCurData.MLargeStereCheck.Result;
+                string referenceText = "通过";
+                string suggestText = mCurData.MLargeStereCheck.NormalSug;
 
-                GameObject go = new CRCommonItemOne(mItemRoot, new CRCommonItemData("周边大范围立体视", "结果:" + (AnisomorphismString), "参考值:" + AnisomorphismValue, "结果:" + (AnisomorphismSugg)), mCheckInfoParam.IsNeedSuggestion, true).Root;
+                GameObject go = new CRCommonItemOne(mItemRoot, new CRCommonItemData("周边大范围立体视", "结果:" + (resultText), "参考值:" + referenceText, "结果:" + (suggestText)), mCheckInfoParam.IsNeedSuggestion, true).Root;
                 yield return null;
                 if (ItemIsOverA4(go))
                 {

@@ -28,19 +28,19 @@ namespace JalsaTia.Scripts
             mIsRight = right;
             // Bits 1, 2 and 3 of SpaceRange turn on the small, medium and large rings. Each ring
             // adds 12 points, so mQueCount is 0, 12, 24 or 36.
-            uint temp = (uint)_staticPointCheck.SpaceRange;
+            uint spaceRange = (uint)_staticPointCheck.SpaceRange;
             mQueCount = 0;
-            if (BitUtil.GetBit(temp, 1))
+            if (BitUtil.GetBit(spaceRange, 1))
             {
                 mQueCount += 12;
             }
 
-            if (BitUtil.GetBit(temp, 2))
+            if (BitUtil.GetBit(spaceRange, 2))
             {
                 mQueCount += 12;
             }
 
-            if (BitUtil.GetBit(temp, 3))
+            if (BitUtil.GetBit(spaceRange, 3))
             {
                 mQueCount += 12;
             }
@@ -49,7 +49,7 @@ namespace JalsaTia.Scripts
             // After this call, mQueList holds one point number per tested point and mPos_ holds
             // two deviation values per point. Each pair is stored as vertical first, then
             // horizontal.
-            DealData(temp);
+            DealData(spaceRange);
             // The 12 positions of the small ring in chart units, measured from the centre, with y
             // pointing up. Doubling the x at index 0 and the y at index 3 gives 47 by 33.8, the
             // size of the smallest ellipse.
@@ -104,7 +104,7 @@ namespace JalsaTia.Scripts
             };
             // Scales the stored deviations by 1/10, and flips their sign for the left eye so both
             // eyes are drawn the same way round.
-            float temp1 = (mIsRight ? 0.1f : -0.1f);
+            float scale = (mIsRight ? 0.1f : -0.1f);
             string str = mIsRight ? "right" : "left";
             string script =
                 $"\r\n             'staticPositionArrow_{str}': [\r\n             ";
@@ -116,12 +116,12 @@ namespace JalsaTia.Scripts
                 // Ring k (counting from 0) therefore covers i from 24k to 24k+23.
                 for (int i = 0; i < mPos_.Count; i++)
                 {
-                    if (BitUtil.GetBit(temp, 1) && i < 24)
+                    if (BitUtil.GetBit(spaceRange, 1) && i < 24)
                     {
                         if (i % 2 == 0)
                         {
-                            float h = mPos_[i + 1] * temp1;
-                            float v = mPos_[i] * temp1;
+                            float h = mPos_[i + 1] * scale;
+                            float v = mPos_[i] * scale;
                             // Converts the angle to degrees and turns it clockwise, because the
                             // chart's y axis points down. For example, h = 1 and v = 1 give Atan2
                             // = 45°, so the angle is 315.
@@ -148,12 +148,12 @@ namespace JalsaTia.Scripts
                                 $"{{x: {96 + mStaticSmallPointsLoc[index].x}, y: {54 - mStaticSmallPointsLoc[index].y},  length: {length},angle: {angle},color: 'red'}},\r\n                    ";
                         }
                     }
-                    else if (BitUtil.GetBit(temp, 2) && i < 48)
+                    else if (BitUtil.GetBit(spaceRange, 2) && i < 48)
                     {
                         if (i % 2 == 0)
                         {
-                            float h = mPos_[i + 1] * temp1;
-                            float v = mPos_[i] * temp1;
+                            float h = mPos_[i + 1] * scale;
+                            float v = mPos_[i] * scale;
                             float angle = (360 - Mathf.Atan2(v, h) / Mathf.PI * 180) % 360;
                             float length = Mathf.Sqrt(h * h + v * v);
                             int index = 0;
@@ -172,12 +172,12 @@ namespace JalsaTia.Scripts
                                 $"{{x: {96 + mStaticMediumPointsLoc[index].x}, y: {54 - mStaticMediumPointsLoc[index].y},  length: {length},angle: {angle},color: 'red'}},\r\n                    ";
                         }
                     }
-                    else if (BitUtil.GetBit(temp, 3) && i < 72)
+                    else if (BitUtil.GetBit(spaceRange, 3) && i < 72)
                     {
                         if (i % 2 == 0)
                         {
-                            float h = mPos_[i + 1] * temp1;
-                            float v = mPos_[i] * temp1;
+                            float h = mPos_[i + 1] * scale;
+                            float v = mPos_[i] * scale;
                             float angle = (360 - Mathf.Atan2(v, h) / Mathf.PI * 180) % 360;
                             float length = Mathf.Sqrt(h * h + v * v);
                             int index = 0;
@@ -205,14 +205,14 @@ namespace JalsaTia.Scripts
                     // When two rings are tested, the first 24 values of mPos_ belong to the lower
                     // ring. Values 24 to 47 belong to whichever of the other two rings is
                     // selected.
-                    if (BitUtil.GetBit(temp, 1))
+                    if (BitUtil.GetBit(spaceRange, 1))
                     {
                         if (i < 24)
                         {
                             if (i % 2 == 0)
                             {
-                                float h = mPos_[i + 1] * temp1;
-                                float v = mPos_[i] * temp1;
+                                float h = mPos_[i + 1] * scale;
+                                float v = mPos_[i] * scale;
                                 float angle = (360 - Mathf.Atan2(v, h) / Mathf.PI * 180) % 360;
                                 float length = Mathf.Sqrt(h * h + v * v);
                                 int index = 0;
@@ -231,12 +231,12 @@ namespace JalsaTia.Scripts
                         }
                         else if (i < 48)
                         {
-                            if (BitUtil.GetBit(temp, 2))
+                            if (BitUtil.GetBit(spaceRange, 2))
                             {
                                 if (i % 2 == 0)
                                 {
-                                    float h = mPos_[i + 1] * temp1;
-                                    float v = mPos_[i] * temp1;
+                                    float h = mPos_[i + 1] * scale;
+                                    float v = mPos_[i] * scale;
                                     float angle = (360 - Mathf.Atan2(v, h) / Mathf.PI * 180) % 360;
                                     float length = Mathf.Sqrt(h * h + v * v);
                                     int index = 0;
@@ -257,8 +257,8 @@ namespace JalsaTia.Scripts
                             {
                                 if (i % 2 == 0)
                                 {
-                                    float h = mPos_[i + 1] * temp1;
-                                    float v = mPos_[i] * temp1;
+                                    float h = mPos_[i + 1] * scale;
+                                    float v = mPos_[i] * scale;
                                     float angle = (360 - Mathf.Atan2(v, h) / Mathf.PI * 180) % 360;
                                     float length = Mathf.Sqrt(h * h + v * v);
                                     int index = 0;
@@ -285,8 +285,8 @@ namespace JalsaTia.Scripts
                         {
                             if (i % 2 == 0)
                             {
-                                float h = mPos_[i + 1] * temp1;
-                                float v = mPos_[i] * temp1;
+                                float h = mPos_[i + 1] * scale;
+                                float v = mPos_[i] * scale;
                                 float angle = (360 - Mathf.Atan2(v, h) / Mathf.PI * 180) % 360;
                                 float length = Mathf.Sqrt(h * h + v * v);
                                 int index = 0;
@@ -307,8 +307,8 @@ namespace JalsaTia.Scripts
                         {
                             if (i % 2 == 0)
                             {
-                                float h = mPos_[i + 1] * temp1;
-                                float v = mPos_[i] * temp1;
+                                float h = mPos_[i + 1] * scale;
+                                float v = mPos_[i] * scale;
                                 float angle = (360 - Mathf.Atan2(v, h) / Mathf.PI * 180) % 360;
                                 float length = Mathf.Sqrt(h * h + v * v);
                                 int index = 0;
@@ -337,12 +337,12 @@ namespace JalsaTia.Scripts
                 {
                     // When only one ring is tested, its 12 points occupy mPos_ from 0 to 23. The
                     // bit decides which ring table places them.
-                    if (BitUtil.GetBit(temp, 1))
+                    if (BitUtil.GetBit(spaceRange, 1))
                     {
                         if (i % 2 == 0)
                         {
-                            float h = mPos_[i + 1] * temp1;
-                            float v = mPos_[i] * temp1;
+                            float h = mPos_[i + 1] * scale;
+                            float v = mPos_[i] * scale;
                             float angle = (360 - Mathf.Atan2(v, h) / Mathf.PI * 180) % 360;
                             float length = Mathf.Sqrt(h * h + v * v);
                             int index = 0;
@@ -359,12 +359,12 @@ namespace JalsaTia.Scripts
                                 $"{{x: {96 + mStaticSmallPointsLoc[index].x}, y: {54 - mStaticSmallPointsLoc[index].y},  length: {length},angle: {angle},color: 'red'}},\r\n                    ";
                         }
                     }
-                    else if (BitUtil.GetBit(temp, 2))
+                    else if (BitUtil.GetBit(spaceRange, 2))
                     {
                         if (i % 2 == 0)
                         {
-                            float h = mPos_[i + 1] * temp1;
-                            float v = mPos_[i] * temp1;
+                            float h = mPos_[i + 1] * scale;
+                            float v = mPos_[i] * scale;
                             float angle = (360 - Mathf.Atan2(v, h) / Mathf.PI * 180) % 360;
                             float length = Mathf.Sqrt(h * h + v * v);
                             int index = 0;
@@ -385,8 +385,8 @@ namespace JalsaTia.Scripts
                     {
                         if (i % 2 == 0)
                         {
-                            float h = mPos_[i + 1] * temp1;
-                            float v = mPos_[i] * temp1;
+                            float h = mPos_[i + 1] * scale;
+                            float v = mPos_[i] * scale;
                             float angle = (360 - Mathf.Atan2(v, h) / Mathf.PI * 180) % 360;
                             float length = Mathf.Sqrt(h * h + v * v);
                             int index = 0;
@@ -424,25 +424,25 @@ namespace JalsaTia.Scripts
         {
             _staticPointCheck = multiPointCheck;
             mIsRight = right;
-            uint temp = (uint)_staticPointCheck.SpaceRange;
+            uint spaceRange = (uint)_staticPointCheck.SpaceRange;
             mQueCount = 0;
-            if (BitUtil.GetBit(temp, 1))
+            if (BitUtil.GetBit(spaceRange, 1))
             {
                 mQueCount += 12;
             }
 
-            if (BitUtil.GetBit(temp, 2))
+            if (BitUtil.GetBit(spaceRange, 2))
             {
                 mQueCount += 12;
             }
 
-            if (BitUtil.GetBit(temp, 3))
+            if (BitUtil.GetBit(spaceRange, 3))
             {
                 mQueCount += 12;
             }
 
 
-            DealData(temp);
+            DealData(spaceRange);
             string script = "";
             string str = mIsRight ? "right" : "left";
             // dataList holds 24 values (12 x,y pairs) per tested ring, in ring order. The values
@@ -566,25 +566,25 @@ namespace JalsaTia.Scripts
         {
             _staticPointCheck = multiPointCheck;
             mIsRight = right;
-            uint temp = (uint)_staticPointCheck.SpaceRange;
+            uint spaceRange = (uint)_staticPointCheck.SpaceRange;
             mQueCount = 0;
-            if (BitUtil.GetBit(temp, 1))
+            if (BitUtil.GetBit(spaceRange, 1))
             {
                 mQueCount += 12;
             }
 
-            if (BitUtil.GetBit(temp, 2))
+            if (BitUtil.GetBit(spaceRange, 2))
             {
                 mQueCount += 12;
             }
 
-            if (BitUtil.GetBit(temp, 3))
+            if (BitUtil.GetBit(spaceRange, 3))
             {
                 mQueCount += 12;
             }
 
 
-            DealData(temp);
+            DealData(spaceRange);
             // CheckDistance 0 means 0.4 m, and any other value means 0.8 m. The other settings
             // below likewise treat every value outside the ones listed as the last choice.
             string targetDistance = _staticPointCheck.CheckDistance == 0 ? "(0.4m)" : "(0.8m)";
@@ -736,7 +736,7 @@ namespace JalsaTia.Scripts
         /// pair of values per tested ring for the table, then the point numbers, then the deviation
         /// pairs, and the rest is outline coordinates.
         /// </summary>
-        private void DealData(uint temp)
+        private void DealData(uint spaceRange)
         {
             mQueList = new List<int>();
             mPos_ = new List<float>();
@@ -757,13 +757,13 @@ namespace JalsaTia.Scripts
 
             // Each tested ring takes the next pair after index 2, from the lowest ring up.
             // mPosIndex ends as 2 plus 2 per ring. For example, with all three rings it is 8.
-            if (BitUtil.GetBit(temp, 1))
+            if (BitUtil.GetBit(spaceRange, 1))
             {
                 mSmallStr = getStr(result[2], result[3]);
-                if (BitUtil.GetBit(temp, 2))
+                if (BitUtil.GetBit(spaceRange, 2))
                 {
                     mMedStr = getStr(result[4], result[5]);
-                    if (BitUtil.GetBit(temp, 3))
+                    if (BitUtil.GetBit(spaceRange, 3))
                     {
                         mBigStr = getStr(result[6], result[7]);
                         mPosIndex = 8;
@@ -775,7 +775,7 @@ namespace JalsaTia.Scripts
                 }
                 else
                 {
-                    if (BitUtil.GetBit(temp, 3))
+                    if (BitUtil.GetBit(spaceRange, 3))
                     {
                         mBigStr = getStr(result[4], result[5]);
                         mPosIndex = 6;
@@ -788,10 +788,10 @@ namespace JalsaTia.Scripts
             }
             else
             {
-                if (BitUtil.GetBit(temp, 2))
+                if (BitUtil.GetBit(spaceRange, 2))
                 {
                     mMedStr = getStr(result[2], result[3]);
-                    if (BitUtil.GetBit(temp, 3))
+                    if (BitUtil.GetBit(spaceRange, 3))
                     {
                         mBigStr = getStr(result[4], result[5]);
                         mPosIndex = 6;
@@ -805,7 +805,7 @@ namespace JalsaTia.Scripts
                 {
                     // With no ring bits set, mPosIndex is not assigned here and keeps whatever
                     // value it already had.
-                    if (BitUtil.GetBit(temp, 3))
+                    if (BitUtil.GetBit(spaceRange, 3))
                     {
                         mBigStr = getStr(result[2], result[3]);
                         mPosIndex = 4;

@@ -77,7 +77,7 @@ namespace JalsaTia.Scripts
 
         private int mCurVisitIdx = 0;
 
-        private string mCurMyopiaFamilyTrainIdx;
+        private string mCurFamilyGroupPeopleid;
         public UserMainView()
         {
             this.panelType = EPanelType.Content;
@@ -313,7 +313,7 @@ namespace JalsaTia.Scripts
             // name does nothing.
             if(ShowData[idx].Peopletype == 3 && !mIsMyopiaFamilyTrainSys)
             {
-                mCurMyopiaFamilyTrainIdx = ShowData[idx].Peopleid;
+                mCurFamilyGroupPeopleid = ShowData[idx].Peopleid;
                 mIsMyopiaFamilyTrainSys = true;
                 mIsNeedRefPageView = true;
                 curPageNum = 1;
@@ -665,13 +665,13 @@ namespace JalsaTia.Scripts
             SourceManager.Instance.PlayButtonAudio();
 			// This null test only runs when the name check above did not already use the same
 			// item.
-			UserItemSuc server = ShowData[idx];
-            if (server == null)
+			UserItemSuc user = ShowData[idx];
+            if (user == null)
             {
                 Logger.LogError($"点击检查的用户不存在，是否存在idx错误的情况 idx:{idx}");
                 return;
             }            
-            var arg = new MenuCheckControlModel(true, server);
+            var arg = new MenuCheckControlModel(true, user);
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_CHECK_MANAGER_VIEW_OPEN, arg);
         }
         private void RefreshPageSetView(int count)
@@ -692,7 +692,7 @@ namespace JalsaTia.Scripts
             // would come from the top-level list.
             if(accountType == 3 && mIsMyopiaFamilyTrainSys)
             {
-                SendUserListReq(mCurMyopiaFamilyTrainIdx);
+                SendUserListReq(mCurFamilyGroupPeopleid);
             }
             else
             {

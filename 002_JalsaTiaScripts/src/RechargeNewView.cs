@@ -80,14 +80,14 @@ namespace JalsaTia.Scripts
         public void RefreshRechargeRecordHistoryReq(string peopleid = "", string peopletype = "")
         {
             string newPeopleid = peopleid;
-            if (string.IsNullOrWhiteSpace(newPeopleid) == true)
+            if (string.IsNullOrWhiteSpace(newPeopleid))
             {
                 newPeopleid= mUserItemSuc.Peopleid;
             }
 
             int newpeopletype= mUserItemSuc.Peopletype;
             int newpeopletypeNum;
-            if (int.TryParse(peopletype, out newpeopletypeNum) == true)
+            if (int.TryParse(peopletype, out newpeopletypeNum))
             {
                 newpeopletype = newpeopletypeNum;
             }
@@ -108,8 +108,8 @@ namespace JalsaTia.Scripts
                 },
             };
 
-            NetWorkManager.Instance.SendCmd((ushort)10241,
-                                            (ushort)20241,
+            NetWorkManager.Instance.SendCmd((ushort)bd_ProtocolRecordType.bc_RghRecordReq,
+                                            (ushort)bd_ProtocolRecordType.bcs_RghRecordSuc,
                                             pb);
         }
 

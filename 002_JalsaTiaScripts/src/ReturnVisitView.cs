@@ -227,7 +227,7 @@ namespace JalsaTia.Scripts
                 }
             };
             // Command pair for the status update; ClosePanel is expected to run on its reply.
-            NetWorkManager.Instance.SendCmd(0x2941, 0x5051, req);
+            NetWorkManager.Instance.SendCmd((ushort)MainProtoType.Record, (ushort)RecordProtoSub.RecordReturnVisitUpReq, req);
         }
 
         /// <summary>
@@ -417,11 +417,11 @@ namespace JalsaTia.Scripts
         public void RefreshList(ReturnVisitSysSuc p)
         {
             // An empty reply leaves the previous details on screen.
-            if (p.Myreturnitem.ToList().Count == 0)
+            if (p.Myreturnitem.Count == 0)
             {
                 return;
             }
-            ShowSingleData(p.Myreturnitem.ToList()[0]);
+            ShowSingleData(p.Myreturnitem[0]);
 
             mSelectDic.Clear();
         }

@@ -391,7 +391,7 @@ namespace JalsaTia.Scripts
 
         private void SetRecordGo(RecordGo pg, CheckListItem cs)
         {
-            pg.NumTx.SetText(cs.No.ToString() ?? "");
+            pg.NumTx.SetText(cs.No.ToString());
             pg.TimeTx.SetText(Tool.GetDateStr(cs.Createtime, "yyyy-MM-dd HH:mm:ss"));
             pg.go.SetActive(true);
         }
@@ -454,9 +454,9 @@ namespace JalsaTia.Scripts
 
         private void RefreshPageSetView(int count)
         {
-            // The divisor should match PAGE_CONTENT; for example, 23 records give 3 pages, and 0
-            // records give 0 pages.
-            int maxPage = Mathf.CeilToInt(count / 10f);
+            // The divisor is PAGE_CONTENT; for example, 23 records give 3 pages, and 0 records give
+            // 0 pages.
+            int maxPage = Mathf.CeilToInt(count / (float)PAGE_CONTENT);
             mPageSetView.SetParams(new PageSetParame().Init(maxPage, OnPageClick, curPageNum, 199f, 85f, 614f));
             mPageSetView.ShowPanel(Transf, false, null);
 

@@ -445,7 +445,7 @@ namespace JalsaTia.Scripts
                     reqId,
                     msgSize + 12,
                     (ushort)0,
-                    (ushort)index));
+                    index));
             }
             head.index = index;
             mByteArray.Position = 0;

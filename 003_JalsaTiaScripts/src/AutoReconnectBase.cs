@@ -42,12 +42,7 @@ namespace JalsaTia.Scripts
         protected virtual bool NeedReconnect()
         {
             // Reconnecting is wanted only while FoundationConfig.IsConnectedIn is true.
-            if (FoundationConfig.IsConnectedIn)
-            {
-                return true;
-            }
-
-            return false;
+            return FoundationConfig.IsConnectedIn;
         }
 
         protected virtual void Reset()

@@ -156,11 +156,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         public virtual bool IsCnaBack()
         {
-            if (PanelType != JalsaTia.Scripts.EPanelType.Normal)
-            {
-                return false;
-            }
-            return true;
+            return PanelType == JalsaTia.Scripts.EPanelType.Normal;
         }
 
         public void HidePanel() //不可重载，除非IsCanBack=false

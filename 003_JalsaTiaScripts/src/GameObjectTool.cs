@@ -55,7 +55,7 @@ namespace JalsaTia.Scripts
             }
             if (isVisible)
             {
-                if (go.activeSelf == false)
+                if (!go.activeSelf)
                     go.SetActive(true);
             }
             else
@@ -104,7 +104,7 @@ namespace JalsaTia.Scripts
             var child = uiObj.transform.Find(name);
             if (child != null)
             {
-                return child.gameObject.transform;
+                return child;
             }
             else
             {
@@ -252,13 +252,13 @@ namespace JalsaTia.Scripts
                     }
                 }
                 goParent.layer = newLayer;
-                if (traverse == false) return;
+                if (!traverse) return;
                 Transform parentT = goParent.transform;
                 {
-                    int childCount = parentT.transform.childCount;
+                    int childCount = parentT.childCount;
                     for (int i = 0; i < childCount; i++)
                     {
-                        ApplyLayer(parentT.transform.GetChild(i).gameObject, newLayer, excludeLayers, excludeName, traverse);
+                        ApplyLayer(parentT.GetChild(i).gameObject, newLayer, excludeLayers, excludeName, traverse);
                     }
                 }
 
@@ -292,10 +292,10 @@ namespace JalsaTia.Scripts
         {
             if (goParent == null) return;
             Transform parentT = goParent.transform;
-            int childCount = parentT.transform.childCount;
+            int childCount = parentT.childCount;
             for (int i = 0; i < childCount; i++)
             {
-                ApplyLayer(parentT.transform.GetChild(i).gameObject, newLayer, excludeLayers, excludeName);
+                ApplyLayer(parentT.GetChild(i).gameObject, newLayer, excludeLayers, excludeName);
             }
         }
 

@@ -193,13 +193,7 @@ namespace JalsaTia.Scripts
                 return false;
             }
 
-            IPAddress ipAddress;
-            if (IPAddress.TryParse(IP, out ipAddress))
-            {
-                return true;
-            }
-
-            return false;
+            return IPAddress.TryParse(IP, out _);
         }
 
         /// <summary>
@@ -248,13 +242,8 @@ namespace JalsaTia.Scripts
             string pattern = "^1[3578][01379]\\d{8}$";
             string pattern1 = "^1[34578][01256]\\d{8}";//电信手机号码正则
             string pattern2 = "^(1[012345678]\\d{8}|1[345678][012356789]\\d{8})$";//联通手机号码正则
-            if (Regex.IsMatch(input, pattern) || Regex.IsMatch(input, pattern1) ||
-                Regex.IsMatch(input, pattern2))
-            {
-                return true;
-            }
-
-            return false;
+            return Regex.IsMatch(input, pattern) || Regex.IsMatch(input, pattern1) ||
+                   Regex.IsMatch(input, pattern2);
         }
 
         /// <summary>

@@ -77,7 +77,7 @@ namespace JalsaTia.Scripts
                 if (index == i)
                     mSB.Append($"<size={Mathf.CeilToInt(mFontSize * mFontSizePer )}>{mContentList[i]}</size>");
                 else
-                    mSB.Append($"{mContentList[i]}");
+                    mSB.Append(mContentList[i]);
             }
             return mSB.ToString();
         }

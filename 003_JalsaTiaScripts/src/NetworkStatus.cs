@@ -15,10 +15,7 @@ namespace JalsaTia.Scripts
         {
             // Reports only whether a network is reachable at all, not whether the server can be
             // reached.
-            if (Application.internetReachability == NetworkReachability.NotReachable)
-                return false;
-            else
-                return true;
+            return Application.internetReachability != NetworkReachability.NotReachable;
         }
     }
 }

@@ -187,14 +187,7 @@ namespace JalsaTia.Scripts
         public static bool IsCacheConnectedMac(string mac)
         {
             GetCacheConnectedMacList();
-            if (mCacheConnectedMacList.Contains(mac))
-            {
-                return true;
-            }
-            else
-            {
-                return false;
-            }
+            return mCacheConnectedMacList.Contains(mac);
         }
 
         /// <summary>

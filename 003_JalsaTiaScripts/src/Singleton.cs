@@ -147,7 +147,7 @@ namespace JalsaTia.Scripts
                 {
                     // Creates a new GameObject named after T and adds or fetches the T component;
                     // this has to run on the Unity main thread.
-                    mInstance = new GameObject($"{typeof(T).Name}").GetOrAddComponent<T>();
+                    mInstance = new GameObject(typeof(T).Name).GetOrAddComponent<T>();
                 }
             }
 

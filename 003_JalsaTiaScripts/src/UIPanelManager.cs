@@ -133,9 +133,7 @@ namespace JalsaTia.Scripts
         {
             if (mStackPanel.Count > 0)
             {
-                // This result is overwritten by the Pop on the next line.
-                BasePanel aTempPanel  = GetFirstShowPanel();//获取最上层的面板
-                aTempPanel            = mStackPanel.Pop();  //取出当前面板,不包含界面层
+                BasePanel aTempPanel  = mStackPanel.Pop();  //取出当前面板,不包含界面层
                 // Peek after the pop gives the panel that going back will reveal.
                 BasePanel aUpperPanel = GetFirstShowPanel();//获取下个界面
 
@@ -455,8 +453,7 @@ namespace JalsaTia.Scripts
                 return null;
             }
 
-            var obj = Activator.CreateInstance(mAllPanelDict[aPanelName]);
-            return obj as BasePanel;
+            return Activator.CreateInstance(mAllPanelDict[aPanelName]) as BasePanel;
         }
 
         private static void RemovePanelFromStack(BasePanel panel)
@@ -506,7 +503,7 @@ namespace JalsaTia.Scripts
 
                 // A key is skipped only when an exclude list is given and contains it. A null
                 // exclude hides every panel.
-                if (exclude != null && (exclude == null || exclude.Contains(kv.Key)))
+                if (exclude != null && exclude.Contains(kv.Key))
                 {
                     continue;
                 }

@@ -26,7 +26,7 @@ public class AutoReconnect : AutoReconnectBase
     /// </summary>
     public override void Update(float t)
     {
-        if(mIsPauseReconnect == false)
+        if(!mIsPauseReconnect)
         {
             UpdateCheckConnect(t);
             UpdateReconnect(t);
@@ -39,20 +39,20 @@ public class AutoReconnect : AutoReconnectBase
     /// </summary>
     private void StartReconnect()
     {
-        if (mIsUpdateReconnect == true)
+        if (mIsUpdateReconnect)
         {
             Logger.Log(string.Format("StartReconnect mIsUpdateReconnect:{0} return", mIsUpdateReconnect));
             return;
         }
 
-        if(NetworkStatus.GetNetConnected() == false)
+        if(!NetworkStatus.GetNetConnected())
         {
             Logger.Log("StartReconnect !NetworkStatus.GetNetConnected() do NetFail() return");
             NetFail();
             return;
         }
 
-        if(NeedReconnect() == false)
+        if(!NeedReconnect())
         {
             Logger.Log("StartReconnect !NeedReconnect() return");
             return;
@@ -83,7 +83,7 @@ public class AutoReconnect : AutoReconnectBase
     
     private void UpdateReconnect(float t)
     {
-        if (mIsUpdateReconnect == false)
+        if (!mIsUpdateReconnect)
         {
             Logger.Log(string.Format("UpdateReconnect mIsUpdateReconnect:{0} return", mIsUpdateReconnect));
             return;
@@ -159,8 +159,7 @@ public class AutoReconnect : AutoReconnectBase
        
         string account = UserManager.Instance.Account;
         string pwd = UserManager.Instance.Password;
-        if (account == null || string.IsNullOrEmpty(account) ||
-            pwd == null || string.IsNullOrEmpty(pwd))
+        if (string.IsNullOrEmpty(account) || string.IsNullOrEmpty(pwd))
         {
             return;
         }

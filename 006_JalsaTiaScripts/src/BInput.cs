@@ -44,12 +44,12 @@ namespace JalsaTia.Scripts {
 
                 // Codes outside BInputConfig's allowed lists are rejected before the playing
                 // check, the voice and the handlers.
-                if (BInputConfig.CanDoingInputCode(inputCode)==false)
+                if (!BInputConfig.CanDoingInputCode(inputCode))
                 {
                     Logger.Log("Error 这个界面不能执行这个命令");
                     return;
                 }
-                if ((VSingleton<AudioManager>.Instance.IsPlaying) && mNoEffectWithPlayingList.Contains( inputCode)==false)
+                if ((VSingleton<AudioManager>.Instance.IsPlaying) && !mNoEffectWithPlayingList.Contains( inputCode))
                 {
                     SQSingleton<global::TipsControler>.Instance.ShowTips("语音播放中,请稍后再试", 1.5f);
                     Logger.Log("IsPlaying AudioManager return");

@@ -134,11 +134,7 @@ namespace JalsaTia.Scripts {
         /// the start and record commands, is rejected by BInput.Analyse.
         /// </summary>
         public static bool CanDoingInputCode(ushort code) {
-            if (CommonCodeList.Contains(code)||TrainCodeList.Contains(code))
-            {
-                return true;
-            }
-            return false;
+            return CommonCodeList.Contains(code) || TrainCodeList.Contains(code);
         }
 
         /// <summary>

@@ -53,10 +53,9 @@ namespace JalsaTia.Scripts
             // good.
             yield return new WaitUntil(() => { return webSocket.IsOpen; });
             int remainLength = audioData.Length;
-            var jsonData = new JsonData();
             // The first frame carries only settings and the reference text, with data status 0 and
             // no audio.
-            jsonData = CreateJson_First(oriText);
+            var jsonData = CreateJson_First(oriText);
             webSocket.Send(JsonMapper.ToJson(jsonData));
             while (remainLength > 0)
             {

@@ -350,7 +350,7 @@ namespace JalsaTia.Scripts
         {
             Dispose();
             E_NetMsg.sPipe.DispatchCmd("CONNECT_FAILED");
-            if (NetworkConfig.HaveSendDisconnetedCSMsg == false && disposing)
+            if (!NetworkConfig.HaveSendDisconnetedCSMsg && disposing)
             {
                 NetworkConfig.HaveSendDisconnetedCSMsg = true;
                 E_NetMsg.sPipe.DispatchCmd("DISCONNECTED");

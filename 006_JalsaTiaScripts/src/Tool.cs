@@ -106,9 +106,7 @@ namespace JalsaTia.Scripts
             //计算时间差
             TimeSpan s = currentTime - tm;
 
-            if (s.Ticks / 10000000 > overTm) return true;
-
-            return false;
+            return s.Ticks / 10000000 > overTm;
         }
 
         //去除空格及换行

@@ -21,8 +21,7 @@ namespace SpringGUI
 			}
 			for (int i = dayOfWeek; i > 0; i--)
 			{
-				int day = -i;
-				days.Add(firstDay.AddDays(day));
+				days.Add(firstDay.AddDays(-i));
 			}
 			for (int i = 0; i < 42 - dayOfWeek; i++)
 			{
@@ -52,8 +51,7 @@ namespace SpringGUI
 			List<DateTime> years = new List<DateTime>();
 			for (int i = 5; i > 0; i--)
 			{
-				int days = -i;
-				years.Add(year.AddYears(days));
+				years.Add(year.AddYears(-i));
 			}
 			for (int i = 0; i < 7; i++)
 			{

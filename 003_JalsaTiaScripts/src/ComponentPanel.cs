@@ -17,7 +17,7 @@ namespace JalsaTia.Scripts
         public ComponentPanel()
         {
             panelType = EPanelType.Component;
-            panelLevel = 3;
+            panelLevel = PanelLevel.Second;
         }
     }
 }

@@ -148,7 +148,7 @@ namespace JalsaTia.Scripts
 
                 // Going back never reveals a level 1 panel; the home panel is pushed above it
                 // instead.
-                if (aUpperPanel == null || aUpperPanel.GetPanelLevel() == 1)//如果没有界面，或者下个界面是固定层级则打开主页
+                if (aUpperPanel == null || aUpperPanel.GetPanelLevel() == PanelLevel.Root)//如果没有界面，或者下个界面是固定层级则打开主页
                 {
                     // GetPanel only finds the home panel if it was shown before; it never creates
                     // one.
@@ -430,9 +430,9 @@ namespace JalsaTia.Scripts
                     // A level 2 Content or ContentTips panel first pops and hides everything above
                     // level 1, so it sits directly on the last level 1 panel. Other types are
                     // pushed as they come.
-                    if (mStackPanel.Count > 0 && panel.GetPanelLevel() == 2)
+                    if (mStackPanel.Count > 0 && panel.GetPanelLevel() == PanelLevel.Frist)
                     {
-                        while (mStackPanel.Count > 0 && mStackPanel.Peek().GetPanelLevel() > 1)
+                        while (mStackPanel.Count > 0 && mStackPanel.Peek().GetPanelLevel() > PanelLevel.Root)
                         {
                             HidePanel(mStackPanel.Pop(), false);
                         }

@@ -38,7 +38,7 @@ namespace JalsaTia.Scripts
             Bridge.Instance.Regist(20061, OnNewCheckPeopleSucc);
             Bridge.Instance.Regist(20071, OnPeopleInfoSucc);
             Bridge.Instance.Regist(20081, OnPeopleInfoChangeSucc);
-            Bridge.Instance.Regist(20091, OnStartCheckSucc);
+            Bridge.Instance.Regist((uint)ECommandSet.CMD_START_CHECK_SUC, OnStartCheckSucc);
             Bridge.Instance.Regist(20101, OnNextCheckArgRsp);
             Bridge.Instance.Regist(20111, OnCheckUpArgRsp);
             Bridge.Instance.Regist(20115, OnCheckUpArgRsp_TvpCheck);
@@ -48,16 +48,16 @@ namespace JalsaTia.Scripts
             Bridge.Instance.Regist(20151, OnNewTelphoneSucc);
             Bridge.Instance.Regist(20161, OnNewPasswordSucc);
             Bridge.Instance.Regist(20171, OnUserInfoSucc);
-            Bridge.Instance.Regist(20181, OnUserCheckTempListSucc);
+            Bridge.Instance.Regist((uint)ECommandSet.CMD_GET_CHECK_TEMPLATE_SUC, OnUserCheckTempListSucc);
             Bridge.Instance.Regist(20191, OnUserCheckTempInfoSucc);
-            Bridge.Instance.Regist(20201, OnUserNewCheckTempSucc);
-            Bridge.Instance.Regist(20211, OnUserChangeCheckTempSucc);
-            Bridge.Instance.Regist(20221, OnUserCheckTempSortSucc);
-            Bridge.Instance.Regist(20231, OnUserCheckTempDelSucc);
+            Bridge.Instance.Regist((uint)ECommandSet.CMD_ADD_CHECK_TEMPLATE_SUC, OnUserNewCheckTempSucc);
+            Bridge.Instance.Regist((uint)ECommandSet.CMD_UPDATE_CHECK_TEMPLATE_SUC, OnUserChangeCheckTempSucc);
+            Bridge.Instance.Regist((uint)ECommandSet.CMD_SORT_CHECK_TEMPLATE_SUC, OnUserCheckTempSortSucc);
+            Bridge.Instance.Regist((uint)ECommandSet.CMD_DEL_CHECK_TEMPLATE_SUC, OnUserCheckTempDelSucc);
             Bridge.Instance.Regist(20241, OnPeopleRechargeRecordSucc);
             Bridge.Instance.Regist(20251, OnPeopleTrainRecordSucc);
-            Bridge.Instance.Regist(20261, OnPeopleTrainRecordTypeSucc);
-            Bridge.Instance.Regist(20271, OnPeopleTrainRecordGameSucc);
+            Bridge.Instance.Regist((uint)TrainRecordCode.TrainRecordType20261_SREP, OnPeopleTrainRecordTypeSucc);
+            Bridge.Instance.Regist((uint)TrainRecordCode.TrainRecordGame20271_SREP, OnPeopleTrainRecordGameSucc);
             Bridge.Instance.Regist(20281, OnPeopleTgRecordGameSucc);
             // 20292 is the nurse station reply and 20291 the home one; the numbers sit close
             // together but feed separate events and message types.
@@ -76,10 +76,10 @@ namespace JalsaTia.Scripts
             Bridge.Instance.Regist(20391, OnMoveUserSucc);
             Bridge.Instance.Regist(20421, OnPeopleCaseImagesUpSucc);
             Bridge.Instance.Regist(20431, OnPeopleCaseImageListSucc);
-            Bridge.Instance.Regist(20441, OnPeopleCaseImageIdSucc);
+            Bridge.Instance.Regist((uint)PacketID.PEOPLECASE_ANALYSIS_IMAGE_ID_SUCC, OnPeopleCaseImageIdSucc);
             Bridge.Instance.Regist(20451, OnPeopleRechargeSucc);
             Bridge.Instance.Regist(20471, OnCheckPermissionSucc);
-            Bridge.Instance.Regist(20481, OnPeopleCheckArgSucc);
+            Bridge.Instance.Regist((uint)ECommandSet.CMD_GET_PEOPLE_CHECK_ARG_SUC, OnPeopleCheckArgSucc);
             Bridge.Instance.Regist(20491, OnPeopleCheckArgUpSucc);
             Bridge.Instance.Regist(20501, OnChangepolarizedtypeSucc);
             Bridge.Instance.Regist(20135, OnPeopleCheckIdSucc);
@@ -89,7 +89,7 @@ namespace JalsaTia.Scripts
             Bridge.Instance.Regist(20541, OnReturnVisitsysSucc);
             Bridge.Instance.Regist(20551, OnReturnVisitsysListSucc);
             Bridge.Instance.Regist(20561, OnReturnVisitsysUpSucc);
-            Bridge.Instance.Regist(20571, OnAccessVisitsysListSucc);
+            Bridge.Instance.Regist((uint)PacketID.ACCESSRECORDLISTINFO_SUCC, OnAccessVisitsysListSucc);
 
             // These registrations cover the recharge totals and lists, training dates and the
             // second version of the training record queries.

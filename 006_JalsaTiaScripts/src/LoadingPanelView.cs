@@ -8,7 +8,7 @@ namespace JalsaTia.Scripts
 {
     public class LoadingPanelView : BasePanelAdapter
     {
-        public static string PanelName => "ANEL_LOADING_VIEW";
+        public static string PanelName => UI_PANEL_NAME.PANEL_LOADING_VIEW;
         private const float MAX_CHANGE_TIME = 0.18f;
         private Image mBg;
         private TMPro.TextMeshProUGUI mText;
@@ -48,9 +48,9 @@ namespace JalsaTia.Scripts
             };
 
             panelType = EPanelType.Normal;
-            panelLevel = 1;
+            panelLevel = PanelLevel.Root;
 
-            SetPanelPrefabPath("UI/Common/LoadingPanel");
+            SetPanelPrefabPath(UIPanelPrefabPathConfig.UI_PANEL_LOADING);
             mIsFinishUpdate = false;
         }
 

@@ -35,7 +35,7 @@ namespace JalsaTia.Scripts
             mStreamCached = new System.IO.MemoryStream();
             mStreamCached.SetLength(0);
             mStreamCached.Capacity = 1024;
-            mByteArray = new StreamTool(12);
+            mByteArray = new StreamTool(NetworkConfig.TCP_PACK_REQ_HEAD_SIZE);
             mSendBuffer = new byte[1024];
             bridge = Bridge.Instance ;
             Bridge.Instance.SetCallBack(OnRsp);
@@ -67,7 +67,7 @@ namespace JalsaTia.Scripts
                 // other state the existing client just reconnects.
                 if (NetState == NETSTATE.DISPOSED || NetState == NETSTATE.NONE)
                 {
-                    decoder = new NetStreamDecoderNet(bridge, 18);
+                    decoder = new NetStreamDecoderNet(bridge, NetworkConfig.TCP_PACK_RSP_HEAD_SIZE);
                     decoder.SetUp();
                     protocolClient = new TCPProtocolClient(GameConfig.SERVER_IP, GameConfig.SERVER_PORT, decoder, this);
                 }
@@ -238,19 +238,19 @@ namespace JalsaTia.Scripts
                 int serialized_size = (int)(mStreamCached.Length);
                 // The buffer grows only, to fit the 12-byte header plus the body; it is never
                 // shrunk.
-                if (mSendBuffer.Length < (serialized_size + 12))
+                if (mSendBuffer.Length < (serialized_size + NetworkConfig.TCP_PACK_REQ_HEAD_SIZE))
                 {
-                    System.Array.Resize(ref mSendBuffer, serialized_size + 12);
+                    System.Array.Resize(ref mSendBuffer, serialized_size + NetworkConfig.TCP_PACK_REQ_HEAD_SIZE);
                 }
                 Array.Clear(mSendBuffer, 0, mSendBuffer.Length);
                 WriteHead(reqId, serialized_size);
-                mStreamCached.Read(mSendBuffer, 12, serialized_size);
-                int sendSize = (12 + serialized_size);
+                mStreamCached.Read(mSendBuffer, NetworkConfig.TCP_PACK_REQ_HEAD_SIZE, serialized_size);
+                int sendSize = (NetworkConfig.TCP_PACK_REQ_HEAD_SIZE + serialized_size);
                 // A fresh array of exactly sendSize bytes is handed to SendData, so the reused
                 // mSendBuffer can be overwritten by the next send.
                 byte[] sendByteArray = new byte[sendSize];
                 Array.Copy(mSendBuffer, sendByteArray, sendSize);
-                bool result = protocolClient.SendData(sendByteArray, 12 + serialized_size);
+                bool result = protocolClient.SendData(sendByteArray, NetworkConfig.TCP_PACK_REQ_HEAD_SIZE + serialized_size);
                 if (reqId != 10000)
                 {
                     Logger.Log(string.Format("Is send byte[] :{0} sendSize:{1}", reqId, sendSize));
@@ -262,7 +262,7 @@ namespace JalsaTia.Scripts
                 {
                     Logger.Log(string.Format("SendCmd succ add to mDictReqBufferInfo.CurRspId:{0}", CurRspId));
                     mDictReqBufferInfo.Add(CurRspId, new ReqCacheBufferInfo().Set(
-                    reqId, CurRspId, NetworkConfig.TCPIndex, 12 + serialized_size,
+                    reqId, CurRspId, NetworkConfig.TCPIndex, NetworkConfig.TCP_PACK_REQ_HEAD_SIZE + serialized_size,
                     mSendBuffer, msg));
                 }
             }
@@ -432,7 +432,7 @@ namespace JalsaTia.Scripts
             ClientHeader head = ClientHeader.Current;
             // data_len counts the 12-byte header as well as the body; for example a 30-byte body
             // gives 42.
-            head.data_len = msgSize + 12;
+            head.data_len = msgSize + NetworkConfig.TCP_PACK_REQ_HEAD_SIZE;
             head.cmd = reqId;
             // cmdsubid is 1 only for the heartbeat request 10000, and 0 for everything else.
             head.cmdsubid = (ushort)(reqId == 10000 ? 1 : 0);
@@ -443,7 +443,7 @@ namespace JalsaTia.Scripts
             {
                 Logger.Log(string.Format("WriteHead reqId:{0},len:{1},version:{2},index:{3}",
                     reqId,
-                    msgSize + 12,
+                    msgSize + NetworkConfig.TCP_PACK_REQ_HEAD_SIZE,
                     (ushort)0,
                     index));
             }
@@ -453,7 +453,7 @@ namespace JalsaTia.Scripts
             mByteArray.Position = 0;
             // The encoded header fills the first 12 bytes of mSendBuffer, and the body is read in
             // after it at offset 12.
-            mByteArray.In.Read(this.mSendBuffer, 0, 12);
+            mByteArray.In.Read(this.mSendBuffer, 0, NetworkConfig.TCP_PACK_REQ_HEAD_SIZE);
         }
 
         /// <summary>

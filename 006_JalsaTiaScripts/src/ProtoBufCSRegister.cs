@@ -31,7 +31,7 @@ namespace JalsaTia.Scripts
             PBReflector.Regist<IxriTro.Account.EmptyReturn>(20061);
             PBReflector.Regist<IxriTro.Account.NewCheckPeople>(20071);
             PBReflector.Regist<IxriTro.Account.EmptyReturn>(20081);
-            PBReflector.Regist<IxriTro.Account.EmptyReturn> (20091);
+            PBReflector.Regist<IxriTro.Account.EmptyReturn> ((uint)ECommandSet.CMD_START_CHECK_SUC);
             PBReflector.Regist<IxriTro.Check.NextCheckArgSuc>(20101);
             PBReflector.Regist<IxriTro.Check.CheckUpSuc> (20111);
             PBReflector.Regist<IxriTro.Check.CheckUpSuc>(20115);
@@ -41,16 +41,16 @@ namespace JalsaTia.Scripts
             PBReflector.Regist<IxriTro.Account.Telphone>(20151);
             PBReflector.Regist<IxriTro.Account.UserInfo>(20161);
             PBReflector.Regist<IxriTro.Account.UserInfo>(20171);
-            PBReflector.Regist<IxriTro.Check.CheckTemplateSuc>(20181);
+            PBReflector.Regist<IxriTro.Check.CheckTemplateSuc>((uint)ECommandSet.CMD_GET_CHECK_TEMPLATE_SUC);
             PBReflector.Regist<IxriTro.Check.CheckTemplateId>(20191);
-            PBReflector.Regist<IxriTro.Account.EmptyReturn>(20201);
-            PBReflector.Regist<IxriTro.Account.EmptyReturn>(20211);
-            PBReflector.Regist<IxriTro.Account.EmptyReturn>(20221);
-            PBReflector.Regist<IxriTro.Account.EmptyReturn>(20231);
+            PBReflector.Regist<IxriTro.Account.EmptyReturn>((uint)ECommandSet.CMD_ADD_CHECK_TEMPLATE_SUC);
+            PBReflector.Regist<IxriTro.Account.EmptyReturn>((uint)ECommandSet.CMD_UPDATE_CHECK_TEMPLATE_SUC);
+            PBReflector.Regist<IxriTro.Account.EmptyReturn>((uint)ECommandSet.CMD_SORT_CHECK_TEMPLATE_SUC);
+            PBReflector.Regist<IxriTro.Account.EmptyReturn>((uint)ECommandSet.CMD_DEL_CHECK_TEMPLATE_SUC);
             PBReflector.Regist<IxriTro.Record.RghRecordSuc>(20241);
             PBReflector.Regist<IxriTro.Record.TrainRecordDaySuc>(20251);
-            PBReflector.Regist<IxriTro.Record.TrainRecordTypeSuc>(20261);
-            PBReflector.Regist<IxriTro.Record.TrainRecordGameSuc>(20271);
+            PBReflector.Regist<IxriTro.Record.TrainRecordTypeSuc>((uint)TrainRecordCode.TrainRecordType20261_SREP);
+            PBReflector.Regist<IxriTro.Record.TrainRecordGameSuc>((uint)TrainRecordCode.TrainRecordGame20271_SREP);
             PBReflector.Regist<IxriTro.Record.TrainTgRecordSuc>(20281);
             // 20292 is registered before 20291; order in this list does not need to follow id
             // order.
@@ -72,10 +72,10 @@ namespace JalsaTia.Scripts
             PBReflector.Regist<IxriTro.Account.UserPpiBind>(20411); 
             PBReflector.Regist<IxriTro.Account.EmptyReturn>(20421); 
             PBReflector.Regist<IxriTro.Record.CheckListSuc>(20431); 
-            PBReflector.Regist<IxriTro.Account.CaseImagesUp>(20441); 
+            PBReflector.Regist<IxriTro.Account.CaseImagesUp>((uint)PacketID.PEOPLECASE_ANALYSIS_IMAGE_ID_SUCC); 
             PBReflector.Regist<IxriTro.Account.RechargeReq>(20451); 
             PBReflector.Regist<IxriTro.Account.checkPermission>(20471); 
-            PBReflector.Regist<IxriTro.Check.PeopleCheckArg>(20481); 
+            PBReflector.Regist<IxriTro.Check.PeopleCheckArg>((uint)ECommandSet.CMD_GET_PEOPLE_CHECK_ARG_SUC); 
             PBReflector.Regist<IxriTro.Account.EmptyReturn>(20491); 
             PBReflector.Regist<IxriTro.Account.EmptyReturn>(20501); 
             PBReflector.Regist<IxriTro.Record.CheckIdSuc>(20135); 
@@ -85,7 +85,7 @@ namespace JalsaTia.Scripts
             PBReflector.Regist<IxriTro.Record.ReturnVisitSysSuc>(20541); 
             PBReflector.Regist<IxriTro.Record.ReturnVisitListSuc>(20551); 
             PBReflector.Regist<IxriTro.Account.EmptyReturn>(20561); 
-            PBReflector.Regist<IxriTro.Record.AccessRecordListSuc>(20571); 
+            PBReflector.Regist<IxriTro.Record.AccessRecordListSuc>((uint)PacketID.ACCESSRECORDLISTINFO_SUCC); 
             PBReflector.Regist<IxriTro.Account.RechargeSuc>(20581); 
             PBReflector.Regist<IxriTro.Record.HosRechargeRecordListSuc>(20631); 
             PBReflector.Regist<IxriTro.Record.HosRechargeRecordCountSuc>(20621); 

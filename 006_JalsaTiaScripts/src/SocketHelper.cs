@@ -96,7 +96,7 @@ namespace JalsaTia.Scripts
                         // Frame is a two-byte 0xFFFE mark, a four-byte length, then the payload;
                         // the length counts all three, so a 10-byte payload gives 16.
                         DataStream dataStream = new DataStream(new byte[datas.Length + 4 + 2], true);
-                        dataStream.WriteInt16(0XFFFE);
+                        dataStream.WriteInt16(ProtoManager.FRAME_MARK);
                         dataStream.WriteInt32((UInt32)(datas.Length + 4 + 2));
                         dataStream.WriteRaw(datas);
                         byte[] sendBytes = dataStream.ToByteArray();

@@ -17,7 +17,7 @@ namespace JalsaTia.Scripts
         public TipPanelView()
         {
             panelType = EPanelType.Tips;
-            panelLevel = 1;
+            panelLevel = PanelLevel.Root;
             SetPanelPrefabPath(UIPanelPrefabPathConfig.UI_PANEL_TIP);
         }
 

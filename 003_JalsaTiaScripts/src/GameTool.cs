@@ -115,8 +115,8 @@ namespace JalsaTia.Scripts
                 // becomes "00255"; a tail shorter than 4 throws and is dropped.
                 for (int i = 0; i < inputStr.Length; i += 4)
                 {
-                    string sub8Bit = inputStr.Substring(i, 4);
-                    int dec = Convert.ToInt32(sub8Bit, 16);
+                    string sub16Bit = inputStr.Substring(i, 4);
+                    int dec = Convert.ToInt32(sub16Bit, 16);
                     result += dec.ToString("00000");
                 }
             }

@@ -151,8 +151,8 @@ namespace JalsaTia.Scripts
                 {
                     Stop();
 
-                    DirectoryInfo direction = new DirectoryInfo(logDirectoryPath);
-                    FileInfo[] files = direction.GetFiles();
+                    DirectoryInfo logDirectory = new DirectoryInfo(logDirectoryPath);
+                    FileInfo[] files = logDirectory.GetFiles();
                     string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(LOG_FILE_NAME);
                     //如果文件数量大于等于5 则删除日志重新开始
                     if (files.Length >= 5)

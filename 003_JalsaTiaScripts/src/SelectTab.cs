@@ -64,13 +64,13 @@ namespace JalsaTia.Scripts
         /// <param name="types"></param>
         public void SetSelect(params Type[] types)
         {
-            List<Type> intTypeList = new List<Type>();
+            List<Type> selectableTypes = new List<Type>();
             // 遍历传入的每个类型，检查其是否是Selectable的子类
             foreach (var type in types)
             {
                 if (typeof(Selectable).IsAssignableFrom(type))
                 {
-                    intTypeList.Add(type);
+                    selectableTypes.Add(type);
                 }
                 else
                 {
@@ -85,7 +85,7 @@ namespace JalsaTia.Scripts
                 var selecArr = item.GetComponentsInChildren<Selectable>();
                 foreach (var selectable in selecArr)
                 {
-                    if (IsValidType(selectable.GetType(), intTypeList))
+                    if (IsValidType(selectable.GetType(), selectableTypes))
                     {
                         selectableList.Add(selectable);
                     }

@@ -26,22 +26,22 @@ namespace JalsaTia.Scripts
             Logger.Log(ip + "," + port);
             // Resolves hostnames as well as literal addresses; when the list comes back non-empty
             // the first entry is used, and that may be IPv6.
-            var ipAddress = Dns.GetHostAddresses(ip);
-            IPAddress ipAddress2 = null;
-            if (ipAddress != null && ipAddress.Length > 0)
+            var addresses = Dns.GetHostAddresses(ip);
+            IPAddress address = null;
+            if (addresses != null && addresses.Length > 0)
             {
-                ipAddress2 = ipAddress[0];
-                Logger.Log("IPAddress_IPV4/IPV6----Before：" + ip + "---After：" + ipAddress2.ToString());
+                address = addresses[0];
+                Logger.Log("IPAddress_IPV4/IPV6----Before：" + ip + "---After：" + address.ToString());
             }
             else
             {
-                ipAddress2 = IPAddress.Parse(ip);
-                Logger.Log("IPAddress_IPV4----Before：" + ip + "---After：" + ipAddress2.ToString());
+                address = IPAddress.Parse(ip);
+                Logger.Log("IPAddress_IPV4----Before：" + ip + "---After：" + address.ToString());
             }
-            mIPEndPoint = new IPEndPoint(ipAddress2, port);
+            mIPEndPoint = new IPEndPoint(address, port);
             // The socket is built for the resolved address family, so IPv6-only networks can
             // connect.
-            mTcpClient = new TcpClient(ipAddress2.AddressFamily);
+            mTcpClient = new TcpClient(address.AddressFamily);
             mNetManager = manager;
         }
 

@@ -80,8 +80,8 @@ namespace JalsaTia.Scripts
             var types = baseType.SubTypes();
             for (int i = 0, length = types.Count; i < length; i++)
             {
-                baseType = types[i];
-                if (baseType.IsAbstract)
+                Type logicClass = types[i];
+                if (logicClass.IsAbstract)
                 {
                     continue;
                 }
@@ -90,7 +90,7 @@ namespace JalsaTia.Scripts
                 var flag = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public;
                 // Scene membership comes from an optional public static LogicType property. A
                 // class without one is treated as All and is created for every target except None.
-                var p = types[i].GetProperty("LogicType", flag);
+                var p = logicClass.GetProperty("LogicType", flag);
                 if (p != null)
                 {
                     curSceneType = (E_LogicSceneType)p.GetValue(null, null);
@@ -102,10 +102,10 @@ namespace JalsaTia.Scripts
 
                 if (IsNeedCreate(logicType, curSceneType))
                 {
-                    var panel = Activator.CreateInstance(baseType) as BasePanelLogic;
-                    var name = panel.LogicName;
+                    var logic = Activator.CreateInstance(logicClass) as BasePanelLogic;
+                    var name = logic.LogicName;
                     // The key is the instance's LogicName, not its class.
-                    dic.Add(name, panel);
+                    dic.Add(name, logic);
                 }
             }
 

@@ -351,8 +351,8 @@ namespace JalsaTia.Scripts
             var types = baseType.SubTypes();
             for (int i = 0; i < types.Count; i++)
             {
-                baseType = types[i];
-                if (baseType.IsAbstract)
+                Type panelClass = types[i];
+                if (panelClass.IsAbstract)
                 {
                     continue;
                 }
@@ -361,7 +361,7 @@ namespace JalsaTia.Scripts
                 // Registration is by convention. Classes without this property or with an empty
                 // name are skipped. For a repeated name the first registered class wins and later
                 // ones are logged.
-                var p = baseType.GetProperty("PanelName", flag);
+                var p = panelClass.GetProperty("PanelName", flag);
                 if (p == null)
                 {
                     continue;
@@ -374,9 +374,9 @@ namespace JalsaTia.Scripts
                     continue;
                 }
 
-                if (!baseType.IsSubclassOf(typeof(BasePanel)))
+                if (!panelClass.IsSubclassOf(typeof(BasePanel)))
                 {
-                    Logger.LogError("Register Fault : " + baseType.Name);
+                    Logger.LogError("Register Fault : " + panelClass.Name);
                 }
                 else if (mAllPanelDict.ContainsKey(panelName))
                 {
@@ -384,7 +384,7 @@ namespace JalsaTia.Scripts
                 }
                 else
                 {
-                    mAllPanelDict.Add(panelName, baseType);
+                    mAllPanelDict.Add(panelName, panelClass);
                 }
             }
         }

@@ -26,13 +26,13 @@ namespace JalsaTia.Scripts
         public List<string> GetCityList(string province)
         {
             LoadConfig();
-            var lsDis = mProvinceDict[province];
-            var lsStrTime = new List<string>();
-            foreach (var item in lsDis)
+            var cities = mProvinceDict[province];
+            var cityNames = new List<string>();
+            foreach (var item in cities)
             {
-                lsStrTime.Add(item.name);
+                cityNames.Add(item.name);
             }
-            return lsStrTime;
+            return cityNames;
         }
         /// <summary>
         /// Returns the county list of the first city whose name matches, as the cached list itself
@@ -41,16 +41,16 @@ namespace JalsaTia.Scripts
         public List<string> GetCountyList(string province, string city)
         {
             LoadConfig();
-            var lsDis = mProvinceDict[province];
-            var lsStrTime = new List<string>();
-            foreach (var item in lsDis)
+            var cities = mProvinceDict[province];
+            var noCounties = new List<string>();
+            foreach (var item in cities)
             {
                 if (item.name.Equals(city))
                 {
                     return item.county;
                 }
             }
-            return lsStrTime;
+            return noCounties;
         }
         /// <summary>
         /// Loads only once, and a non-blank cityJson marks success. If the asset is missing,
@@ -70,18 +70,18 @@ namespace JalsaTia.Scripts
             {
                 mProvinceList = new List<string>();
             }
-            var t = ResTool.LoadNoInstantiate<TextAsset>("Config/ChinaCity");
-            if (t != null)
+            var textAsset = ResTool.LoadNoInstantiate<TextAsset>("Config/ChinaCity");
+            if (textAsset != null)
             {
-                cityJson = t.text;
-                var json = JsonConvert.DeserializeObject<AddressInfo>(cityJson);
-                foreach (var item in json.CityAll)
+                cityJson = textAsset.text;
+                var addressInfo = JsonConvert.DeserializeObject<AddressInfo>(cityJson);
+                foreach (var item in addressInfo.CityAll)
                 {
-                    string pr = item.province;
+                    string province = item.province;
                     // Province order follows the file, and ProvinceList hands out this same list.
-                    mProvinceList.Add(pr);
+                    mProvinceList.Add(province);
                     List<CityItem> cities = item.city;
-                    mProvinceDict.Add(pr, cities);
+                    mProvinceDict.Add(province, cities);
                 }
             }
         }

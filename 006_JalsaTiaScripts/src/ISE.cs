@@ -440,13 +440,12 @@ namespace JalsaTia.Scripts
         }
 
         /// <summary>
-        /// The first argument is the message to hash and the second is the key, whatever their
-        /// names say.
+        /// The first argument is the message to hash and the second is the key.
         /// </summary>
-        private static string HmacSHA256(string secret, string signKey)
+        private static string HmacSHA256(string message, string secret)
         {
-            using var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(signKey));
-            byte[] bt = hmac.ComputeHash(Encoding.UTF8.GetBytes(secret));
+            using var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(secret));
+            byte[] bt = hmac.ComputeHash(Encoding.UTF8.GetBytes(message));
             return Convert.ToBase64String(bt);
         }
 

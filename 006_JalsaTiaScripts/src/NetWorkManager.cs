@@ -232,8 +232,8 @@ namespace JalsaTia.Scripts
                 }
                 // Each protobuf body is followed by the two bytes 0x0D 0x0A; serialized_size
                 // counts them and the header length includes them.
-                byte[] @protocolErr = new byte[] { 0x0D, 0x0A };
-                mStreamCached.Write(@protocolErr, 0, @protocolErr.Length);
+                byte[] lineEnd = new byte[] { 0x0D, 0x0A };
+                mStreamCached.Write(lineEnd, 0, lineEnd.Length);
                 mStreamCached.Position = 0;
                 int serialized_size = (int)(mStreamCached.Length);
                 // The buffer grows only, to fit the 12-byte header plus the body; it is never

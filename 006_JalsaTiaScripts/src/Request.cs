@@ -61,8 +61,8 @@ namespace JalsaTia.Scripts
         /// </summary>
         public void AddEndBytes(DataStream writer)
         {
-            byte[] aaa = { 13, 10 };
-            writer.WriteBytes(aaa);
+            byte[] crlf = { 13, 10 };
+            writer.WriteBytes(crlf);
         }
         public virtual void Deserialize(DataStream reader) { }
 

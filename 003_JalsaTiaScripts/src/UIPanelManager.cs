@@ -133,9 +133,7 @@ namespace JalsaTia.Scripts
         {
             if (mStackPanel.Count > 0)
             {
-                // This result is overwritten by the Pop on the next line.
-                BasePanel aTempPanel  = GetFirstShowPanel();//获取最上层的面板
-                aTempPanel            = mStackPanel.Pop();  //取出当前面板,不包含界面层
+                BasePanel aTempPanel  = mStackPanel.Pop();  //取出当前面板,不包含界面层
                 // Peek after the pop gives the panel that going back will reveal.
                 BasePanel aUpperPanel = GetFirstShowPanel();//获取下个界面
 
@@ -150,7 +148,7 @@ namespace JalsaTia.Scripts
 
                 // Going back never reveals a level 1 panel; the home panel is pushed above it
                 // instead.
-                if (aUpperPanel == null || aUpperPanel.GetPanelLevel() == 1)//如果没有界面，或者下个界面是固定层级则打开主页
+                if (aUpperPanel == null || aUpperPanel.GetPanelLevel() == PanelLevel.Root)//如果没有界面，或者下个界面是固定层级则打开主页
                 {
                     // GetPanel only finds the home panel if it was shown before; it never creates
                     // one.
@@ -353,8 +351,8 @@ namespace JalsaTia.Scripts
             var types = baseType.SubTypes();
             for (int i = 0; i < types.Count; i++)
             {
-                baseType = types[i];
-                if (baseType.IsAbstract)
+                Type panelClass = types[i];
+                if (panelClass.IsAbstract)
                 {
                     continue;
                 }
@@ -363,7 +361,7 @@ namespace JalsaTia.Scripts
                 // Registration is by convention. Classes without this property or with an empty
                 // name are skipped. For a repeated name the first registered class wins and later
                 // ones are logged.
-                var p = baseType.GetProperty("PanelName", flag);
+                var p = panelClass.GetProperty("PanelName", flag);
                 if (p == null)
                 {
                     continue;
@@ -376,9 +374,9 @@ namespace JalsaTia.Scripts
                     continue;
                 }
 
-                if (!baseType.IsSubclassOf(typeof(BasePanel)))
+                if (!panelClass.IsSubclassOf(typeof(BasePanel)))
                 {
-                    Logger.LogError("Register Fault : " + baseType.Name);
+                    Logger.LogError("Register Fault : " + panelClass.Name);
                 }
                 else if (mAllPanelDict.ContainsKey(panelName))
                 {
@@ -386,7 +384,7 @@ namespace JalsaTia.Scripts
                 }
                 else
                 {
-                    mAllPanelDict.Add(panelName, baseType);
+                    mAllPanelDict.Add(panelName, panelClass);
                 }
             }
         }
@@ -432,9 +430,9 @@ namespace JalsaTia.Scripts
                     // A level 2 Content or ContentTips panel first pops and hides everything above
                     // level 1, so it sits directly on the last level 1 panel. Other types are
                     // pushed as they come.
-                    if (mStackPanel.Count > 0 && panel.GetPanelLevel() == 2)
+                    if (mStackPanel.Count > 0 && panel.GetPanelLevel() == PanelLevel.Frist)
                     {
-                        while (mStackPanel.Count > 0 && mStackPanel.Peek().GetPanelLevel() > 1)
+                        while (mStackPanel.Count > 0 && mStackPanel.Peek().GetPanelLevel() > PanelLevel.Root)
                         {
                             HidePanel(mStackPanel.Pop(), false);
                         }
@@ -455,8 +453,7 @@ namespace JalsaTia.Scripts
                 return null;
             }
 
-            var obj = Activator.CreateInstance(mAllPanelDict[aPanelName]);
-            return obj as BasePanel;
+            return Activator.CreateInstance(mAllPanelDict[aPanelName]) as BasePanel;
         }
 
         private static void RemovePanelFromStack(BasePanel panel)
@@ -506,7 +503,7 @@ namespace JalsaTia.Scripts
 
                 // A key is skipped only when an exclude list is given and contains it. A null
                 // exclude hides every panel.
-                if (exclude != null && (exclude == null || exclude.Contains(kv.Key)))
+                if (exclude != null && exclude.Contains(kv.Key))
                 {
                     continue;
                 }

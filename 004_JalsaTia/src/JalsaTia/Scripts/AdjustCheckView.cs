@@ -366,7 +366,7 @@ namespace JalsaTia.Scripts
             // Answers given while paused are dropped before base closes the answer gate.
             if (IsPause) return;
             base.AfterRecognizeResult(index);
-            var recognitionOrientation = (ushort)index;
+            var recognitionOrientation = index;
             Logger.Log(string.Format("AfterRecognizeResult dir:{0},CurESignDir:{1}",recognitionOrientation,CurESignDir));
             // A correct answer credits its time to the current GlassState. A value of 1 counts
             // toward the negative totals.

@@ -153,7 +153,7 @@ namespace JalsaTia.Scripts
 
         public virtual int GetLeftTotalTime()
         {
-            return (int)CurrentCheckArg.Time;
+            return CurrentCheckArg.Time;
         }
 
         public virtual void OnReceiveBInput(ushort code)

@@ -127,7 +127,7 @@ namespace JalsaTia.Scripts
                 int temSize = mCheckParam.Picsize;
                 // Sets the E width from the screen PPI and the configured picture size. The
                 // reference-to-screen width ratio converts physical pixels into canvas units.
-                mESignMaterial.SetFloat("_EWidth", (float)GameConfig.GetRealESize(mPPI, temSize, mESignScaler.referenceResolution.x / Screen.width));
+                mESignMaterial.SetFloat("_EWidth", GameConfig.GetRealESize(mPPI, temSize, mESignScaler.referenceResolution.x / Screen.width));
                 mESignMaterial.SetVector("_LP1", new Vector4(Screen.width * 0.5f, Screen.height * 0.5f, mESignMaterialVector4.z, mESignMaterialVector4.w));
 
                 // The two copies are cloned after the base material is configured, so they inherit

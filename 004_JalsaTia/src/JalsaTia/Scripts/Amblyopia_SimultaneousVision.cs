@@ -126,8 +126,7 @@ namespace JalsaTia.Scripts
 
         public Amblyopia_SimultaneousVision()
         {
-            var path = "UI/Check/Amblyopia/SimultaneousVision/Amblyopia_SimultaneousVision";
-            base.SetPanelPrefabPath(path);
+            base.SetPanelPrefabPath("UI/Check/Amblyopia/SimultaneousVision/Amblyopia_SimultaneousVision");
         }
 
         public override void Init()
@@ -167,7 +166,7 @@ namespace JalsaTia.Scripts
             Debug.Log($"UserManager.Instance.UserPermission.IsShow=={UserManager.Instance.UserPermission.IsShow}");
             // IsShow 1 selects polarized mode, with "+ and diamond" wording. Any other value uses
             // red-blue glasses and the "blue and red light" wording.
-            is3D = UserManager.Instance.UserPermission.IsShow == 1 ? true : false;
+            is3D = UserManager.Instance.UserPermission.IsShow == 1;
             Logger.Log($"UserManager.Instance.Polarizedtype==={UserManager.Instance.Polarizedtype}");
             if (is3D)
             {

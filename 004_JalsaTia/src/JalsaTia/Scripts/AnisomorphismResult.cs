@@ -48,8 +48,8 @@ namespace JalsaTia.Scripts
 
             // These use the signed differences halved with integer division, which truncates
             // toward zero. For example, -3/2 gives -1.
-            BVFTrainSystem_Anisomorphism.Instance.horizontalAnisometric =((AnisomorphismModel.LEFTANUM-AnisomorphismModel.RIGHTNUM)/2).ToString() ?? "";
-            BVFTrainSystem_Anisomorphism.Instance.verticalAnisometric =((AnisomorphismModel.UPNUM-AnisomorphismModel.DOWNNUM)/2).ToString() ?? "";
+            BVFTrainSystem_Anisomorphism.Instance.horizontalAnisometric =((AnisomorphismModel.LEFTANUM-AnisomorphismModel.RIGHTNUM)/2).ToString();
+            BVFTrainSystem_Anisomorphism.Instance.verticalAnisometric =((AnisomorphismModel.UPNUM-AnisomorphismModel.DOWNNUM)/2).ToString();
             BVFTrainSystem_Anisomorphism.Instance.RealResult = res;
         }
 

@@ -91,7 +91,7 @@ namespace JalsaTia.Scripts
             Debug.Log($"UserManager.Instance.UserPermission.IsShow=={SQSingleton<UserManager>.Instance.UserPermission.IsShow}");
             // is3D is read once in Init, so a change to the permission value takes effect only
             // when the view is initialised again, not on every OnShow.
-            is3D = SQSingleton<UserManager>.Instance.UserPermission.IsShow==1?true:false;
+            is3D = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1;
             if (is3D)
             {
                 // In 3D mode the backdrop is tinted grey, and the single- and double-pixel

@@ -433,8 +433,7 @@ namespace JalsaTia.Scripts
 
         public override bool OnUpdate()
         {
-            bool b = base.OnUpdate();
-            if (b == false)
+            if (!base.OnUpdate())
             {
                 return false;
             }
@@ -1465,14 +1464,7 @@ namespace JalsaTia.Scripts
                 return;
             }
 
-            if (IsPause || mIsPause)
-            {
-                clickTwo_Pause = true;
-            }
-            else
-            {
-                clickTwo_Pause = false;
-            }
+            clickTwo_Pause = IsPause || mIsPause;
             Logger.Log($"isPause===OnMarkBtnClick{IsPause}");
             // DetectionFinish and RefreshTips run only if the debounce accepted this press.
             if (!ClickDisabled(target)) return;
@@ -1554,7 +1546,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         bool isNoneData(TextMeshProUGUI tx)
         {
-            return tx.text == "-" || tx.text == "--" || string.IsNullOrWhiteSpace(tx.text) || string.IsNullOrEmpty(tx.text);
+            return tx.text == "-" || tx.text == "--" || string.IsNullOrWhiteSpace(tx.text);
         }
 
         /// <summary>
@@ -1567,37 +1559,27 @@ namespace JalsaTia.Scripts
             VSingleton<AudioManager>.Instance.StopAudio();
 
             mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_size").GetComponent<TextMeshProUGUI>().text =
-                    string.IsNullOrEmpty(CurrentCheckArg.MBlendDetection.Picsize.ToString()) ? "" : CurrentCheckArg.MBlendDetection.Picsize.ToString();
+                    CurrentCheckArg.MBlendDetection.Picsize.ToString();
 
             mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_pos").GetComponent<TextMeshProUGUI>().text =
-                string.IsNullOrEmpty(CurrentCheckArg.MBlendDetection.Initialeyepos == 1 ? "默认眼位" : "归零眼位") ? "" : CurrentCheckArg.MBlendDetection.Initialeyepos == 1 ? "默认眼位" : "归零眼位";
+                CurrentCheckArg.MBlendDetection.Initialeyepos == 1 ? "默认眼位" : "归零眼位";
 
             mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_model").GetComponent<TextMeshProUGUI>().text =
-                string.IsNullOrEmpty((CurrentCheckArg.MBlendDetection.Mode == 0 ? "自动" : "手动")) ? "" : (CurrentCheckArg.MBlendDetection.Mode == 0 ? "自动" : "手动");
+                CurrentCheckArg.MBlendDetection.Mode == 0 ? "自动" : "手动";
 
             mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_sensitivity").GetComponent<TextMeshProUGUI>().text =
-                string.IsNullOrEmpty((CurrentCheckArg.MBlendDetection.Fusionrate / 10f).ToString()) ? "" : (CurrentCheckArg.MBlendDetection.Fusionrate / 10f).ToString();
+                (CurrentCheckArg.MBlendDetection.Fusionrate / 10f).ToString();
 
 
             // If the label still shows the plain value, it is copied. Otherwise, for example with
-            // the "<" prefix from hitting the limit, only the number is written. Both inner
-            // branches format it the same way.
+            // the "<" prefix from hitting the limit, only the number is written.
             if (mRstAngleFKTx.text == fenKangel.ToString("f2") + "Δ")
             {
                 mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FK(1)").GetComponent<TextMeshProUGUI>().text = mRstAngleFKTx.text;
             }
             else
             {
-                string reT;
-                if (fenKangel < -25f || fenKangel > -17f)
-                {
-                    reT = fenKangel.ToString("f2") + "Δ";
-                }
-                else
-                {
-                    reT = fenKangel.ToString("f2") + "Δ";
-                }
-                mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FK(1)").GetComponent<TextMeshProUGUI>().text = reT;
+                mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FK(1)").GetComponent<TextMeshProUGUI>().text = fenKangel.ToString("f2") + "Δ";
             }
 
             // Table text is the source of the stored result strings, so the record gets exactly
@@ -1652,16 +1634,7 @@ namespace JalsaTia.Scripts
             }
             else
             {
-                string reT;
-                if (fuCangel < 15 || fuCangel > 27)
-                {
-                    reT = fuCangel.ToString("f2") + "Δ";
-                }
-                else
-                {
-                    reT = fuCangel.ToString("f2") + "Δ";
-                }
-                mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FZ(1)").GetComponent<TextMeshProUGUI>().text = reT;
+                mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FZ(1)").GetComponent<TextMeshProUGUI>().text = fuCangel.ToString("f2") + "Δ";
             }
 
             if (state != 1)

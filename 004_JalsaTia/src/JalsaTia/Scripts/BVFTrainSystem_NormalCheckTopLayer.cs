@@ -496,16 +496,14 @@ namespace JalsaTia.Scripts
             {
                 // Each point becomes "h,v" and points are joined by "|"; for example, two points
                 // give "+1.25,-0.50|0,0".
-                string fString = string.Join("|", normalList.Select(v => $"{GetHorizontalType(v.x)},{GetVerticalType(v.y)}"));
-                vertical = fString;
+                vertical = string.Join("|", normalList.Select(v => $"{GetHorizontalType(v.x)},{GetVerticalType(v.y)}"));
                 state ++;
                 Logger.Log($"vertical===={vertical},state:{state}");
             }else if (isSelectLeft)
             {
                 // Left-eye offsets are negated before formatting, so the same physical shift is
                 // reported with the opposite sign to the right eye.
-                string fString = string.Join("|", normalList.Select(v => $"{GetHorizontalTypeLeft(-v.x)},{GetVerticalType(-v.y)}"));
-                horizontal = fString;
+                horizontal = string.Join("|", normalList.Select(v => $"{GetHorizontalTypeLeft(-v.x)},{GetVerticalType(-v.y)}"));
                 Logger.Log($"horizontal===={horizontal}");
             }
 

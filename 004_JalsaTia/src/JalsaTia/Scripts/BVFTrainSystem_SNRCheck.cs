@@ -101,7 +101,7 @@ namespace JalsaTia.Scripts
 
             animPanel = GameObjectTool.FindChildObj(Root, "fontPanel").GetComponent<Image>();
             animTx = GameObjectTool.FindChildObj(Root, "fontPanel/Text").gameObject;
-            is3D = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1 ? true : false;
+            is3D = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1;
             if (is3D)
             {
                 InstructionTx.text = "请戴上偏振眼镜，观察多数光点的移动方向，根据其移动方向点击相应的方向键。如果不确定，请点击看不清按钮结束检查。";
@@ -370,27 +370,13 @@ namespace JalsaTia.Scripts
                         dataList[i].SetMoveDirection(Vector3.right);
                     }
 
-                    if (mIsLeft)
-                    {
-                        dataList[i].SetIsHideRed(true);
-                    }
-                    else
-                    {
-                        dataList[i].SetIsHideRed(false);
-                    }
+                    dataList[i].SetIsHideRed(mIsLeft);
                 }
                 else
                 {
                     dataList[i].SetMoveDirection(UnityEngine.Random.insideUnitCircle.normalized);
 
-                    if (mIsLeft)
-                    {
-                        dataList[i].SetIsHideRed(false);
-                    }
-                    else
-                    {
-                        dataList[i].SetIsHideRed(true);
-                    }
+                    dataList[i].SetIsHideRed(!mIsLeft);
                 }
 
                 dataList[i].gameObject.SetActive(true);

@@ -460,14 +460,7 @@ namespace JalsaTia.Scripts
 
             // Picsizetype 0 selects the tumbling E with arrow answers. Any other value selects the
             // four shapes with numbered answers.
-            if (CurrentCheckArg.MStereopsis.Picsizetype == 0)
-            {
-                mIsE = true;
-            }
-            else
-            {
-                mIsE = false;
-            }
+            mIsE = CurrentCheckArg.MStereopsis.Picsizetype == 0;
         }
 
         /// <summary>
@@ -491,7 +484,7 @@ namespace JalsaTia.Scripts
         private void OnRdsClick(int index, Button target)
         {
             if (IsPause) return;
-            if ((this.ClickDisabled(target)) == false)
+            if (!ClickDisabled(target))
                 return;
             if (!canChoose)
                 return;
@@ -518,7 +511,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         private bool ClickDisabled(Button target)
         {
-            if (target.enabled == false)
+            if (!target.enabled)
             {
                 return false;
             }
@@ -713,7 +706,7 @@ namespace JalsaTia.Scripts
         private void OnUpBtn(Button target)
         {
             if (IsPause) return;
-            if ((this.ClickDisabled(target)) == false)
+            if (!ClickDisabled(target))
                 return;
             if (!canChoose)
                 return;
@@ -731,7 +724,7 @@ namespace JalsaTia.Scripts
         private void OnDownBtn(Button target)
         {
             if (IsPause) return;
-            if ((this.ClickDisabled(target)) == false)
+            if (!ClickDisabled(target))
                 return;
             if (!canChoose)
                 return;
@@ -749,7 +742,7 @@ namespace JalsaTia.Scripts
         private void OnLeftBtn(Button target)
         {
             if (IsPause) return;
-            if ((this.ClickDisabled(target)) == false)
+            if (!ClickDisabled(target))
                 return;
             if (!canChoose)
                 return;
@@ -766,7 +759,7 @@ namespace JalsaTia.Scripts
         private void OnRightBtn(Button target)
         {
             if (IsPause) return;
-            if ((this.ClickDisabled(target)) == false)
+            if (!ClickDisabled(target))
                 return;
             if (!canChoose)
                 return;

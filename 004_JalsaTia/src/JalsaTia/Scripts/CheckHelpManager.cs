@@ -46,9 +46,8 @@ namespace JalsaTia.Scripts
         System.Collections.IEnumerator LoadCheckHelp()
         {
             string configText = "";
-            string versionConfigPath = string.Empty;
 
-            versionConfigPath = "file:///" + Application.streamingAssetsPath + "/CheckHelp.txt";
+            string versionConfigPath = "file:///" + Application.streamingAssetsPath + "/CheckHelp.txt";
             Debug.Log("streamingAssetsPath:" + Application.streamingAssetsPath);
             Debug.Log("versionConfigPath:" + versionConfigPath);
 

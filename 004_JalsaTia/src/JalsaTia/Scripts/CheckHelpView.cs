@@ -587,7 +587,7 @@ namespace JalsaTia.Scripts
                         bool titmus2 = BitUtil.GetBit(tTitmus, 2);
                         // The "_pz_" paths are the IsShow variants of the three Titmus animations,
                         // matched one to one with Gif, Gif1 and Gif2.
-                        bool isShow = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1?true : false;
+                        bool isShow = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1;
                         if (mCheckHelpModel.State == 0)
                         {
                             if (titmus1)

@@ -125,7 +125,7 @@ namespace JalsaTia.Scripts
             offset = 15;//15
 
             // IsShow == 1 picks the polarized 3D path; any other value uses the flat animation.
-            is3D = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1 ? true : false;
+            is3D = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1;
             if (is3D)
             {
                 threeGo_New = GameObject.Instantiate(Resources.Load<GameObject>("UI/Check/DynamicStereo/3d_Dynamic"));

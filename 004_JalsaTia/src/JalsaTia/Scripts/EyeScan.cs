@@ -314,7 +314,7 @@ namespace JalsaTia.Scripts
         public override void OnResetButton()
         {
             // A reset is ignored while paused.
-            if (IsPause == true)
+            if (IsPause)
             {
                 return;
             }
@@ -393,7 +393,7 @@ namespace JalsaTia.Scripts
             List<Vector3> result = new List<Vector3>();
             for (int i = 0; i < points.Count; i++)
             {
-                if (delIndexList.Contains(i) == false)
+                if (!delIndexList.Contains(i))
                 {
                     result.Add(points[i]);
                 }
@@ -463,7 +463,7 @@ namespace JalsaTia.Scripts
                 {
                     Vector2 vec2Value = value;
                     int index = FindNearestIndex(value);
-                    if (mVectorListSortByRange.ContainsKey(index) == false)
+                    if (!mVectorListSortByRange.ContainsKey(index))
                     {
                         mVectorListSortByRange[index] = new List<Vector2>();
                     }

@@ -306,14 +306,7 @@ namespace JalsaTia.Scripts
         public override void SetIsPause(bool v)
         {
             base.SetIsPause(v);
-            if (v)
-            {
-                GameObjectTool.SetActiveSelf(parentLine.gameObject,false);
-            }
-            else
-            {
-                GameObjectTool.SetActiveSelf(parentLine.gameObject,true);
-            }
+            GameObjectTool.SetActiveSelf(parentLine.gameObject, !v);
         }
 
         /// <summary>

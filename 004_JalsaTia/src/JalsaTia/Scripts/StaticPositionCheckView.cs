@@ -107,7 +107,7 @@ namespace JalsaTia.Scripts
 
         private void InitData()
         {
-            is3D = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1 ? true : false;
+            is3D = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1;
             if (is3D)
             {
                 // The 3D polarized display uses a fixed grey background.
@@ -373,14 +373,7 @@ namespace JalsaTia.Scripts
             }
             else
             {
-                if (mIconState == 1)//不闪烁
-                {
-                    mCircleFlash = false;
-                }
-                else
-                {
-                    mCircleFlash = true;
-                }
+                mCircleFlash = mIconState != 1;//为1时不闪烁
             }
 
             // The shake tweens restart themselves forever. StopShake only pauses them, and a new

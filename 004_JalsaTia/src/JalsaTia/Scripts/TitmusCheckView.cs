@@ -581,7 +581,7 @@ namespace JalsaTia.Scripts
         {
             // A retry after a miss keeps the same round, so the count only advances when the
             // previous answer was correct. Callers clear isError after this call, not before.
-            if (isError == false)
+            if (!isError)
                 twoLevelNum++;
 
             if (mIs3d)
@@ -703,7 +703,7 @@ namespace JalsaTia.Scripts
         {
             // As in stage 2, a retry keeps threeNum, so the offset and the shown round number
             // repeat.
-            if (isError == false)
+            if (!isError)
                 threeNum++;
 
             if (mIs3d)

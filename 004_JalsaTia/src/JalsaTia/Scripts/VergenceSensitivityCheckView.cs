@@ -208,7 +208,7 @@ namespace JalsaTia.Scripts
 
         private void InitData()
         {
-            mIs3d = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1 ? true : false;
+            mIs3d = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1;
             showSpRan = 0;
             separateNum = 0;
             convergeNum = 0;
@@ -306,9 +306,9 @@ namespace JalsaTia.Scripts
         {
             if (!IsPause)//没有暂停
             {
-                if (gameNum == 0 && IsPause == false)
+                if (gameNum == 0)
                 {
-                    if(IsStartCheck == true)
+                    if (IsStartCheck)
                     {
                         curTime += Time.deltaTime;
                         // The clock counts up from 0. Minutes come from floor(t/60) and seconds
@@ -599,7 +599,7 @@ namespace JalsaTia.Scripts
             // Lens game only. Index 2 means "seen", which scores and flips the lens. Index 1 ends
             // the check. Indices above 2 are ignored, and so are indices given before start or
             // during a pause.
-            if (IsStartCheck==false || IsPause) return; 
+            if (!IsStartCheck || IsPause) return; 
             if (this.gameNum != 0) return;
             if (index > 2) return;
             base.AfterRecognizeResult(index);

@@ -191,7 +191,7 @@ namespace JalsaTia.Scripts
         }
         public override bool OnUpdate()
         {
-            if (base.OnUpdate() == false)
+            if (!base.OnUpdate())
             {
                 return false;
             }
@@ -371,8 +371,7 @@ namespace JalsaTia.Scripts
             if (nextGuan < spriteDict.Count & isOk)
             {
                 walls[curGuan].SetActive(true);
-                // This is nextGuan's value as a plain int.
-                curGuan = int.Parse(nextGuan.ToString());
+                curGuan = nextGuan;
                 ShowGuanImage(nextGuan);
                 nextGuan++;
 

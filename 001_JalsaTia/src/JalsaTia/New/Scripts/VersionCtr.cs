@@ -94,9 +94,7 @@ namespace JalsaTia.New.Scripts
         /// </summary>
         IEnumerator VersionConfigUpdate()
         {
-            string versionConfigText = "";
-            string versionConfigPath = string.Empty;
-            versionConfigPath = Application.streamingAssetsPath + "/Configuration.scf";//只能用缓存中默认的表init
+            string versionConfigPath = Application.streamingAssetsPath + "/Configuration.scf";//只能用缓存中默认的表init
             Debug.Log("streamingAssetsPath:" + Application.streamingAssetsPath);
             Debug.Log("versionConfigPath:" + versionConfigPath);
 
@@ -118,7 +116,7 @@ namespace JalsaTia.New.Scripts
             var decryptedDefault = FileCryptoTool.DecryptBytes(requestDefault.downloadHandler.data, null);
 
 
-            versionConfigText = Encoding.UTF8.GetString(decryptedDefault);
+            string versionConfigText = Encoding.UTF8.GetString(decryptedDefault);
             Debug.Log("default versionConfigText:" + versionConfigText);
 
             //转为表格实体
@@ -143,7 +141,7 @@ namespace JalsaTia.New.Scripts
 
             // An empty reply would decrypt to nothing and fail to deserialize, so it is shown as a
             // server settings problem instead.
-            if (request.downloadHandler.text == "" || request.downloadHandler.text == System.String.Empty)
+            if (request.downloadHandler.text == "")
             {
                 //服务器上位置或者格式错误
                 UpdateTipView.Instance.Show("配置异常", "服务器配置表异常，请检查配置！！", () => { Init(); }, () => { Application.Quit(); }, "重试", "退出");

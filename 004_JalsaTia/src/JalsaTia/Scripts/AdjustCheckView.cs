@@ -206,7 +206,7 @@ namespace JalsaTia.Scripts
         {
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_OPEN, (LoadingPanelParam.Get().Init("正在设置硬件参数", 1, float.MaxValue)));
             ChangeGlass((isSucc) => { PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_CLOSE, null); });
-            OnChangeRunningState(1);
+            OnChangeRunningState((ushort)E_CHECK_RUNNING_STATE.E_RUNNING);
             mIsOver = false;
         }
 

@@ -32,7 +32,7 @@ namespace JalsaTia.Scripts
         public BoolPositivePolarizingView()
         {
             panelType = EPanelType.Normal;
-            panelLevel = 1;
+            panelLevel = PanelLevel.Root;
             SetPanelPrefabPath("UI/Check/BoolPositivePolarizingView");
     
         }

@@ -15,7 +15,7 @@ namespace JalsaTia.Scripts
             = new Dictionary<int, List<string>>
                   {
                     { 
-                      1,
+                      SubCheckEnum.CHECK_WORTH,
                       new List<string>()
                       {
                         "操作说明：\r\n\r\n" +
@@ -31,7 +31,7 @@ namespace JalsaTia.Scripts
                       } 
                     },
                     { 
-                      3,
+                      SubCheckEnum.CHECK_BLEND,
                       new List<string>
                       {
                         "操作方法：\r\n\r\n" +
@@ -48,7 +48,7 @@ namespace JalsaTia.Scripts
                       }
                     },
                     {
-                      28,
+                      SubCheckEnum.CHECK_MULTI2,
                       new List<string>()
                       {
                         "操作说明：\r\n\r\n"+

@@ -32,7 +32,7 @@ namespace JalsaTia.Scripts
         public CheckHelpView()
         {
             panelType = EPanelType.Normal;
-            panelLevel = 2;
+            panelLevel = PanelLevel.Frist;
             SetPanelPrefabPath("UI/Check/Common/CheckHelpPanel");
         }
 

@@ -48,7 +48,7 @@ namespace JalsaTia.Scripts
         public CheckPanelView()
         {
             panelType = EPanelType.Normal;
-            panelLevel = 2;
+            panelLevel = PanelLevel.Frist;
             SetPanelPrefabPath(UIPanelPrefabPathConfig.UI_PANEL_CHECK);
         }
 

@@ -273,14 +273,14 @@ namespace JalsaTia.Scripts
                     float newY = currentY + rotationAmount;
 
                     // 到达边界时改变方向
-                    if (newY > 30)
+                    if (newY > maxAngle)
                     {
-                        newY = 30;
+                        newY = maxAngle;
                         rotatingUp = false; // 切换方向
                     }
-                    else if (newY < -30)
+                    else if (newY < minAngle)
                     {
-                        newY = -30;
+                        newY = minAngle;
                         rotatingUp = true; // 切换方向
                     }
 

@@ -177,8 +177,8 @@ namespace JalsaTia.Scripts
             downBt.onClick.AddListener(()=> { RecognizeDir(4); });
             //Game2
 
-            SeparateVlaue = 14.0625f * 3.0f;
-            ConvergeVlaue = 14.0625f * 12.0f;
+            SeparateVlaue = UNIT_PIXEL * 3.0f;
+            ConvergeVlaue = UNIT_PIXEL * 12.0f;
 
             InitData();
         }
@@ -289,7 +289,7 @@ namespace JalsaTia.Scripts
                 {
                     PanelEventsCenter.sNotifier.DispatchCmd("PANEL_LOADING_CLOSE", null);
                 });
-                OnChangeRunningState(1);
+                OnChangeRunningState((ushort)E_CHECK_RUNNING_STATE.E_RUNNING);
                 mIsOver = false;
                 CloseSpeech();
             }
@@ -555,7 +555,7 @@ namespace JalsaTia.Scripts
                 // The callback can arrive after the view is torn down. A null mESignTran signals
                 // that case, and the result is then ignored.
                 if (mESignTran == null) return;/** 试图返回首页时调用这个方法**/
-                bool succeed = code == 0;
+                bool succeed = code == PeripheralConfig.CODE_SUCC;
                 if (succeed)
                 {
                     if (IsStartCheck)
@@ -572,7 +572,7 @@ namespace JalsaTia.Scripts
                     // failed one. If the reset also fails, the app quits after the tip is
                     // confirmed.
                     SQSingleton<Peripheral>.Instance.SetRestHardware((tempCodeRest, tempBackCMD) => {
-                        if (tempCodeRest == 0)
+                        if (tempCodeRest == PeripheralConfig.CODE_SUCC)
                         {
                             CurLeftGlassParameter = 4;
                             CurRightGlassParameter = 4;
@@ -580,7 +580,7 @@ namespace JalsaTia.Scripts
                                 OpenSpeech();
                             if (callback != null)
                             {
-                                callback(code == 0);
+                                callback(code == PeripheralConfig.CODE_SUCC);
                             }
                         }
                         else

@@ -476,22 +476,22 @@ namespace JalsaTia.Scripts
                     // arrives or the limit is hit.
                     if (curPointIdx <= 1)//散开检测完了模糊点或者散开检测模糊点
                     {
-                        bool b1 = false;
+                        bool reachedLimit = false;
                         if (state==1)
                         {
-                            b1 = imageRed.transform.localPosition.x <= -736;
+                            reachedLimit = imageRed.transform.localPosition.x <= -736;
                         }
                         else
                         {
                             // In state 0 and state 2 the travel limit is 60 units (-843.75 px at
                             // 14.0625). In state 1 it is a fixed -736 px, which is about 15.1
                             // units or 26.4Δ at 48.75.
-                            b1 = imageRed.transform.localPosition.x <= UNIT_PIXEL * -60;
+                            reachedLimit = imageRed.transform.localPosition.x <= UNIT_PIXEL * -60;
                         }
 
                         // The limit was reached without a break mark. The break is recorded at the
                         // limit and the flow goes on to convergence.
-                        if (b1)//开始散开检测的模糊点结束,并开始散开检测破裂点
+                        if (reachedLimit)//开始散开检测的模糊点结束,并开始散开检测破裂点
                         {
                             mIsForbidClick = false;
 
@@ -620,17 +620,17 @@ namespace JalsaTia.Scripts
                     // the angle still uses red.
                     if (curPointIdx <= 1)
                     {
-                        bool b1 = false;
+                        bool reachedLimit = false;
                         if (state == 1)
                         {
-                           b1 = imageBlue.transform.localPosition.x <= -736;
+                           reachedLimit = imageBlue.transform.localPosition.x <= -736;
                         }
                         else
                         {
-                            b1 = imageBlue.transform.localPosition.x <= UNIT_PIXEL * -60;
+                            reachedLimit = imageBlue.transform.localPosition.x <= UNIT_PIXEL * -60;
                         }
 
-                        if (b1)
+                        if (reachedLimit)
                         {
                             if (curPointIdx == 0)
                             {
@@ -742,18 +742,18 @@ namespace JalsaTia.Scripts
                 if (curIdx == 0)
                 {//散开检测
 
-                    bool b2 = false;
+                    bool reachedLimit = false;
                     if (state==1)
                     {
 
-                        b2 = imageRed.transform.localPosition.x <= -736;
+                        reachedLimit = imageRed.transform.localPosition.x <= -736;
                     }
                     else
                     {
 
-                        b2 = imageRed.transform.localPosition.x <= UNIT_PIXEL * -60;
+                        reachedLimit = imageRed.transform.localPosition.x <= UNIT_PIXEL * -60;
                     }
-                    if (b2)//开始散开检测的模糊点结束,并开始散开检测破裂点
+                    if (reachedLimit)//开始散开检测的模糊点结束,并开始散开检测破裂点
                     {
                         if (curPointIdx == 0)
                         {
@@ -853,17 +853,17 @@ namespace JalsaTia.Scripts
                 else
                 {//集合检测
 
-                    bool b2 = false;
+                    bool reachedLimit = false;
                     if (state == 1)
                     {
-                        b2 = imageBlue.transform.localPosition.x <= -736;
+                        reachedLimit = imageBlue.transform.localPosition.x <= -736;
                     }
                     else
                     {
-                        b2 = imageBlue.transform.localPosition.x <= UNIT_PIXEL * -60;
+                        reachedLimit = imageBlue.transform.localPosition.x <= UNIT_PIXEL * -60;
                     }
 
-                    if (b2)
+                    if (reachedLimit)
                     {
                         if (curPointIdx == 0)
                         {
@@ -970,7 +970,7 @@ namespace JalsaTia.Scripts
         bool mIsForbidClick = false;
 
         private bool isSpeak;
-        private int audioClip = 0;
+        private int mFollowUpClipIndex = 0;
         private float finishSpeak = 0;
         /// <summary>
         /// Plays the start prompt for the current direction, then picks the follow-up prompt that
@@ -993,16 +993,16 @@ namespace JalsaTia.Scripts
             {
                 if (state==1 && curIdx==0)
                 {
-                    audioClip = 3;
+                    mFollowUpClipIndex = 3;
                 }
                 else
                 {
-                    audioClip = 2;
+                    mFollowUpClipIndex = 2;
                 }
             }
             else
             {
-                audioClip = 3;
+                mFollowUpClipIndex = 3;
             }
         }
 
@@ -1017,7 +1017,7 @@ namespace JalsaTia.Scripts
                 finishSpeak += Time.deltaTime;
                 if (finishSpeak >= 2)
                 {
-                    VSingleton<AudioManager>.Instance.PlayAudio(clips[audioClip]);
+                    VSingleton<AudioManager>.Instance.PlayAudio(clips[mFollowUpClipIndex]);
                     finishSpeak = 0;
                     isSpeak = false;
                 }

@@ -311,7 +311,7 @@ namespace JalsaTia.Scripts
             var dataList = mPointSize == 0 ? mMaxItemList : mMinItemList;
 
             // 点的初始化位置（目前都随机）,600/60=10
-            Dictionary<int, bool> dic = new Dictionary<int, bool>();
+            Dictionary<int, bool> isCoherent = new Dictionary<int, bool>();
             for (int i = 0; i < dataList.Count; i++)
             {
                 var item = dataList[i];
@@ -324,34 +324,34 @@ namespace JalsaTia.Scripts
                 var movey = UnityEngine.Random.Range(i % 10 * -60, (i % 10 + 1) * -60) + 300;
 
                 item.transform.localPosition = new Vector3(movex, movey, 0);
-                dic[i] = true;
+                isCoherent[i] = true;
             }
             // 找出需要判断方向的对象
             int cntPoints = FreePointToLV[mCurLv];
 
-            // Picks cntPoints distinct indices out of 100. They are marked false in dic and become
-            // the random-direction noise points, so the number of coherent points is 100 minus
-            // FreePointToLV[mCurLv]. Level 0 gives 90 coherent points and level 8 gives 10.
+            // Picks cntPoints distinct indices out of 100. They are marked false in isCoherent and
+            // become the random-direction noise points, so the number of coherent points is 100
+            // minus FreePointToLV[mCurLv]. Level 0 gives 90 coherent points and level 8 gives 10.
             // GetRandomList returns null when asked for more than 100, so every table value must
             // stay at or below 100.
             var indexList = GetRandomList(100, cntPoints);
 
             for (int i = 0; i < indexList.Count; i++)
             {
-                if (dic.ContainsKey(indexList[i]))
+                if (isCoherent.ContainsKey(indexList[i]))
                 {
-                    dic[indexList[i]] = false;
+                    isCoherent[indexList[i]] = false;
                 }
             }
 
             GetRandomDir();
-            // Coherent points (dic true) all move in mCurDir, and the remaining points move in a
-            // random unit direction. The SetIsHideRed flag is inverted between the two groups and
-            // flips again with mIsLeft, so each eye's pass swaps which group gets the hidden-red
-            // setting.
+            // Coherent points (isCoherent true) all move in mCurDir, and the remaining points move
+            // in a random unit direction. The SetIsHideRed flag is inverted between the two groups
+            // and flips again with mIsLeft, so each eye's pass swaps which group gets the
+            // hidden-red setting.
             for (int i = 0; i < dataList.Count; i++)
             {
-                if (dic[i])
+                if (isCoherent[i])
                 {
                     if (mCurDir == 0)
                     {
@@ -386,7 +386,7 @@ namespace JalsaTia.Scripts
             SetPointsIsPause();
         }
 
-        private int RandomNum;
+        private int mLastDir;
         /// <summary>
         /// Draws a direction that differs from the previous round's answer. The recursion keeps
         /// drawing until it hits a different value out of four, so each round has a 3/4 chance to
@@ -396,12 +396,12 @@ namespace JalsaTia.Scripts
         private void GetRandomDir()
         {
             mCurDir = UnityEngine.Random.Range(0, 4);
-            if (mCurDir == RandomNum)
+            if (mCurDir == mLastDir)
             {
                 GetRandomDir();
                 return;
             }
-            RandomNum = mCurDir;
+            mLastDir = mCurDir;
         }
 
 
@@ -531,9 +531,9 @@ namespace JalsaTia.Scripts
         /// Only the toggle being switched off acts here. Since the two toggles are exclusive, this
         /// one call reads the new state and rebuilds the points at the chosen size.
         /// </summary>
-        private void OnPointSizeTogChange(bool arg0)
+        private void OnPointSizeTogChange(bool isOn)
         {
-            if (arg0)
+            if (isOn)
             {
                 return;
             }

@@ -477,11 +477,11 @@ namespace JalsaTia.Scripts
             CurCheckUpReq.MStereopsis = stereopsisDetection;
         }
         /// <summary>
-        /// Shape-mode answer. index is the button's position from 0 to 3 and is compared with
+        /// Shape-mode answer. answerIndex is the button's position from 0 to 3 and is compared with
         /// mCurRdsIndex. The same pause, debounce and canChoose gates apply as for the arrow
         /// buttons.
         /// </summary>
-        private void OnRdsClick(int index, Button target)
+        private void OnRdsClick(int answerIndex, Button target)
         {
             if (IsPause) return;
             if (!ClickDisabled(target))
@@ -489,7 +489,7 @@ namespace JalsaTia.Scripts
             if (!canChoose)
                 return;
             SourceManager.Instance.PlayButtonAudio();
-            if (mCurRdsIndex == index)
+            if (mCurRdsIndex == answerIndex)
             {
                 canChoose = false;
                 RightAddUp();

@@ -407,17 +407,17 @@ namespace JalsaTia.Scripts
         }
 
         /// <summary>
-        /// The parameter named rowIndex picks a template: 2 gives item1_new, 6 gives item2_new, and
-        /// any other value gives item_new.
+        /// templateIndex picks a template: 2 gives item1_new, 6 gives item2_new, and any other value
+        /// gives item_new.
         /// </summary>
-        private GameObject SpawnObjectNew(int rowIndex, float posX, float posY)
+        private GameObject SpawnObjectNew(int templateIndex, float posX, float posY)
         {
             GameObject ball;
-            if (rowIndex == 2)
+            if (templateIndex == 2)
             {
                 ball = GameObjectTool.AddChild(content, item1_new);
             }
-            else if (rowIndex == 6)
+            else if (templateIndex == 6)
             {
                 ball = GameObjectTool.AddChild(content, item2_new);
             }

@@ -47,11 +47,11 @@ namespace JalsaTia.Scripts
         {
             string configText = "";
 
-            string versionConfigPath = "file:///" + Application.streamingAssetsPath + "/CheckHelp.txt";
+            string checkHelpPath = "file:///" + Application.streamingAssetsPath + "/CheckHelp.txt";
             Debug.Log("streamingAssetsPath:" + Application.streamingAssetsPath);
-            Debug.Log("versionConfigPath:" + versionConfigPath);
+            Debug.Log("versionConfigPath:" + checkHelpPath);
 
-            UnityWebRequest requestDefault = UnityWebRequest.Get(versionConfigPath);
+            UnityWebRequest requestDefault = UnityWebRequest.Get(checkHelpPath);
             yield return requestDefault.SendWebRequest();
             // The coroutine unregisters its own key so that a later LoadText can start a new one.
             GameControl.Instance.UIStopCoroutine(CACHE_LOAD_INSTRUCTIONS);

@@ -41,8 +41,8 @@ namespace JalsaTia.Scripts
         {
             if (isStartPress)
             {
-                var transform = BVFTrainSystem_NormalCheckTopLayer.Instance.GetBlue();
-                Vector3 position = transform.localPosition;
+                var blueBox = BVFTrainSystem_NormalCheckTopLayer.Instance.GetBlue();
+                Vector3 position = blueBox.localPosition;
                 switch (directionType)
                 {
                     case DirectionType.Up:

@@ -42,7 +42,7 @@ namespace JalsaTia.Scripts
                 mLeft.color = Color.black;
                 mRight.color = Color.red;
             }
-            // Step -1 only recolours and leaves the targets where InitItemZLocalRotationRandomPool
+            // Step -1 only recolours and leaves the targets where ResetTargetsAndSamples
             // put them. Each pair of steps moves both targets 150 down: steps 0–1 sit at y 300,
             // 2–3 at 150, 4–5 at 0, and 8–9 at -300.
             if(mStep >= 0)
@@ -89,7 +89,7 @@ namespace JalsaTia.Scripts
         public override void OnShow()
         {
             base.OnShow();
-            InitItemZLocalRotationRandomPool();
+            ResetTargetsAndSamples();
             for (int i = 0; i < results.Length; i++)
             {
                 results[i] = false;
@@ -136,7 +136,7 @@ namespace JalsaTia.Scripts
         /// Puts the targets back at their start, x ±365 and y 300, and discards any partial batch
         /// of 16 samples.
         /// </summary>
-        private void InitItemZLocalRotationRandomPool()
+        private void ResetTargetsAndSamples()
         {
             Vector3 leftScreenPoint = new Vector3(0, 300, 0);
             Vector3 rightScreenPoint = new Vector3(0, 300, 0);
@@ -330,13 +330,13 @@ namespace JalsaTia.Scripts
                 GlobalFunction.GTimer.DelTimeout(m1sTimeoutInfo);
                 m1sTimeoutInfo = null;
             }
-            // Samples already in mSamplePoints are cleared by InitItemZLocalRotationRandomPool
+            // Samples already in mSamplePoints are cleared by ResetTargetsAndSamples
             // below.
             if (mTempTobiiList != null && mTempTobiiList.Count > 0)
             {
                 mTempTobiiList.Clear();
             }
-            InitItemZLocalRotationRandomPool();
+            ResetTargetsAndSamples();
             m1sTimeoutInfo = GlobalFunction.GTimer.InvokeRepeating((TimeoutInfo obj) =>
             {
                 Step++;

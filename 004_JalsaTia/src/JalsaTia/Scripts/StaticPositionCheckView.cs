@@ -563,32 +563,32 @@ namespace JalsaTia.Scripts
                 dic.Clear();
             }
 
-            float one = 0;
+            float verticalOffset = 0;
             // Offsets are scaled from local UI units by /36*1.75 and truncated to int. For example
             // a 72-unit gap gives 72/36*1.75 = 3.5, stored as 3.
-            float two = 0;
-            float one_real = 0;
-            float two_real = 0;
+            float horizontalOffset = 0;
+            float verticalOffsetRaw = 0;
+            float horizontalOffsetRaw = 0;
             // When the left eye is tested the sign is flipped (target minus cross), so a positive
             // value means the opposite direction to the right-eye case.
             if (mIsBadLeftEye)
             {
-                one = (mCircleList[mCurIndexCircle].transform.localPosition.y - temp_click.y)/36*1.75f;
-                two = (mCircleList[mCurIndexCircle].transform.localPosition.x - temp_click.x)/36*1.75f;
-                one_real = mCircleList[mCurIndexCircle].transform.localPosition.y - temp_click.y;
-                two_real = mCircleList[mCurIndexCircle].transform.localPosition.x - temp_click.x;
+                verticalOffset = (mCircleList[mCurIndexCircle].transform.localPosition.y - temp_click.y)/36*1.75f;
+                horizontalOffset = (mCircleList[mCurIndexCircle].transform.localPosition.x - temp_click.x)/36*1.75f;
+                verticalOffsetRaw = mCircleList[mCurIndexCircle].transform.localPosition.y - temp_click.y;
+                horizontalOffsetRaw = mCircleList[mCurIndexCircle].transform.localPosition.x - temp_click.x;
             }
             else
             {
-                one = (temp_click.y - mCircleList[mCurIndexCircle].transform.localPosition.y)/36*1.75f;
-                two = (temp_click.x - mCircleList[mCurIndexCircle].transform.localPosition.x)/36*1.75f;
-                one_real = temp_click.y - mCircleList[mCurIndexCircle].transform.localPosition.y;
-                two_real = temp_click.x - mCircleList[mCurIndexCircle].transform.localPosition.x;
+                verticalOffset = (temp_click.y - mCircleList[mCurIndexCircle].transform.localPosition.y)/36*1.75f;
+                horizontalOffset = (temp_click.x - mCircleList[mCurIndexCircle].transform.localPosition.x)/36*1.75f;
+                verticalOffsetRaw = temp_click.y - mCircleList[mCurIndexCircle].transform.localPosition.y;
+                horizontalOffsetRaw = temp_click.x - mCircleList[mCurIndexCircle].transform.localPosition.x;
             }
-            mVerticlePos.Add((int)one);
-            mHorizPos.Add((int)two);
-            mVerticlePos_real.Add((int)one_real);
-            mHorizPos_real.Add((int)two_real);
+            mVerticlePos.Add((int)verticalOffset);
+            mHorizPos.Add((int)horizontalOffset);
+            mVerticlePos_real.Add((int)verticalOffsetRaw);
+            mHorizPos_real.Add((int)horizontalOffsetRaw);
 
             // Twelve clicks complete a range. After the last selected range the pass ends through
             // StepOver. Otherwise the next range's targets are loaded.

@@ -206,7 +206,7 @@ namespace JalsaTia.Scripts
         {
             PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_OPEN, (LoadingPanelParam.Get().Init("正在设置硬件参数", 1, float.MaxValue)));
             ChangeGlass((isSucc) => { PanelEventsCenter.sNotifier.DispatchCmd(PanelEvents.PANEL_LOADING_CLOSE, null); });
-            OnChangeRunningState(1);
+            OnChangeRunningState((ushort)E_CHECK_RUNNING_STATE.E_RUNNING);
             mIsOver = false;
         }
 
@@ -366,7 +366,7 @@ namespace JalsaTia.Scripts
             // Answers given while paused are dropped before base closes the answer gate.
             if (IsPause) return;
             base.AfterRecognizeResult(index);
-            var recognitionOrientation = (ushort)index;
+            var recognitionOrientation = index;
             Logger.Log(string.Format("AfterRecognizeResult dir:{0},CurESignDir:{1}",recognitionOrientation,CurESignDir));
             // A correct answer credits its time to the current GlassState. A value of 1 counts
             // toward the negative totals.

@@ -433,8 +433,7 @@ namespace JalsaTia.Scripts
 
         public override bool OnUpdate()
         {
-            bool b = base.OnUpdate();
-            if (b == false)
+            if (!base.OnUpdate())
             {
                 return false;
             }
@@ -477,22 +476,22 @@ namespace JalsaTia.Scripts
                     // arrives or the limit is hit.
                     if (curPointIdx <= 1)//散开检测完了模糊点或者散开检测模糊点
                     {
-                        bool b1 = false;
+                        bool reachedLimit = false;
                         if (state==1)
                         {
-                            b1 = imageRed.transform.localPosition.x <= -736;
+                            reachedLimit = imageRed.transform.localPosition.x <= -736;
                         }
                         else
                         {
                             // In state 0 and state 2 the travel limit is 60 units (-843.75 px at
                             // 14.0625). In state 1 it is a fixed -736 px, which is about 15.1
                             // units or 26.4Δ at 48.75.
-                            b1 = imageRed.transform.localPosition.x <= UNIT_PIXEL * -60;
+                            reachedLimit = imageRed.transform.localPosition.x <= UNIT_PIXEL * -60;
                         }
 
                         // The limit was reached without a break mark. The break is recorded at the
                         // limit and the flow goes on to convergence.
-                        if (b1)//开始散开检测的模糊点结束,并开始散开检测破裂点
+                        if (reachedLimit)//开始散开检测的模糊点结束,并开始散开检测破裂点
                         {
                             mIsForbidClick = false;
 
@@ -621,17 +620,17 @@ namespace JalsaTia.Scripts
                     // the angle still uses red.
                     if (curPointIdx <= 1)
                     {
-                        bool b1 = false;
+                        bool reachedLimit = false;
                         if (state == 1)
                         {
-                           b1 = imageBlue.transform.localPosition.x <= -736;
+                           reachedLimit = imageBlue.transform.localPosition.x <= -736;
                         }
                         else
                         {
-                            b1 = imageBlue.transform.localPosition.x <= UNIT_PIXEL * -60;
+                            reachedLimit = imageBlue.transform.localPosition.x <= UNIT_PIXEL * -60;
                         }
 
-                        if (b1)
+                        if (reachedLimit)
                         {
                             if (curPointIdx == 0)
                             {
@@ -743,18 +742,18 @@ namespace JalsaTia.Scripts
                 if (curIdx == 0)
                 {//散开检测
 
-                    bool b2 = false;
+                    bool reachedLimit = false;
                     if (state==1)
                     {
 
-                        b2 = imageRed.transform.localPosition.x <= -736;
+                        reachedLimit = imageRed.transform.localPosition.x <= -736;
                     }
                     else
                     {
 
-                        b2 = imageRed.transform.localPosition.x <= UNIT_PIXEL * -60;
+                        reachedLimit = imageRed.transform.localPosition.x <= UNIT_PIXEL * -60;
                     }
-                    if (b2)//开始散开检测的模糊点结束,并开始散开检测破裂点
+                    if (reachedLimit)//开始散开检测的模糊点结束,并开始散开检测破裂点
                     {
                         if (curPointIdx == 0)
                         {
@@ -854,17 +853,17 @@ namespace JalsaTia.Scripts
                 else
                 {//集合检测
 
-                    bool b2 = false;
+                    bool reachedLimit = false;
                     if (state == 1)
                     {
-                        b2 = imageBlue.transform.localPosition.x <= -736;
+                        reachedLimit = imageBlue.transform.localPosition.x <= -736;
                     }
                     else
                     {
-                        b2 = imageBlue.transform.localPosition.x <= UNIT_PIXEL * -60;
+                        reachedLimit = imageBlue.transform.localPosition.x <= UNIT_PIXEL * -60;
                     }
 
-                    if (b2)
+                    if (reachedLimit)
                     {
                         if (curPointIdx == 0)
                         {
@@ -971,7 +970,7 @@ namespace JalsaTia.Scripts
         bool mIsForbidClick = false;
 
         private bool isSpeak;
-        private int audioClip = 0;
+        private int mFollowUpClipIndex = 0;
         private float finishSpeak = 0;
         /// <summary>
         /// Plays the start prompt for the current direction, then picks the follow-up prompt that
@@ -994,16 +993,16 @@ namespace JalsaTia.Scripts
             {
                 if (state==1 && curIdx==0)
                 {
-                    audioClip = 3;
+                    mFollowUpClipIndex = 3;
                 }
                 else
                 {
-                    audioClip = 2;
+                    mFollowUpClipIndex = 2;
                 }
             }
             else
             {
-                audioClip = 3;
+                mFollowUpClipIndex = 3;
             }
         }
 
@@ -1018,7 +1017,7 @@ namespace JalsaTia.Scripts
                 finishSpeak += Time.deltaTime;
                 if (finishSpeak >= 2)
                 {
-                    VSingleton<AudioManager>.Instance.PlayAudio(clips[audioClip]);
+                    VSingleton<AudioManager>.Instance.PlayAudio(clips[mFollowUpClipIndex]);
                     finishSpeak = 0;
                     isSpeak = false;
                 }
@@ -1465,14 +1464,7 @@ namespace JalsaTia.Scripts
                 return;
             }
 
-            if (IsPause || mIsPause)
-            {
-                clickTwo_Pause = true;
-            }
-            else
-            {
-                clickTwo_Pause = false;
-            }
+            clickTwo_Pause = IsPause || mIsPause;
             Logger.Log($"isPause===OnMarkBtnClick{IsPause}");
             // DetectionFinish and RefreshTips run only if the debounce accepted this press.
             if (!ClickDisabled(target)) return;
@@ -1554,7 +1546,7 @@ namespace JalsaTia.Scripts
         /// </summary>
         bool isNoneData(TextMeshProUGUI tx)
         {
-            return tx.text == "-" || tx.text == "--" || string.IsNullOrWhiteSpace(tx.text) || string.IsNullOrEmpty(tx.text);
+            return tx.text == "-" || tx.text == "--" || string.IsNullOrWhiteSpace(tx.text);
         }
 
         /// <summary>
@@ -1567,37 +1559,27 @@ namespace JalsaTia.Scripts
             VSingleton<AudioManager>.Instance.StopAudio();
 
             mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_size").GetComponent<TextMeshProUGUI>().text =
-                    string.IsNullOrEmpty(CurrentCheckArg.MBlendDetection.Picsize.ToString()) ? "" : CurrentCheckArg.MBlendDetection.Picsize.ToString();
+                    CurrentCheckArg.MBlendDetection.Picsize.ToString();
 
             mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_pos").GetComponent<TextMeshProUGUI>().text =
-                string.IsNullOrEmpty(CurrentCheckArg.MBlendDetection.Initialeyepos == 1 ? "默认眼位" : "归零眼位") ? "" : CurrentCheckArg.MBlendDetection.Initialeyepos == 1 ? "默认眼位" : "归零眼位";
+                CurrentCheckArg.MBlendDetection.Initialeyepos == 1 ? "默认眼位" : "归零眼位";
 
             mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_model").GetComponent<TextMeshProUGUI>().text =
-                string.IsNullOrEmpty((CurrentCheckArg.MBlendDetection.Mode == 0 ? "自动" : "手动")) ? "" : (CurrentCheckArg.MBlendDetection.Mode == 0 ? "自动" : "手动");
+                CurrentCheckArg.MBlendDetection.Mode == 0 ? "自动" : "手动";
 
             mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_sensitivity").GetComponent<TextMeshProUGUI>().text =
-                string.IsNullOrEmpty((CurrentCheckArg.MBlendDetection.Fusionrate / 10f).ToString()) ? "" : (CurrentCheckArg.MBlendDetection.Fusionrate / 10f).ToString();
+                (CurrentCheckArg.MBlendDetection.Fusionrate / 10f).ToString();
 
 
             // If the label still shows the plain value, it is copied. Otherwise, for example with
-            // the "<" prefix from hitting the limit, only the number is written. Both inner
-            // branches format it the same way.
+            // the "<" prefix from hitting the limit, only the number is written.
             if (mRstAngleFKTx.text == fenKangel.ToString("f2") + "Δ")
             {
                 mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FK(1)").GetComponent<TextMeshProUGUI>().text = mRstAngleFKTx.text;
             }
             else
             {
-                string reT;
-                if (fenKangel < -25f || fenKangel > -17f)
-                {
-                    reT = fenKangel.ToString("f2") + "Δ";
-                }
-                else
-                {
-                    reT = fenKangel.ToString("f2") + "Δ";
-                }
-                mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FK(1)").GetComponent<TextMeshProUGUI>().text = reT;
+                mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FK(1)").GetComponent<TextMeshProUGUI>().text = fenKangel.ToString("f2") + "Δ";
             }
 
             // Table text is the source of the stored result strings, so the record gets exactly
@@ -1652,16 +1634,7 @@ namespace JalsaTia.Scripts
             }
             else
             {
-                string reT;
-                if (fuCangel < 15 || fuCangel > 27)
-                {
-                    reT = fuCangel.ToString("f2") + "Δ";
-                }
-                else
-                {
-                    reT = fuCangel.ToString("f2") + "Δ";
-                }
-                mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FZ(1)").GetComponent<TextMeshProUGUI>().text = reT;
+                mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FZ(1)").GetComponent<TextMeshProUGUI>().text = fuCangel.ToString("f2") + "Δ";
             }
 
             if (state != 1)

@@ -125,7 +125,7 @@ namespace JalsaTia.Scripts
             offset = 15;//15
 
             // IsShow == 1 picks the polarized 3D path; any other value uses the flat animation.
-            is3D = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1 ? true : false;
+            is3D = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1;
             if (is3D)
             {
                 threeGo_New = GameObject.Instantiate(Resources.Load<GameObject>("UI/Check/DynamicStereo/3d_Dynamic"));
@@ -273,14 +273,14 @@ namespace JalsaTia.Scripts
                     float newY = currentY + rotationAmount;
 
                     // 到达边界时改变方向
-                    if (newY > 30)
+                    if (newY > maxAngle)
                     {
-                        newY = 30;
+                        newY = maxAngle;
                         rotatingUp = false; // 切换方向
                     }
-                    else if (newY < -30)
+                    else if (newY < minAngle)
                     {
-                        newY = -30;
+                        newY = minAngle;
                         rotatingUp = true; // 切换方向
                     }
 

@@ -127,7 +127,7 @@ namespace JalsaTia.Scripts
                 int temSize = mCheckParam.Picsize;
                 // Sets the E width from the screen PPI and the configured picture size. The
                 // reference-to-screen width ratio converts physical pixels into canvas units.
-                mESignMaterial.SetFloat("_EWidth", (float)GameConfig.GetRealESize(mPPI, temSize, mESignScaler.referenceResolution.x / Screen.width));
+                mESignMaterial.SetFloat("_EWidth", GameConfig.GetRealESize(mPPI, temSize, mESignScaler.referenceResolution.x / Screen.width));
                 mESignMaterial.SetVector("_LP1", new Vector4(Screen.width * 0.5f, Screen.height * 0.5f, mESignMaterialVector4.z, mESignMaterialVector4.w));
 
                 // The two copies are cloned after the base material is configured, so they inherit
@@ -177,8 +177,8 @@ namespace JalsaTia.Scripts
             downBt.onClick.AddListener(()=> { RecognizeDir(4); });
             //Game2
 
-            SeparateVlaue = 14.0625f * 3.0f;
-            ConvergeVlaue = 14.0625f * 12.0f;
+            SeparateVlaue = UNIT_PIXEL * 3.0f;
+            ConvergeVlaue = UNIT_PIXEL * 12.0f;
 
             InitData();
         }
@@ -208,7 +208,7 @@ namespace JalsaTia.Scripts
 
         private void InitData()
         {
-            mIs3d = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1 ? true : false;
+            mIs3d = SQSingleton<UserManager>.Instance.UserPermission.IsShow == 1;
             showSpRan = 0;
             separateNum = 0;
             convergeNum = 0;
@@ -289,7 +289,7 @@ namespace JalsaTia.Scripts
                 {
                     PanelEventsCenter.sNotifier.DispatchCmd("PANEL_LOADING_CLOSE", null);
                 });
-                OnChangeRunningState(1);
+                OnChangeRunningState((ushort)E_CHECK_RUNNING_STATE.E_RUNNING);
                 mIsOver = false;
                 CloseSpeech();
             }
@@ -306,9 +306,9 @@ namespace JalsaTia.Scripts
         {
             if (!IsPause)//没有暂停
             {
-                if (gameNum == 0 && IsPause == false)
+                if (gameNum == 0)
                 {
-                    if(IsStartCheck == true)
+                    if (IsStartCheck)
                     {
                         curTime += Time.deltaTime;
                         // The clock counts up from 0. Minutes come from floor(t/60) and seconds
@@ -555,7 +555,7 @@ namespace JalsaTia.Scripts
                 // The callback can arrive after the view is torn down. A null mESignTran signals
                 // that case, and the result is then ignored.
                 if (mESignTran == null) return;/** 试图返回首页时调用这个方法**/
-                bool succeed = code == 0;
+                bool succeed = code == PeripheralConfig.CODE_SUCC;
                 if (succeed)
                 {
                     if (IsStartCheck)
@@ -572,7 +572,7 @@ namespace JalsaTia.Scripts
                     // failed one. If the reset also fails, the app quits after the tip is
                     // confirmed.
                     SQSingleton<Peripheral>.Instance.SetRestHardware((tempCodeRest, tempBackCMD) => {
-                        if (tempCodeRest == 0)
+                        if (tempCodeRest == PeripheralConfig.CODE_SUCC)
                         {
                             CurLeftGlassParameter = 4;
                             CurRightGlassParameter = 4;
@@ -580,7 +580,7 @@ namespace JalsaTia.Scripts
                                 OpenSpeech();
                             if (callback != null)
                             {
-                                callback(code == 0);
+                                callback(code == PeripheralConfig.CODE_SUCC);
                             }
                         }
                         else
@@ -599,7 +599,7 @@ namespace JalsaTia.Scripts
             // Lens game only. Index 2 means "seen", which scores and flips the lens. Index 1 ends
             // the check. Indices above 2 are ignored, and so are indices given before start or
             // during a pause.
-            if (IsStartCheck==false || IsPause) return; 
+            if (!IsStartCheck || IsPause) return; 
             if (this.gameNum != 0) return;
             if (index > 2) return;
             base.AfterRecognizeResult(index);

@@ -162,7 +162,7 @@ namespace UnityEngine.UI
                 if (!IsNull(value))
                 {
                     value.m_Toggles.Add(this);
-                    if (m_IsOn) value.TurnOthersOff(this);
+                    if (m_IsOn) value.TurnOthersOff(this, true);
                 }
             }
         }
@@ -177,21 +177,18 @@ namespace UnityEngine.UI
         public bool isOn
         {
             get => m_IsOn;
-            set
-            {
-                if (m_IsOn == value) return;
-                m_IsOn = value;
-                if (value && !IsNull(m_Group)) m_Group.TurnOthersOff(this);
-                onValueChanged?.Invoke(value);
-            }
+            set => Set(value, true);
         }
 
         // Sets the state, and turns the group's others off, firing no events.
-        public void SetIsOnWithoutNotify(bool value)
+        public void SetIsOnWithoutNotify(bool value) => Set(value, false);
+
+        internal void Set(bool value, bool notify)
         {
             if (m_IsOn == value) return;
             m_IsOn = value;
-            if (value && !IsNull(m_Group)) m_Group.TurnOthersOff(this, false);
+            if (value && !IsNull(m_Group)) m_Group.TurnOthersOff(this, notify);
+            if (notify) onValueChanged?.Invoke(value);
         }
     }
 
@@ -199,14 +196,11 @@ namespace UnityEngine.UI
     {
         internal readonly List<Toggle> m_Toggles = new List<Toggle>();
 
-        internal void TurnOthersOff(Toggle on, bool notify = true)
+        internal void TurnOthersOff(Toggle on, bool notify)
         {
             foreach (var t in m_Toggles.ToArray())
                 if (!ReferenceEquals(t, on) && !t.m_Destroyed && !ReferenceEquals(t.group, null) && ReferenceEquals(t.group, this))
-                {
-                    if (notify) t.isOn = false;
-                    else t.SetIsOnWithoutNotify(false);
-                }
+                    t.Set(false, notify);
         }
     }
 

@@ -180,6 +180,17 @@ namespace JalsaTia.Scripts
             return cs.MJsfkTrainInfo.Sumtime / 60 + "/" + (cs.MJsfkTrainInfo.Traintime / 60f).ToString("0.##") + "分钟";
         }
 
+        /// <summary>
+        /// Accuracy is stored as a fraction string, so a blank value shows as empty instead of
+        /// throwing in float.Parse. Example: "0.875" becomes 87.5%.
+        /// </summary>
+        public string GetAccuracyStr(JsfkProTrainInfoList cs)
+        {
+            return string.IsNullOrWhiteSpace(cs.MJsfkTrainInfo.Accuracy)
+                ? ""
+                : (float.Parse(cs.MJsfkTrainInfo.Accuracy) * 100f).ToString("0.##") + "%";
+        }
+
         public virtual void Show()
         {
             

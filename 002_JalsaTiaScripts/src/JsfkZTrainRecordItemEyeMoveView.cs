@@ -52,11 +52,7 @@ namespace JalsaTia.Scripts
             GameObjectTool.SetText(mTotalTimeText, GetTrainTimeStr(ItemModel));
             GameObjectTool.SetText(mCorrectText, ItemModel.MJsfkTrainInfo.Correctcount.ToString());
             GameObjectTool.SetText(mWrongText, ItemModel.MJsfkTrainInfo.Wrongcount.ToString());
-            // Accuracy is stored as a fraction string, so a blank value shows as empty instead of
-            // throwing in float.Parse. Example: "0.875" becomes 87.5%.
-            GameObjectTool.SetText(mcorrectRateText, string.IsNullOrWhiteSpace(ItemModel.MJsfkTrainInfo.Accuracy)
-                ? ""
-                : (float.Parse(ItemModel.MJsfkTrainInfo.Accuracy) * 100f).ToString("0.##") + "%");
+            GameObjectTool.SetText(mcorrectRateText, GetAccuracyStr(ItemModel));
             GameObjectTool.SetText(mScoreText, ItemModel.MJsfkTrainInfo.Score.ToString());
         }
     }

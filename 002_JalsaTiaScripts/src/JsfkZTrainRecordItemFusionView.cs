@@ -58,9 +58,7 @@ namespace JalsaTia.Scripts
             // stored -8 shows as 8△.
             GameObjectTool.SetText(tx_spread, $"{-ItemModel.MJsfkRhTrainInfo.Fusiondivide}△");
             GameObjectTool.SetText(tx_gather, $"{-ItemModel.MJsfkRhTrainInfo.Fusionconverge}△");
-            // Like the eye-movement card, a blank Accuracy is allowed and shows nothing; a
-            // non-numeric Accuracy throws.
-            GameObjectTool.SetText(tx_correct, string.IsNullOrEmpty(ItemModel.MJsfkTrainInfo.Accuracy) ? "" : (float.Parse(ItemModel.MJsfkTrainInfo.Accuracy) * 100f).ToString("0.##") + "%");
+            GameObjectTool.SetText(tx_correct, GetAccuracyStr(ItemModel));
 
 
             GameObjectTool.SetText(tx_score, ItemModel.MJsfkTrainInfo.Score.ToString());

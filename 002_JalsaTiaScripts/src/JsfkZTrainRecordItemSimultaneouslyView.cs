@@ -48,7 +48,7 @@ namespace JalsaTia.Scripts
             GameObjectTool.SetText(tx_time, GetTrainTimeStr(ItemModel));
             // Accuracy is a fraction string scaled to a percent with at most two decimals.
             // Example: "0.5" shows 50%. An empty value shows nothing; a non-numeric one throws here.
-            GameObjectTool.SetText(tx_correct_rate, string.IsNullOrEmpty(ItemModel.MJsfkTrainInfo.Accuracy) ? "" : (float.Parse(ItemModel.MJsfkTrainInfo.Accuracy) * 100f).ToString("0.##") + "%");
+            GameObjectTool.SetText(tx_correct_rate, GetAccuracyStr(ItemModel));
             GameObjectTool.SetText(tx_score, ItemModel.MJsfkTrainInfo.Score.ToString());
         }
     }

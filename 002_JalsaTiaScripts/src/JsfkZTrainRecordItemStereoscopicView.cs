@@ -52,7 +52,7 @@ namespace JalsaTia.Scripts
             GameObjectTool.SetText(tx_endSte, ItemModel.MJsfkLtsTrainInfo.Stere.ToString());
             // The tx_correct field shows the accuracy percentage, not a count. Example: "0.9"
             // shows 90%. A blank Accuracy shows nothing.
-            GameObjectTool.SetText(tx_correct, string.IsNullOrEmpty(ItemModel.MJsfkTrainInfo.Accuracy) ? "" : (float.Parse(ItemModel.MJsfkTrainInfo.Accuracy) * 100f).ToString("0.##") + "%");
+            GameObjectTool.SetText(tx_correct, GetAccuracyStr(ItemModel));
             GameObjectTool.SetText(tx_score, ItemModel.MJsfkTrainInfo.Score.ToString());
         }
     }

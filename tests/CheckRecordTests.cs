@@ -68,6 +68,23 @@ public class CheckRecordTests
     }
 
     [Fact]
+    public void AnEyePositionCheckStoppedBeforeAnyPointLeavesTheRecordsOtherChecksShown()
+    {
+        using (var program = new RecordsProgram())
+        {
+            // A check stopped early (CheckOver(true)) sends both eyes' points empty.
+            var record = program.Seed(1, DateTime.Today.AddHours(9));
+            record.IsEyePosition = 1;
+            record.MEyePosition = new IxriTro.WinCheckup.EyePosition();
+            program.OpenRecordList();
+            RecordsProgram.Do("click EasyMode");
+            Assert.True(program.Wait(() => UIPanelManager.IsOpen("PANEL_CHECK_RECORD_INFO_VIEW")));
+            // The anisomorphism check comes after the eye position in the panel.
+            Assert.True(program.Wait(() => Player.Command("show " + UIPanelManager.GetPanel("PANEL_CHECK_RECORD_INFO_VIEW").GetGameObject.name).Contains("3%")));
+        }
+    }
+
+    [Fact]
     public void RecordPanelSavesItsA4PagesAsPngFilesAndPrintsThemAsAPdf()
     {
         using (var program = new RecordsProgram())

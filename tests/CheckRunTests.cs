@@ -243,6 +243,19 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
         Assert.Equal("-1", record.MAnisomorphism.HorizontalAnisometric);
         Assert.Equal("-1", record.MAnisomorphism.VerticalAnisometric);
         Assert.Equal("正常", record.MAnisomorphism.Result);
+
+        // Across 1 apart and up and down 2: an odd sum and an odd difference are halved exactly.
+        screen = mRun.Open<BVFTrainSystem_Anisomorphism>(new PeopleCheckArg(), SubCheckEnum.CHECK_ANISOMORPHISM);
+        Wait(0.1);
+        foreach (var button in new[] { "Frist/jiaBt1", "Frist/jiaBt1", "Frist/confirm", "Frist/jiaBt", "Frist/confirm",
+            "Two/jiaBt1", "Two/jiaBt1", "Two/confirm", "Two/confirm" })
+        {
+            Click(screen, button);
+        }
+        Assert.Contains("1.5%(正常)", Player.Command("show " + screen.Root.name + "/result"));
+        Click(screen, "result/lastBt");
+        record = mRun.Record(r => r.IsAnisomorphism == 1 && r.MAnisomorphism.HorizontalAnisometric != "-1");
+        Assert.Equal("-0.5", record.MAnisomorphism.HorizontalAnisometric);
     }
 
     [Fact]
@@ -330,6 +343,26 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
         Assert.Equal(1, result[3]);
         Assert.Equal(4 + 12 + 24 + 24, result.Length);
         Assert.Equal("", record.MMultipoint.Result);
+    }
+
+    [Fact]
+    public void StaticPositionShakingTheTargetsKeepsTheCrossInOneShakeOfTenUnits()
+    {
+        var args = new PeopleCheckArg { MMulti = new CheckArgMultiPointExamination { WorseEye = 1, TargetSize = 1, SpaceRange = 2, TargetStatus = 1 } };
+        var screen = mRun.Open<StaticPositionCheckView>(args, SubCheckEnum.CHECK_MULTI2);
+        var cross = Field<GameObject>(screen, "mCross").transform;
+        float least = 0, most = 0;
+        for (int i = 0; i < 4; i++)
+        {
+            var circles = Field<System.Collections.Generic.List<GameObject>>(screen, "mCircleList");
+            var circle = circles[Field<int>(screen, "mCurIndexCircle")].transform.localPosition;
+            Do(string.Format("point {0} {1}", circle.x, circle.y));
+            Run(() => { least = System.Math.Min(least, cross.localPosition.x); most = System.Math.Max(most, cross.localPosition.x); return false; }, 0.13);
+            Do("press");
+        }
+        Run(() => { least = System.Math.Min(least, cross.localPosition.x); return false; }, 0.5);
+        Assert.InRange(least, -10.01f, -9f);
+        Assert.InRange(most, -0.01f, 0.01f);
     }
 
     [Fact]

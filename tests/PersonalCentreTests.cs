@@ -146,6 +146,8 @@ public class PersonalCentreTests
             Assert.True(RunningClinic.Opens("PANEL_PCHANGENEWPHONE_VIEW"));
             RunningClinic.Do("type NewPhone/InputField 13912345678", "click SureButton");
             clinic.ConfirmTip("修改成功！！");
+            // Only the server's reply says so: nothing tells of a success before it.
+            Assert.Equal(1, clinic.TipTexts.Count(t => t.StartsWith("修改成功")));
             Assert.Equal("13912345678", UserManager.Instance.Telphone);
             Assert.Equal("13912345678", clinic.Server.Operator.Telphone);
         }

@@ -196,6 +196,22 @@ public class TrainingTests : TrainingSession
         ClickRow(0, "DeleteBtn");
         Sure();
         Assert.Equal(new[] { "立体视训练 3分钟 双眼" }, PlanRows());
+
+        // The stereo plan goes without the settings that the suppression plan's edit showed.
+        ClickRow(0, "EditBtn");
+        Settle();
+        Do("click " + AddPanel + "/bg/FixBtn/SureBtn");
+        Settle();
+        Assert.Null(Server.TrainingPlans[HomeMember].Home[0].MHomeTSSTrainInfo);
+
+        // An accommodation plan keeps the response time, sign size and crowding picked.
+        Do("click " + Plans + "/AddProject");
+        Settle();
+        Do("pick TrainAdjust(Clone)/Content/xiangyingTimeDp 2", "pick TrainAdjust(Clone)/Content/pSizeDp 3", "pick TrainAdjust(Clone)/Content/crowedDp 1");
+        Do("click " + AddPanel + "/bg/FixBtn/SureBtn");
+        Settle();
+        var adjust = Server.TrainingPlans[HomeMember].Home.Last().MHomeTJTrainInfo;
+        Assert.Equal(new[] { 2, 3, 3 }, new[] { adjust.TjResponsetime, adjust.PositivePicsize, adjust.Esigncount });
         Assert.Empty(mFaults);
     }
 
@@ -489,6 +505,29 @@ public class TrainingTests : TrainingSession
         Assert.Equal("添加方案成功！！", Tips.Last().Content);
         var saved = Server.TrainingPlans[Amblyopia].Rs.Last();
         Assert.Equal(new[] { 101, 103, 104 }, saved.MRsSZJTrainInfo.MszjList.Select(g => g.Gameid).OrderBy(g => g));
+        Assert.Empty(mFaults);
+    }
+
+    [Fact]
+    public void AFinePlanEditedOnTheFirstShowOffersAndKeepsItsOwnGames()
+    {
+        Enter();
+        var plan = new RsTrainInfoList { MTraininfo = new TrainInfo { Traintype = 2, Sumtime = 600, EyeNMT = 2, Typename = "视觉精细训练" }, MRsSZJTrainInfo = new RsSZJTrainInfo() };
+        foreach (int game in new[] { 201, 202, 204 })
+        {
+            plan.MRsSZJTrainInfo.MszjList.Add(new RsSZJTrainInfoList { Gameid = game });
+        }
+        Server.TrainingPlans[Amblyopia] = new ClinicServer.TrainingPlan { GameType = 1, Rs = { plan } };
+        OpenPlans(1);
+
+        ClickRow(0, "EditBtn");
+        Settle();
+        string games = Show("RSSelectGame(Clone)");
+        Assert.Equal(new[] { "穿针引线", "精细描图", "找不同", "拼图大师" }, games.Split('\n').Where(l => l.Contains("Label \"")).Select(l => l.Split('"')[1]));
+        Do("click " + AddPanel + "/bg/FixBtn/SureBtn");
+        Settle();
+        Assert.Equal("修改方案成功！！", Tips.Last().Content);
+        Assert.Equal(new[] { 201, 202, 204 }, Server.TrainingPlans[Amblyopia].Rs[0].MRsSZJTrainInfo.MszjList.Select(g => g.Gameid).OrderBy(g => g));
         Assert.Empty(mFaults);
     }
 

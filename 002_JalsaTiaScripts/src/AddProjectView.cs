@@ -203,6 +203,19 @@ namespace JalsaTia.Scripts
                 {
                     SelectGame.Hide();
                 }
+                // A settings view that an earlier show left visible would be sent with this plan.
+                if (_familyAdjust != null)
+                {
+                    _familyAdjust.Hide();
+                }
+                if (_familyTSS != null)
+                {
+                    _familyTSS.Hide();
+                }
+                if (_familyBlend != null)
+                {
+                    _familyBlend.Hide();
+                }
 
                 Logger.Log("AddProjectView ===> 家庭版修改训练项！！！");
                 if (mParam_famliy.MTraininfo == null)
@@ -340,7 +353,12 @@ namespace JalsaTia.Scripts
 
                 // SelectGame survives between shows, so an existing instance is refilled with the
                 // bucket for the current train type. Type 23 keeps SelectGame hidden and only
-                // records the id, because its games come from RsSzjView.
+                // records the id, because its games come from RsSzjView. A plan edited on the
+                // first show gets its SelectGame here, to be filled with its own type's bucket.
+                if (SelectGame == null && mParam.rsTrainInfoList.GameType == 1 && !mParam.isAdd && mParam.rsTrainInfoList.MTraininfo.Traintype != 23)
+                {
+                    SelectGame = new RsSelectGame(_contentRoot, mCjList, 1);
+                }
                 if (SelectGame != null)
                 {
                     if (mParam.rsTrainInfoList.MTraininfo == null)
@@ -407,7 +425,7 @@ namespace JalsaTia.Scripts
                 //视觉刺激训练
                 else
                 {
-                    // First show with games enabled: SelectGame is created from the
+                    // First show of a new plan with games enabled: SelectGame is created from the
                     // visual-stimulus bucket. In edit mode a type-23 plan returns before this, so
                     // no SelectGame is made for it.
                     if (mParam.rsTrainInfoList.GameType == 1)

@@ -586,10 +586,8 @@ namespace JalsaTia.Scripts
 
             }
             //垂直
-            else
+            else if (!string.IsNullOrEmpty(_eyePosition.VerticalAnisometric))
             {
-                // This branch also runs when VerticalAnisometric is empty. GetFloatList then
-                // returns an empty list, and v[0] throws.
                 judge = 2;
                 _imag.sprite = Resources.Load<Sprite>(@"Texture/CheckRecord/yanwei_youyan");
                 _gridRight.cellSize = isPrint ? new Vector2(640f, 96f) : new Vector2(440f, 64f);

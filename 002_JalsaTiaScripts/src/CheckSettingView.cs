@@ -652,8 +652,10 @@ namespace JalsaTia.Scripts
                 blend_restartCheckTg.isOn = _CheckItem.OurPeopleCheckArg.MBlendDetection.Isrestore == 1;
                 blend_modelTypeDp.value = _CheckItem.OurPeopleCheckArg.MBlendDetection.Mode;
                 uint t = uint.Parse(_CheckItem.OurPeopleCheckArg.MBlendDetection.Fusiondistance);
-                blend_distance40.isOn = BitUtil.GetBit(t, 1);
+                // The bit-1 toggle, the one OnBlendValue falls back to, is set last, as in the
+                // Worth branch below.
                 blend_distance3.isOn = BitUtil.GetBit(t, 2);
+                blend_distance40.isOn = BitUtil.GetBit(t, 1);
                 blend_picTypeDp.value = _CheckItem.OurPeopleCheckArg.MBlendDetection.Pictype;
                 // Stored as tenths, for example Fusionrate 4 gives 0.4. The division is done in
                 // float after the cast.
@@ -702,19 +704,19 @@ namespace JalsaTia.Scripts
                 StereopsisDetection_ETg.isOn = _CheckItem.OurPeopleCheckArg.MStereopsis.Picsizetype == 0;
                 StereopsisDetection_GraphyTg.isOn = _CheckItem.OurPeopleCheckArg.MStereopsis.Picsizetype == 1;
                 uint t = uint.Parse(_CheckItem.OurPeopleCheckArg.MStereopsis.Steredistance);
-                StereopsisDetection_40Tg.isOn = BitUtil.GetBit(t, 1);
                 StereopsisDetection_3Tg.isOn = BitUtil.GetBit(t, 2);
+                StereopsisDetection_40Tg.isOn = BitUtil.GetBit(t, 1);
             }
             else if (_CheckItem.Id == SubCheckEnum.CHECK_TYPE.TVPS_VISION)
             {
                 uint t = uint.Parse(_CheckItem.OurPeopleCheckArg.MVisual.Steredistance);
-                TVPSCheck_OneTg.isOn = BitUtil.GetBit(t, 1);
                 TVPSCheck_TwoTg.isOn = BitUtil.GetBit(t, 2);
                 TVPSCheck_ThreeTg.isOn = BitUtil.GetBit(t, 3);
                 TVPSCheck_FourTg.isOn = BitUtil.GetBit(t, 4);
                 TVPSCheck_FiveTg.isOn = BitUtil.GetBit(t, 5);
                 TVPSCheck_SixTg.isOn = BitUtil.GetBit(t, 6);
                 TVPSCheck_SevenTg.isOn = BitUtil.GetBit(t, 7);
+                TVPSCheck_OneTg.isOn = BitUtil.GetBit(t, 1);
             }
             else if (_CheckItem.Id == SubCheckEnum.CHECK_TYPE.VEGENC_TIVITY)
             {
@@ -725,8 +727,8 @@ namespace JalsaTia.Scripts
             else if (_CheckItem.Id == SubCheckEnum.CHECK_TYPE.CONFRAT_SENSITIVITY)
             {
                 ContratSensitivity_leftTg.isOn = _CheckItem.OurPeopleCheckArg.MContrat.Isleft == 1;
-                ContratSensitivity_rightTg.isOn = _CheckItem.OurPeopleCheckArg.MContrat.Isright == 1;
                 ContratSensitivity_doubleTg.isOn = _CheckItem.OurPeopleCheckArg.MContrat.Isboth == 1;
+                ContratSensitivity_rightTg.isOn = _CheckItem.OurPeopleCheckArg.MContrat.Isright == 1;
             }
             else if (_CheckItem.Id == SubCheckEnum.CHECK_TYPE.ADJUSTLEFT)
             {

@@ -66,10 +66,8 @@ namespace JalsaTia.Scripts
                 Telphone_ = mPhoneInput.text,
             };
             ClearData();
+            // EditPhoneSecondLogic says so and closes the panel when the server's reply (20151) comes.
             NetWorkManager.Instance.SendCmd(10151, 20151, req);
-            CommonTools.OneBtnTip("修改成功", () => {
-                UIPanelManager.HidePanel(this, true);
-            });
         }
         private void OnCloseEvent()
         {

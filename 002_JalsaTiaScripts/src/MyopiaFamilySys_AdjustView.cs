@@ -172,9 +172,9 @@ namespace JalsaTia.Scripts
         }
 
         /// <summary>
-        /// Writes only the lens fields for the current eye into mInfo and leaves the other eye's
-        /// fields as they were. Response time, picture size and the other dropdowns are not written
-        /// back here.
+        /// Writes the lens fields for the current eye into mInfo and leaves the other eye's fields
+        /// as they were; response time, picture sizes, eye movement and crowding are written back
+        /// as RefreshView reads them.
         /// </summary>
         public HomeTJTrainInfo GetShowData()
         {
@@ -199,6 +199,11 @@ namespace JalsaTia.Scripts
                 mInfo.Rightposmirror = posGlass_l.value;
                 mInfo.Rightnegmirror = negGlass_l.value;
             }
+            mInfo.TjResponsetime = xiangyingTimeDp.value;
+            mInfo.PositivePicsize = pSizeDp.value;
+            mInfo.NegativePicsize = nSizeDp.value;
+            mInfo.Eyemovement = eyeMoveDp.value == 0 ? 1 : 0;
+            mInfo.Esigncount = crowedDp.value == 0 ? 1 : (crowedDp.value == 1 ? 3 : 5);
             return mInfo;
         }
         public void Hide()

@@ -73,6 +73,12 @@ namespace DG.Tweening
             tween.playing = true;
             return tween;
         }
+
+        /// <summary>Stops the tween for good: it moves no more and never completes.</summary>
+        public static void Kill(this Tween tween)
+        {
+            TweenRunner.Remove(tween);
+        }
     }
 
     /// <summary>The hidden object that moves the playing tweens on each frame.</summary>
@@ -88,6 +94,11 @@ namespace DG.Tweening
                 sRunner = new GameObject("[DOTween]").AddComponent<TweenRunner>();
             }
             sTweens.Add(tween);
+        }
+
+        internal static void Remove(Tween tween)
+        {
+            sTweens.Remove(tween);
         }
 
         private void Update()

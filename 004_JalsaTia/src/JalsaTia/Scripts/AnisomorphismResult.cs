@@ -37,19 +37,17 @@ namespace JalsaTia.Scripts
             rightTx.text = AnisomorphismModel.RIGHTNUM.ToString();
             upTx.text = AnisomorphismModel.UPNUM.ToString();
             downTx.text = AnisomorphismModel.DOWNNUM.ToString();
-            // The sums are ints, so the division by 2 truncates before the float conversion. For
-            // example, |3-0| + |2-0| = 5 gives 2, not 2.5.
+            // The sums are ints; halved as a float, |3-0| + |2-0| = 5 gives 2.5.
             float realoffset=((Mathf.Abs(AnisomorphismModel.LEFTANUM - AnisomorphismModel.RIGHTNUM) +
-                                Mathf.Abs(AnisomorphismModel.UPNUM - AnisomorphismModel.DOWNNUM)) / 2);
+                                Mathf.Abs(AnisomorphismModel.UPNUM - AnisomorphismModel.DOWNNUM)) / 2f);
 
             // Only values above 5 count as abnormal, so exactly 5 is normal.
             string res = realoffset > 5 ? "不正常" : "正常";
             offsetTx.text = $"{realoffset}%({res})";
 
-            // These use the signed differences halved with integer division, which truncates
-            // toward zero. For example, -3/2 gives -1.
-            BVFTrainSystem_Anisomorphism.Instance.horizontalAnisometric =((AnisomorphismModel.LEFTANUM-AnisomorphismModel.RIGHTNUM)/2).ToString();
-            BVFTrainSystem_Anisomorphism.Instance.verticalAnisometric =((AnisomorphismModel.UPNUM-AnisomorphismModel.DOWNNUM)/2).ToString();
+            // These are the signed differences halved. For example, -3 gives -1.5.
+            BVFTrainSystem_Anisomorphism.Instance.horizontalAnisometric =((AnisomorphismModel.LEFTANUM-AnisomorphismModel.RIGHTNUM)/2f).ToString();
+            BVFTrainSystem_Anisomorphism.Instance.verticalAnisometric =((AnisomorphismModel.UPNUM-AnisomorphismModel.DOWNNUM)/2f).ToString();
             BVFTrainSystem_Anisomorphism.Instance.RealResult = res;
         }
 

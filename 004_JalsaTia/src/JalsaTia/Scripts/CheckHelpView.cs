@@ -546,10 +546,10 @@ namespace JalsaTia.Scripts
                         return "UI/Check/VrCheck/DiscriminantAbilityTest/DiscriminantAbilityTest_Gif";
                 case SubCheckEnum.CHECK_REMEMBER:
                         mCheckTitleText.text = "记忆能力检查";
-                        return "UI/Check/ResolvingPowerCheck_Gif";
+                        return "UI/Check/MemoryAbility_Gif";
                 case SubCheckEnum.CHECK_DISTINGUISH:
                         mCheckTitleText.text = "分辨能力检查";
-                        return "UI/Check/MemoryAbility_Gif";
+                        return "UI/Check/ResolvingPowerCheck_Gif";
                 case SubCheckEnum.CHECK_COPY:
                         mCheckTitleText.text = "复制能力检查";
                         return "UI/Check/VrCheck/CopyCheck/CopyCheck_Gif";

@@ -376,14 +376,21 @@ namespace JalsaTia.Scripts
                 mCircleFlash = mIconState != 1;//为1时不闪烁
             }
 
-            // The shake tweens restart themselves forever. StopShake only pauses them, and a new
-            // ShakeCross call replaces the stored tweener, so the earlier one is no longer
-            // reachable through moveTw.
+            // The shake tweens restart themselves forever and StopShake only pauses them: the
+            // last target's is killed before the next target's starts, and the cross keeps its
+            // one shake.
             if (mIconState == 1)//摇晃
             {
                 mShake = true;
+                if (moveTw != null)
+                {
+                    moveTw.Kill();
+                }
                 ShakeCross(mCircleList[mCurIndexCircle], 0);
-                ShakeCross(mCross, 1);
+                if (moveTw_Cross == null)
+                {
+                    ShakeCross(mCross, 1);
+                }
                 StartShake(0);
                 StartShake(1);
             }

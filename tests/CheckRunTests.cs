@@ -229,15 +229,22 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
     [Fact]
     public void AnisomorphismComparesTheSizesAcrossAndUpDownAndReportsHalfTheDifferences()
     {
-        var screen = mRun.Open<BVFTrainSystem_Anisomorphism>(new PeopleCheckArg(), SubCheckEnum.CHECK_ANISOMORPHISM);
-        Wait(0.1);
-        foreach (var button in new[] { "Frist/jiaBt1", "Frist/jiaBt1", "Frist/jiaBt1", "Frist/confirm", "Frist/jiaBt", "Frist/confirm",
-            "Two/jiaBt1", "Two/jiaBt1", "Two/confirm", "Two/confirm" })
+        // Runs the check with the clicks and gives what its result panel shows, then closes it.
+        string Compare(params string[] buttons)
         {
-            Click(screen, button);
+            var screen = mRun.Open<BVFTrainSystem_Anisomorphism>(new PeopleCheckArg(), SubCheckEnum.CHECK_ANISOMORPHISM);
+            Wait(0.1);
+            foreach (var button in buttons)
+            {
+                Click(screen, button);
+            }
+            string shown = Player.Command("show " + screen.Root.name + "/result");
+            Click(screen, "result/lastBt");
+            return shown;
         }
-        Assert.Contains("2%(正常)", Player.Command("show " + screen.Root.name + "/result"));
-        Click(screen, "result/lastBt");
+
+        Assert.Contains("2%(正常)", Compare("Frist/jiaBt1", "Frist/jiaBt1", "Frist/jiaBt1", "Frist/confirm", "Frist/jiaBt", "Frist/confirm",
+            "Two/jiaBt1", "Two/jiaBt1", "Two/confirm", "Two/confirm"));
 
         var record = mRun.Record(r => r.IsAnisomorphism == 1);
         Assert.Equal("-1", record.MAnisomorphism.HorizontalAnisometric);
@@ -245,15 +252,8 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
         Assert.Equal("正常", record.MAnisomorphism.Result);
 
         // Across 1 apart and up and down 2: an odd sum and an odd difference are halved exactly.
-        screen = mRun.Open<BVFTrainSystem_Anisomorphism>(new PeopleCheckArg(), SubCheckEnum.CHECK_ANISOMORPHISM);
-        Wait(0.1);
-        foreach (var button in new[] { "Frist/jiaBt1", "Frist/jiaBt1", "Frist/confirm", "Frist/jiaBt", "Frist/confirm",
-            "Two/jiaBt1", "Two/jiaBt1", "Two/confirm", "Two/confirm" })
-        {
-            Click(screen, button);
-        }
-        Assert.Contains("1.5%(正常)", Player.Command("show " + screen.Root.name + "/result"));
-        Click(screen, "result/lastBt");
+        Assert.Contains("1.5%(正常)", Compare("Frist/jiaBt1", "Frist/jiaBt1", "Frist/confirm", "Frist/jiaBt", "Frist/confirm",
+            "Two/jiaBt1", "Two/jiaBt1", "Two/confirm", "Two/confirm"));
         record = mRun.Record(r => r.IsAnisomorphism == 1 && r.MAnisomorphism.HorizontalAnisometric != "-1");
         Assert.Equal("-0.5", record.MAnisomorphism.HorizontalAnisometric);
     }

@@ -104,6 +104,12 @@ public class TrainingTests : TrainingSession
         Settle();
     }
 
+    /// <summary>The names of the games the plan panel's game selector offers.</summary>
+    static IEnumerable<string> GamesOffered()
+    {
+        return Show("RSSelectGame(Clone)").Split('\n').Where(l => l.Contains("Label \"")).Select(l => l.Split('"')[1]);
+    }
+
     void OpenPlans(int type)
     {
         ListPatients(type);
@@ -494,8 +500,7 @@ public class TrainingTests : TrainingSession
 
         Do("click " + Plans + "/AddProject");
         Settle();
-        string games = Show("RSSelectGame(Clone)");
-        Assert.Equal(new[] { "光栅追逐", "棋盘闪烁", "彩虹迷宫", "太空射击" }, games.Split('\n').Where(l => l.Contains("Label \"")).Select(l => l.Split('"')[1]));
+        Assert.Equal(new[] { "光栅追逐", "棋盘闪烁", "彩虹迷宫", "太空射击" }, GamesOffered());
         foreach (int n in new[] { 1, 3, 4 })
         {
             Do("click RSSelectGame(Clone)/item(Clone)#" + n);
@@ -522,8 +527,7 @@ public class TrainingTests : TrainingSession
 
         ClickRow(0, "EditBtn");
         Settle();
-        string games = Show("RSSelectGame(Clone)");
-        Assert.Equal(new[] { "穿针引线", "精细描图", "找不同", "拼图大师" }, games.Split('\n').Where(l => l.Contains("Label \"")).Select(l => l.Split('"')[1]));
+        Assert.Equal(new[] { "穿针引线", "精细描图", "找不同", "拼图大师" }, GamesOffered());
         Do("click " + AddPanel + "/bg/FixBtn/SureBtn");
         Settle();
         Assert.Equal("修改方案成功！！", Tips.Last().Content);

@@ -230,8 +230,10 @@ public class CheckRunTests : IClassFixture<CheckRunFixture>, System.IDisposable
     public void AnisomorphismComparesTheSizesAcrossAndUpDownAndReportsHalfTheDifferences()
     {
         // Runs the check with the clicks and gives what its result panel shows, then closes it.
+        // The last pass's screen is closed first, or Open could find it still up and take it.
         string Compare(params string[] buttons)
         {
+            mRun.Clean();
             var screen = mRun.Open<BVFTrainSystem_Anisomorphism>(new PeopleCheckArg(), SubCheckEnum.CHECK_ANISOMORPHISM);
             Wait(0.1);
             foreach (var button in buttons)
